@@ -284,7 +284,10 @@ namespace LiveMufTests
                     Assert.StartsWith("JO01", (string)baw["Ac_Loc"]);
                     Assert.True(Convert.ToDouble(baw["ac_alt"]) < 12000);       // descending at 1500 ft a minute
                     Assert.Equal(37000.0, table.Select("ac_id='4CA1B2'")[0]["ac_alt"]);
+                    bool gone = false;      // the feed stand-in prints "client gone" once the connection has ended
+                    new Thread(() => { string l; while ((l = feed.StandardOutput.ReadLine()) != null) gone |= l == "client gone"; }) { IsBackground = true }.Start();
                     Close(f);
+                    Assert.True(Until(() => gone), "the feed stays connected after the window closed");
                 });
             }
             finally
@@ -361,6 +364,9 @@ namespace LiveMufTests
                 Get<Button>(f, "cmdCalcLoc").PerformClick();
                 Assert.Contains("Locator = IO91WM50OA30", text.Text);
                 Assert.Contains("Lat: 51.5", text.Text);
+                Get<TextBox>(f, "txtLat").Text = "51 30 26 N"; Get<TextBox>(f, "txtLon").Text = "0 7 39 W";   // D M S with spaces
+                Get<Button>(f, "cmdCalcLoc").PerformClick();
+                Assert.Contains("Locator = IO91WM41QR85", text.Text);
 
                 Get<TextBox>(f, "txtLat").Text = "";
                 Get<TextBox>(f, "txtLocB").Text = "";

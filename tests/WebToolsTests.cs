@@ -166,10 +166,14 @@ namespace LiveMufTests
                     Assert.True(WaitFor(() => shows("IMPORTING NEW DXCC FILE"), 30), rtf.Text);
                     Assert.Contains(stamp, File.ReadAllText(wpx));
 
-                    // the program's version on the site
-                    Field<Button>(form, "cmdMainAppUpdate").PerformClick();
-                    Assert.True(WaitFor(() => shows("EXE UPDATE PACKAGE RESULTS"), 30), rtf.Text);
+                    // the program's version on the site (the program compares its own, 7.3.0.0); on Linux the
+                    // updater is fetched from the site for the update
+                    Assert.Equal("7.3.0.0", typeof(OPEN_APP).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>()?.InformationalVersion);
+                    Linux(true);
+                    try { Field<Button>(form, "cmdMainAppUpdate").PerformClick(); Assert.True(WaitFor(() => shows("EXE UPDATE PACKAGE RESULTS"), 30), rtf.Text); }
+                    finally { Linux(false); }
                     Assert.DoesNotContain("error reading date stamp", rtf.Text);
+                    Assert.True(File.Exists(Path.Combine(BaseDir, "lm_updater.exe")), "the updater is gone");
                 });
             }
             finally

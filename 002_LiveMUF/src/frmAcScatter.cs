@@ -77,6 +77,7 @@ namespace Live_MUF
                 }
 
                 publish_data.AC_DATA -= data_pull_AC_DATA;
+                AcScatter.ACstop = true;
                 clsFORM_THINGS.REMOVE_TABBED_FORM((Handle).ToString());
             }
             catch (Exception ex)
@@ -599,6 +600,7 @@ namespace Live_MUF
             {
                 if (publish_data.blnRaise == true)
                 {
+                    AcScatter.ACstop = false;
                     var clsAcScatter = new AcScatter();
                     clsAcScatter.START_AC_PROCESS("");
                 }

@@ -205,8 +205,10 @@ namespace Live_MUF
             {
                 double dblLat = 0.0, dblLon = 0.0;
                 // Plain decimal input in both boxes is used as it stands, and the
-                // degrees/minutes/seconds parsing below is skipped.
-                if (NUMBER_THINGS.IS_NUMBER(txtLat.Text) & NUMBER_THINGS.IS_NUMBER(txtLon.Text))
+                // degrees/minutes/seconds parsing below is skipped. IS_NUMBER reads only the text
+                // before the first space, so a box with a space inside is not a plain number.
+                bool blnPlain = NUMBER_THINGS.IS_NUMBER(txtLat.Text) & NUMBER_THINGS.IS_NUMBER(txtLon.Text) & (txtLat.Text.Trim() + txtLon.Text.Trim()).IndexOf(" ") == -1;
+                if (blnPlain)
                 {
                     dblLat = NUMBER_THINGS.STR_TO_NUM(txtLat.Text);
                     dblLon = NUMBER_THINGS.STR_TO_NUM(txtLon.Text);
@@ -214,7 +216,7 @@ namespace Live_MUF
 
                 // If either box is not a plain number, both boxes are parsed as
                 // degree/minute/second text, even if one of them was numeric.
-                if (!NUMBER_THINGS.IS_NUMBER(txtLat.Text) | !NUMBER_THINGS.IS_NUMBER(txtLon.Text))
+                if (!blnPlain)
                 {
                     // Lower-casing lets the hemisphere letters be found, since the text boxes
                     // force upper case. Degree signs (char 186), double quotes, apostrophes, "h"

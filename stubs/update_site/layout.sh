@@ -5,6 +5,7 @@
 #   soft/live_muf_updates/wpx.html      <- 002_LiveMUF/app/mapping/wpxloc.dat   (the DXCC prefix file)
 #   soft/live_muf_updates/iota.html     <- 002_LiveMUF/app/mapping/iota.dat     (the IOTA list)
 #   soft/live_muf_updates/mems.html     <- 002_LiveMUF/app/mapping/mems.txt     (the radio memories list)
+#   soft/downloads/lm_updater.exe       <- bin/lm_updater.exe                   (the built updater, when built)
 # usage: layout.sh ROOT        (run from anywhere; ROOT is made if missing)
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
@@ -16,3 +17,4 @@ cp "$repo/002_LiveMUF/app/schema/call_loc.sql" "$root/soft/downloads/call_loc.sq
 cp "$repo/002_LiveMUF/app/mapping/wpxloc.dat" "$root/soft/live_muf_updates/wpx.html"
 cp "$repo/002_LiveMUF/app/mapping/iota.dat" "$root/soft/live_muf_updates/iota.html"
 cp "$repo/002_LiveMUF/app/mapping/mems.txt" "$root/soft/live_muf_updates/mems.html"
+if [ -f "$repo/bin/lm_updater.exe" ]; then cp "$repo/bin/lm_updater.exe" "$root/soft/downloads/lm_updater.exe"; fi
