@@ -343,7 +343,8 @@ namespace LiveMufTests
                     Click(log, "mnuClear_Click");
                     Assert.Equal("", File.ReadAllText(Path.Combine(BaseDir, "muf_errors", "muf_errors.log")).Trim());
 
-                    for (int i = 1; i <= 150; i++) new ERROR_THINGS().ERR_HND("StartTests line " + i);
+                    for (int i = 1; i <= 150; i++) new ERROR_THINGS().ERR_HND("StartTests line " + i + ".");
+                    new ERROR_THINGS().ERR_HND("StartTests long line: " + string.Join(" ", Enumerable.Repeat("wrapped inside the margins", 12)) + " longlineend.");
                     Click(log, "mnuRefresh_Click");
                     int pages = 0;
                     Get<System.Drawing.Printing.PrintDocument>(log, "PrintDocument1").PrintPage += (s, e) => pages++;
@@ -353,6 +354,9 @@ namespace LiveMufTests
                     string job = File.ReadAllText(File.ReadAllLines(Path.Combine(printer.Dir, "jobs.log"))[0].Split('\t')[2]);
                     Assert.StartsWith("%!PS", job);
                     Assert.Contains("%%Pages: " + pages, job);
+                    string shown = string.Concat(System.Text.RegularExpressions.Regex.Matches(job, @"\(((?:\\.|[^\\)])*)\)").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value));
+                    Assert.All(Enumerable.Range(1, 150).Select(i => "StartTests line " + i + ".").Concat(new[] { "longlineend." }), t => Assert.Contains(t, shown));
+                    Assert.DoesNotContain(" re W n", job);                      // no text lost below the margins nor clipped at them
                 }
                 finally
                 {
@@ -498,9 +502,13 @@ namespace LiveMufTests
 
                 Assert.Empty(DbErrors());                                      // no tool logged a database error
 
-                // Access needs Jet, which does not exist here: the upgrade ends in the code's own message. (The Access
-                // import is left out: Mono's OleDbConnection throws from its finalizer, which ends the process.)
+                // Access needs Jet, which does not exist here: the upgrade ends in the code's own message, and the import of
+                // old Access data in its thread's error line, with no OleDb object built (Mono's throw from their finalizer).
                 Assert.Contains(Yes("mnuUpgradeToSQLite_Click"), m => m.Contains("Error, you are not using Microsoft Access....!"));
+                var ud = USER_THINGS.GetUserDetail; ud.mono_linux = true; USER_THINGS.GetUserDetail = ud;   // "Running in Linux?"
+                AnswerBoxes(() => Call(main, "dlgOpenSpots_FileOk", null, new System.ComponentModel.CancelEventArgs()), DialogResult.Yes);
+                Assert.True(WaitFor(() => File.ReadAllText(log).Contains("ACS.IMPORT_ACCESS_DATA_THREAD(System.PlatformNotSupportedException")));
+                GC.Collect(); GC.WaitForPendingFinalizers(); ud.mono_linux = false; USER_THINGS.GetUserDetail = ud;
                 ADO_BASE.EXECUTE_NO_RETURN_SQL_NO_THREAD("q", "delete from tbldxstation where DxCallsign='G4NEW';", calls);
             });
         }

@@ -815,8 +815,8 @@ namespace Live_MUF
 
                 ADO_ACCESS dbcontrols = new ADO_ACCESS();
                 ADO_SQL_STRING clsADO_SQL_STRING = new ADO_SQL_STRING();
-                System.Data.OleDb.OleDbConnection Ole_conn_to_Import_database = new System.Data.OleDb.OleDbConnection();
-                System.Data.OleDb.OleDbCommand Ole_Command = new System.Data.OleDb.OleDbCommand();
+                System.Data.OleDb.OleDbConnection Ole_conn_to_Import_database = null;
+                System.Data.OleDb.OleDbCommand Ole_Command = null;
 
                 System.Data.DataTable tbl1 = new DataTable();
                 System.Data.DataTable tbl2 = new DataTable();
@@ -839,6 +839,12 @@ namespace Live_MUF
                 bool blnDupe = false;
                 DXC_PROCESS clsDxc = new DXC_PROCESS();
 
+                // Jet exists only on Windows; under Mono (Linux) an OleDb object throws when built and again from its
+                // finalizer, which ends the program, so there the import ends in the catch's error line instead.
+                if (USER_THINGS.GetUserDetail.mono_linux == true)
+                {
+                    throw new PlatformNotSupportedException();
+                }
                 Ole_conn_to_Import_database = new System.Data.OleDb.OleDbConnection("Provider=" + ADO_ACCESS.strJetOle + ";Data Source=" + AccFilepath + ";Jet OLEDB:Database Password=YOUR_DB_PASSWORD;");
                 // Rows below the minimum frequency are filtered out in the source query. The whole
                 // table is loaded into memory, and CloseConnection closes the source connection

@@ -42,6 +42,18 @@ namespace Live_MUF
 
             string strPage = strText.Substring(charFrom, intEnd - charFrom);
             RectangleF rctPage = e.MarginBounds;
+
+            // Mono's printer page (the one drawn at the printer's resolution) measures and draws text in points,
+            // whatever its page unit; in the default unit (1/100 inch) the text came out 100/72 larger than it was
+            // measured and was cut at the margins. So on the printer the margins are laid out in points. The
+            // preview draws on a bitmap, whose default unit is the one its text is drawn in.
+            GraphicsUnit unitPage = e.Graphics.PageUnit;
+            if (e.Graphics.DpiX == e.PageSettings.PrinterResolution.X)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                rctPage = new RectangleF(rctPage.X * 0.72f, rctPage.Y * 0.72f, rctPage.Width * 0.72f, rctPage.Height * 0.72f);
+            }
+
             int intCharsFitted;
             int intLinesFilled;
             e.Graphics.MeasureString(strPage, this.Font, rctPage.Size, fmtPage, out intCharsFitted, out intLinesFilled);
@@ -59,6 +71,7 @@ namespace Live_MUF
                     e.Graphics.DrawString(strPage.Substring(0, intCharsFitted), this.Font, brText, rctPage, fmtPage);
                 }
             }
+            e.Graphics.PageUnit = unitPage;
 
             if (charFrom + intCharsFitted >= intEnd)
             {
