@@ -171,12 +171,16 @@ namespace LiveMufTests
                 Assert.Equal("14", Text(log, "txtQsoCq"));
                 Type(log, "txtLoc", "JO62QM");
                 Assert.EndsWith("km", Text(log, "lblQrb"));
+                string shown = Text(log, "lblQrb");
                 Type(log, "txtName", "Hans");
                 Click(log, "cmdNextQso_Click");
                 Pump(300);
                 var row = Rows("SELECT qso_id, op_name, locator, dxcc_ref, dxcc_name, qrb FROM tbl_logbook WHERE callsign='DL1LGB'").Single().Split('|');
                 Assert.Equal(new[] { "Hans", "JO62QM", "DL", "Germany" }, row.Skip(1).Take(4));
                 Assert.True(double.Parse(row[5], CultureInfo.InvariantCulture) > 1000);
+                Assert.Equal(shown, STRING_THINGS.NUMBER_TO_STR(double.Parse(row[5], CultureInfo.InvariantCulture), "0.0") + "km");   // the distance the form showed, not 0
+                Type(log, "txtLoc", "IO91WM");   // the next QSO's locator leaves the record handed to the save alone
+                Assert.Equal(shown, STRING_THINGS.NUMBER_TO_STR(Get<double>(Get<object>(log, "clsUpdateRecord"), "qrb"), "0.0") + "km");
                 Assert.Equal("", Text(log, "txtCallsign"));
 
                 // edit: the QSO grid's row, then its menu's "Edit" and "Save edit"

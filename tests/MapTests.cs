@@ -299,6 +299,8 @@ namespace LiveMufTests
                 string table = Get<RichTextBox>(f2, "rtfDXC").Text;
                 Assert.Contains("SP and LP", table);
                 Assert.Matches(@"\d+\.\d", table.Substring(table.IndexOf("SP and LP")));
+                Get<TextBox>(f2, "txtLocA").Text = "IO91WM"; Call(f2, "cmdMUF_Click", null, EventArgs.Empty);
+                Assert.Matches(@"Short path analysis over a 558\dkm path Qtf 28[6-8]", Get<RichTextBox>(f2, "rtfDXC").Text);   // the bearing, not 0
                 Dialogs.Capture(() => f2.Close());
             });
         }

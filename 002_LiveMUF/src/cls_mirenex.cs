@@ -327,6 +327,8 @@ namespace Live_MUF
                 this.auto_loc = auto_loc;
             }
 
+            // A copy of the record, as assigning the VB Structure made: the save thread gets its own.
+            internal log_settings COPY() => (log_settings)MemberwiseClone();
         }
 
         /// <summary>

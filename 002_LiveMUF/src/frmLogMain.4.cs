@@ -410,7 +410,7 @@ namespace Live_MUF
                     clsERR.ERR_HND("log.SAVE_RECORD_popclass(" + ex2.ToString() + ")");
                     MessageBox.Show(ex2.ToString());
                 }
-                clsUpdateRecord = cls_mirenex.galterio_log[ilog_Num];
+                clsUpdateRecord = cls_mirenex.galterio_log[ilog_Num].COPY();
                 ADD_DATA _ADD_DATA = new ADD_DATA();
                 _ADD_DATA.SAVE_DATA(clsUpdateRecord, qso_edit_id, LoggerHandle, true, true);
                 // update the callsign data

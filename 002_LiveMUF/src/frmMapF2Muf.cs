@@ -471,7 +471,7 @@ namespace Live_MUF
                 for (i = 0; i <= 1; i++)
                 {
                     if (i == 0)
-                        rtfDXC.Text += "Short path analysis over a " + Math.Round(dist, 0).ToString() + "km path Qtf " + Math.Round(QTF, 0).ToString() + Convert.ToChar(186).ToString() + ":" + STRING_THINGS.GetVb_CrLf;
+                        rtfDXC.Text += "Short path analysis over a " + Math.Round(dist, 0).ToString() + "km path Qtf " + Math.Round(azi, 0).ToString() + Convert.ToChar(186).ToString() + ":" + STRING_THINGS.GetVb_CrLf;
                     else
                     {
                         PlotF2Bands = true;
