@@ -270,8 +270,9 @@ namespace LiveMufTests
                 try
                 {
                     Assert.True(WaitFor(() => File.ReadAllText(Dat("bufferfont.dat")).StartsWith("7777\r\n13\r\n")));
-                    Assert.StartsWith("Lowest\r\n", File.ReadAllText(Dat("app_priorities.dat")));
-                    Assert.Equal("True", File.ReadAllLines(Dat("User_WindowsData.dat"))[17]);   // chkLoadLastWindows
+                    // the Buffers save writes every settings file again on a thread: each is read once it is written
+                    Assert.True(WaitFor(() => File.ReadAllText(Dat("app_priorities.dat")).StartsWith("Lowest\r\n")));
+                    Assert.True(WaitFor(() => File.ReadAllLines(Dat("User_WindowsData.dat")).ElementAtOrDefault(17) == "True"));   // chkLoadLastWindows
                     // applied: a window opened now is maximised, and the help text takes the font size
                     Assert.Equal(FormWindowState.Maximized, Open(main, "MUF Data", "Hand Calc").WindowState);
                     new FORM_LOADERS().HELP_FORMS("history");
