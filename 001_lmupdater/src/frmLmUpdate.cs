@@ -175,7 +175,7 @@ namespace lm_updater
 
                            
                           
-                            if (is64)
+                            if (is64 && System.IO.File.Exists(main_app_64))
                             {
                                 if (System.IO.File.Exists(main_app))
                                 {
@@ -237,7 +237,7 @@ namespace lm_updater
                     }
 
 
-                    if (is64)
+                    if (is64 && System.IO.File.Exists(main_app_64))
                     {
                         if (System.IO.File.Exists(main_app))
                         {
