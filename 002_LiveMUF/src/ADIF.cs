@@ -1275,7 +1275,7 @@ namespace Live_MUF
 								}
 								qslExtra.sEQSL_QSL_RCVD = ADI.sEQSL_QSL_RCVD.strData.Trim();
 							}
-							if ((ADI.sLOTW_QSLRDATE.strData.Trim().Length == 1))
+							if ((ADI.sEQSL_QSL_SENT.strData.Trim().Length == 1))
 							{
 								if ((qslExtra.QSO_ID == 0))
 								{
@@ -1286,7 +1286,7 @@ namespace Live_MUF
 									}
 									qslExtra.QSO_ID = this.intDoUpdate;
 								}
-								qslExtra.sLOTW_QSLRDATE = ADI.sLOTW_QSLRDATE.strData;
+								qslExtra.sEQSL_QSL_SENT = ADI.sEQSL_QSL_SENT.strData.Trim();
 							}
 							if ((ADI.sLOTW_QSLRDATE.strData.Trim().Length == 8))
 							{
@@ -1472,7 +1472,7 @@ namespace Live_MUF
 					// The search runs on an upper-cased copy, but the substring is cut from the
 					// original line, so values keep their case. Only the first occurrence of each
 					// lookup text in the record is used.
-					intStart = strLineRead.ToUpper().IndexOf(item.strLookup);
+					intStart = strLineRead.ToUpper().IndexOf(item.strLookup + ":");
 					if (intStart > -1)
 					{
 						strFrom = strLineRead.Substring(intStart);
@@ -1702,6 +1702,7 @@ namespace Live_MUF
 						strQsoOk = strQsoOk + " and (coalesce(qe.qso_id,0)>0 or l.qsl_req<>0 or l.qsl_rx<>0 or l.qsl_tx<>0 ";
 						strQsoOk = strQsoOk + " or coalesce(ee.eqsl_qsl_sent,'')='Y' or coalesce(ee.eqsl_qsl_rcvd,'')='Y'";
 						strQsoOk = strQsoOk + " or coalesce(ee.lotw_qsl_sent,'')='Y' or coalesce(ee.lotw_qsl_rcvd,'')='Y')";
+						ad_qsl_mode = false;
 					}
 					dataReader = ADO_BASE.RETURN_CONN_FOR_SQL(ADO_BASE.GetCon.strDatabaseType, intSqlNo, ADO_BASE.DataBaseType.logger, strDates, strProp, strBand, this.min_qrb.ToString(), strQsoOk, "", "", "", "", "");
 					if (dataReader.HasRows)
