@@ -216,12 +216,14 @@ namespace Live_MUF
         // THE COMMANDS ARE NOT REQUIRING A RELEVANT RESPONSE
         private static Queue myQueue = new Queue();
         private static bool blnDbLock = false;
+        private static bool blnWorkerActive = false;
         /// <summary>
         ///  THIS EXECUTES A SQL STING
         /// </summary>
         private void EXECUTE_NO_RETURN_THREAD()
         {
             string strSql = "";
+            bool blnReleased = false;
 
             try
             {
@@ -243,6 +245,8 @@ namespace Live_MUF
 
                 blnDbLock = true;
 
+                do
+                {
                 ArrayList datalist = new ArrayList();
                 int i = 0;
                 // Drains only the commands queued at this moment, under the same lock
@@ -268,9 +272,19 @@ namespace Live_MUF
 
                     // Returns the shared static connection for that database type and reopens a
                     // fresh one when the cached one is closed. It returns null while
-                    // ADO_BASE.dbLocked is set; the null connection then makes the next command
-                    // throw, and the catch drops the rest of this batch.
+                    // ADO_BASE.dbLocked is set; the command then goes back on the queue.
+                    try
+                    {
                     connSQL = DATABASE_CONNECTION(data.AsyncDataBaseType);
+
+                    if (connSQL == null && ADO_BASE.dbLocked == true)
+                    {
+                        lock (myQueue.SyncRoot)
+                        {
+                            myQueue.Enqueue(data);
+                        }
+                        continue;
+                    }
 
                     strSql = data.AsyncSQL;
 
@@ -288,6 +302,16 @@ namespace Live_MUF
                     // DATABASE_CONNECTION call sees it closed and builds a new OleDbConnection for
                     // it.
                     cmd.Connection.Close();
+                    }
+                    catch (Exception exc)
+                    {
+                        ERROR_THINGS clsError = new ERROR_THINGS();
+                        clsError.ERR_HND("ACS.EXECUTE_NO_RETURN_THREAD(SQL: " + strSql + "  " + exc.ToString() + ")");
+                        if (connSQL != null && connSQL.State != ConnectionState.Closed)
+                        {
+                            connSQL.Close();
+                        }
+                    }
 
 
 
@@ -316,6 +340,13 @@ namespace Live_MUF
 
                 }
 
+                lock (myQueue.SyncRoot)
+                {
+                    blnReleased = myQueue.Count == 0 || ADO_BASE.dbLocked == true;
+                    blnWorkerActive = !blnReleased;
+                }
+                } while (!blnReleased);
+
                 blnDbLock = false;
 
             }
@@ -325,6 +356,16 @@ namespace Live_MUF
                 clsError.ERR_HND("ACS.EXECUTE_NO_RETURN_THREAD(SQL: " + strSql + "  " + ex.ToString() + ")");
                 blnDbLock = false;
 
+            }
+            finally
+            {
+                if (!blnReleased)
+                {
+                    lock (myQueue.SyncRoot)
+                    {
+                        blnWorkerActive = false;
+                    }
+                }
             }
 
 
@@ -351,17 +392,22 @@ namespace Live_MUF
         {
             try
             {
+                bool blnStart = false;
                 lock (myQueue.SyncRoot)
                 {
                     myQueue.Enqueue(new ADO_BASE.DB_DATA_TYPES(databasetype, sqlText, error_stack));
+                    if (!blnWorkerActive)
+                    {
+                        blnWorkerActive = true;
+                        blnStart = true;
+                    }
                 }
 
-                // A new worker starts only when none is alive. If the running worker has already
-                // drained the queue, an item enqueued now waits until the next call to this
-                // method.
+                // A new worker starts only when no worker is active. An active worker checks the
+                // queue again before it stops, so an item enqueued now is picked up by it.
                 if (thrAsync != null)
                 {
-                    if (!thrAsync.IsAlive)
+                    if (blnStart)
                     {
                         thrAsync = new System.Threading.Thread(EXECUTE_NO_RETURN_THREAD);
                         thrAsync.SetApartmentState(ApartmentState.STA);
@@ -370,7 +416,7 @@ namespace Live_MUF
                         thrAsync.Start();
                     }
                 }
-                else
+                else if (blnStart)
                 {
                     thrAsync = new System.Threading.Thread(EXECUTE_NO_RETURN_THREAD);
                     thrAsync.SetApartmentState(ApartmentState.STA);
@@ -379,10 +425,10 @@ namespace Live_MUF
                     thrAsync.Start();
                 }
 
-                // Returns error_stack unchanged on success. The only sign of a failure inside the
+                // Returns true once queued. The only sign of a failure inside the
                 // worker is the error log, because the command runs after this method has
                 // returned.
-                return error_stack;
+                return true;
 
 
 
@@ -391,8 +437,7 @@ namespace Live_MUF
             catch (Exception ex)
             {
                 // When the caller stacks errors, a failure returns false and nothing is logged.
-                // Otherwise the failure is logged and true is returned, the reverse of the success
-                // values.
+                // Otherwise the failure is logged and false is returned.
                 if (error_stack == true)
                 {
                     return false;
@@ -401,7 +446,7 @@ namespace Live_MUF
                 {
                     ERROR_THINGS clsError = new ERROR_THINGS();
                     clsError.ERR_HND("ACS.EXECUTE_NO_RETURN_SQL(SQL: " + sqlText + "  " + ex.ToString() + ")");
-                    return true;
+                    return false;
                 }
 
             }
@@ -461,11 +506,16 @@ namespace Live_MUF
 
 
 
-                dCmd.ExecuteNonQuery();
-
-                dCmd.Dispose();
-                conSql.Close();
-                conSql.Dispose();
+                try
+                {
+                    dCmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    dCmd.Dispose();
+                    conSql.Close();
+                    conSql.Dispose();
+                }
                 dCmd = null;
                 conSql = null;
                 try
@@ -479,17 +529,8 @@ namespace Live_MUF
                 }
 
 
-                // The return value is inverted by error_stack: true on success only when
-                // error_stack is true, and false on success when it is false. The failure path
-                // below returns the opposite.
-                if (error_stack == true)
-                {
-                    return true;
-                }
-                else
-                {
-                    return false;
-                }
+                // True on success; the failure path below returns false.
+                return true;
 
             }
             catch (Exception ex)
@@ -502,7 +543,7 @@ namespace Live_MUF
                 {
                     ERROR_THINGS clsError = new ERROR_THINGS();
                     clsError.ERR_HND("ACS.EXECUTE_NO_RETURN_SQL_NO_THREAD(SQL: " + sqlText + "  " + ex.ToString() + ")");
-                    return true;
+                    return false;
                 }
 
             }
@@ -679,14 +720,13 @@ namespace Live_MUF
             try
             {
 
-                // The lock is set before the type check. For "m" and "s" it is never cleared,
-                // because those types return straight away.
-                ADO_BASE.dbLocked = true;
-
+                // Types "m" and "s" return straight away, before the lock is set.
                 if (ADO_BASE.GetCon.strDatabaseType.ToLower() == "m" | ADO_BASE.GetCon.strDatabaseType.ToLower() == "s")
                 {
                     return "";
                 }
+
+                ADO_BASE.dbLocked = true;
 
                 FILE_THINGS clsFile = new FILE_THINGS();
                 ADO_ACCESS clsAccess = new ADO_ACCESS();
