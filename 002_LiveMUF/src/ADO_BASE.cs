@@ -877,7 +877,10 @@ namespace Live_MUF
 
                                 // all in
                                 EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "CREATE TABLE " + strTblName + "(DxDateTime DATETIME,DxCall1 TEXT(20),DxLoc1 TEXT(12),DxCall2 TEXT(20),DxLoc2 TEXT(12),Freq DOUBLE,qtf1 DOUBLE,Elev1 DOUBLE,QRB1 DOUBLE,SpotInfo TEXT(255),CentreLoc TEXT(12),CritFreq DOUBLE,MUF DOUBLE,TryFrom TEXT(12),TryTo TEXT(12),Qtf2 DOUBLE,Elev2 DOUBLE,QRB2 DOUBLE,FOT DOUBLE,Qrb_To_Midpoint DOUBLE);", DataBaseType.spots);
-                                EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "INSERT INTO " + strTblName + " SELECT * FROM tblspot;", DataBaseType.spots);
+                                if (!EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "INSERT INTO " + strTblName + " SELECT * FROM tblspot;", DataBaseType.spots))
+                                {
+                                    throw new Exception("Copy of tblspot into " + strTblName + " did not complete, tblspot kept");
+                                }
                                 EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "DROP TABLE tblspot;", DataBaseType.spots);
                                 EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "SELECT * INTO tblspot FROM " + strTblName + ";", DataBaseType.spots);
                                 EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "DROP TABLE " + strTblName + ";", DataBaseType.spots);
@@ -904,7 +907,10 @@ namespace Live_MUF
 
                                 // **** ALLSPOTS
                                 EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "CREATE TABLE " + strTblName + "(Spot_Date DATETIME,Spot_Call1 TEXT(20),Spot_Loc1 TEXT(12),Spot_Call2 TEXT(20),Spot_Loc2 TEXT(12),Spot_Freq DOUBLE,Spot_Detail TEXT(255),Spot_Mode TEXT(50));", DataBaseType.spots);
-                                EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "INSERT INTO " + strTblName + " SELECT * FROM tblallspots;", DataBaseType.spots);
+                                if (!EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "INSERT INTO " + strTblName + " SELECT * FROM tblallspots;", DataBaseType.spots))
+                                {
+                                    throw new Exception("Copy of tblallspots into " + strTblName + " did not complete, tblallspots kept");
+                                }
                                 EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "DROP TABLE tblallspots;", DataBaseType.spots);
                                 EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "SELECT * INTO tblallspots FROM " + strTblName + ";", DataBaseType.spots);
                                 EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "DROP TABLE " + strTblName + ";", DataBaseType.spots);
@@ -934,7 +940,10 @@ namespace Live_MUF
                                 }
 
                                 EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "CREATE TABLE " + strTblName + "(DxCallsign TEXT(20), DxLocatorID TEXT(12), DxDate DATETIME);", DataBaseType.callloc);
-                                EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "INSERT INTO " + strTblName + " SELECT * FROM tbldxstation;", DataBaseType.callloc);
+                                if (!EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "INSERT INTO " + strTblName + " SELECT * FROM tbldxstation;", DataBaseType.callloc))
+                                {
+                                    throw new Exception("Copy of tbldxstation into " + strTblName + " did not complete, tbldxstation kept");
+                                }
                                 EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "DROP TABLE tbldxstation;", DataBaseType.callloc);
                                 EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "SELECT * INTO tbldxstation FROM " + strTblName + ";", DataBaseType.callloc);
                                 EXECUTE_NO_RETURN_SQL_NO_THREAD(GetCon.strDatabaseType, "DROP TABLE " + strTblName + ";", DataBaseType.callloc);
