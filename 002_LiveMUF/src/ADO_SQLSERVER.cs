@@ -67,7 +67,7 @@ namespace Live_MUF
                 cmd.Connection.Open();
                 cmd.BeginExecuteNonQuery(myAsync, cmd);
 
-                return error_stack;
+                return true;
             }
             catch (Exception ex)
             {
@@ -126,7 +126,7 @@ namespace Live_MUF
                 myConn.Close();
                 myConn.Dispose();
 
-                return error_stack;
+                return true;
             }
             catch (Exception ex)
             {
