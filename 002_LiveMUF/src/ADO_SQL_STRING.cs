@@ -198,7 +198,7 @@ namespace Live_MUF {
                         answerString = "create TABLE tblchat ( chat_type text(10), chat_date  DATETIME, Chat_Data memo)";
                         break;
                     case "30s":
-                        answerString = "create TABLE tblchat ( chat_type varchar(10), chat_date  DATETIME, Chat_Data longtext)";
+                        answerString = "create TABLE tblchat ( chat_type varchar(10), chat_date  DATETIME, Chat_Data varchar(max))";
                         break;
                     case "30m":
                     case "30q":
@@ -383,10 +383,12 @@ namespace Live_MUF {
                         answerString = "SELECT count(Mem_Freq) AS Mem_Freq " + " FROM tbl_cat_mem";
                         break;
                     case "54a":
-                    case "54s":
                     case "54m":
                     case "54q":
                         answerString = "Alter Table tbl_cat_mem ADD COLUMN Cust_Id INT ";
+                        break;
+                    case "54s":
+                        answerString = "Alter Table tbl_cat_mem ADD Cust_Id INT ";
                         break;
                     case "55a":
                     case "55s":
@@ -1180,9 +1182,10 @@ namespace Live_MUF {
 " WHERE c.contest_id=" + value0 + " ORDER BY l.start_date";
                         break;
                     case "1048s":
-                        answerString = "update tbl_dxcallsign t,tbl_us_database u,tbl_state s " +
+                        answerString = "update t " +
                                         "set t.county_id=concat(concat(concat(u.county,' ('),u.state),')') " +
                                         ", t.state_id=s.state_id " +
+                                        "from tbl_dxcallsign t,tbl_us_database u,tbl_state s " +
                                         "WHERE t.callsign=u.callsign and u.state=s.state_ref " +
                                         "AND u.county IS NOT NULL";
                         break;
@@ -1194,16 +1197,17 @@ namespace Live_MUF {
                                         "AND u.county IS NOT NULL";
                         break;
                     case "1048q":
-                        answerString = "update tbl_dxcallsign t,tbl_us_database u,tbl_state s " +
-                                        "set t.county_id=u.county || ' (' || u.state || ')' " +
-                                        ", t.state_id=s.state_id " +
-                                        "WHERE t.callsign=u.callsign and u.state=s.state_ref " +
-                                        "AND u.county IS NOT NULL";
+                        answerString = "update tbl_dxcallsign " +
+                                        "set county_id=(select u.county || ' (' || u.state || ')' from tbl_us_database u,tbl_state s WHERE tbl_dxcallsign.callsign=u.callsign and u.state=s.state_ref AND u.county IS NOT NULL) " +
+                                        ", state_id=(select s.state_id from tbl_us_database u,tbl_state s WHERE tbl_dxcallsign.callsign=u.callsign and u.state=s.state_ref AND u.county IS NOT NULL) " +
+                                        "WHERE EXISTS (select 1 from tbl_us_database u,tbl_state s WHERE tbl_dxcallsign.callsign=u.callsign and u.state=s.state_ref " +
+                                        "AND u.county IS NOT NULL)";
                         break;
                     case "1049s":
-                        answerString = "update tbl_logbook t,tbl_us_database u,tbl_state s " +
+                        answerString = "update t " +
                                         "set t.county_id=concat(concat(concat(u.county,' ('),u.state),')') " +
                                         ", t.state_id=s.state_id " +
+                                        "from tbl_logbook t,tbl_us_database u,tbl_state s " +
                                         "WHERE t.callsign=u.callsign and u.state=s.state_ref " +
                                         "AND u.county IS NOT NULL";
                         break;
@@ -1215,11 +1219,11 @@ namespace Live_MUF {
                                         "AND u.county IS NOT NULL";
                         break;
                     case "1049q":
-                        answerString = "update tbl_logbook t,tbl_us_database u,tbl_state s " +
-                                        "set t.county_id=u.county || ' (' || u.state || ')' " +
-                                        ", t.state_id=s.state_id " +
-                                        "WHERE t.callsign=u.callsign and u.state=s.state_ref " +
-                                        "AND u.county IS NOT NULL";
+                        answerString = "update tbl_logbook " +
+                                        "set county_id=(select u.county || ' (' || u.state || ')' from tbl_us_database u,tbl_state s WHERE tbl_logbook.callsign=u.callsign and u.state=s.state_ref AND u.county IS NOT NULL) " +
+                                        ", state_id=(select s.state_id from tbl_us_database u,tbl_state s WHERE tbl_logbook.callsign=u.callsign and u.state=s.state_ref AND u.county IS NOT NULL) " +
+                                        "WHERE EXISTS (select 1 from tbl_us_database u,tbl_state s WHERE tbl_logbook.callsign=u.callsign and u.state=s.state_ref " +
+                                        "AND u.county IS NOT NULL)";
                         break;
                     case "1050s":
                         answerString = "select TOP 1 u.callsign " +
@@ -1843,7 +1847,7 @@ namespace Live_MUF {
                                         " and l.xband=0  " +
                                         " and l.prop_id <>11 and l.start_date between '" + value0 + "' and '" + value1 + "' " + value2 + "  group by mode_id) d " +
                                         " group by mode_id, coalesce(d.count_dxcc,0),coalesce(d.count_loc,0),coalesce(d.count_iota,0),coalesce(d.count_county,0),coalesce(d.count_state,0),coalesce(d.count_qso,0)" + STRING_THINGS.GetVb_CrLf + " union " + STRING_THINGS.GetVb_CrLf +
-                                        "select MIN(b.MHz) MHz,coalesce(mode_id,'') mode_id, b.band_desc,coalesce(d.count_dxcc,0) count_dxcc,coalesce(d.count_loc,0) count_loc, " +
+                                        "select MIN(b.MHz) MHz, b.band_desc,coalesce(mode_id,'') mode_id,coalesce(d.count_dxcc,0) count_dxcc,coalesce(d.count_loc,0) count_loc, " +
                                         " coalesce(d.count_iota,0) count_iota,coalesce(d.count_state,0) count_state,coalesce(d.count_county,0) count_county, " +
                                         " coalesce(d.count_qso,0) count_qso " +
                                         " from tbl_band b left outer join (SELECT count(distinct CASE WHEN d.dxcc_ref ='Q' then null else d.dxcc_ref end) count_dxcc,mode_id, " +
@@ -2090,7 +2094,7 @@ namespace Live_MUF {
                                         " FROM tbl_logbook l INNER JOIN (SELECT prop_id prid, prop_name FROM tbl_prop) ppp on ppp.prid=prop_id left outer join tbl_qsl_extra ee on l.qso_id=ee.qso_id " + value0 + " ORDER BY start_date DESC Limit " + value1;
                         break;
                     case "1119s":
-                        answerString = "SELECT TOP " + value1 + "qso_id, eqsl_qslrdate, eqsl_qslsdate, eqsl_qsl_rcvd, eqsl_qsl_sent, lotw_qslrdate, lotw_qslsdate, " + STRING_THINGS.GetVb_CrLf +
+                        answerString = "SELECT TOP " + value1 + " qso_id, eqsl_qslrdate, eqsl_qslsdate, eqsl_qsl_rcvd, eqsl_qsl_sent, lotw_qslrdate, lotw_qslsdate, " + STRING_THINGS.GetVb_CrLf +
                                       "lotw_qsl_rcvd, lotw_qsl_sent, qslrdate, qslsdate, qsl_rcvd_via, qsl_sent_via, qsl_comments,credit_submitted,credit_granted  " + STRING_THINGS.GetVb_CrLf +
                                       " from tbl_qsl_extra ee " + value0;
 
@@ -2113,7 +2117,7 @@ namespace Live_MUF {
                         break;
 
                     case "1121s":
-                        answerString = " Select TOP " + value4 +
+                        answerString = " Select TOP " + value4 + " " +
                                         "l.start_date as Spot_Date,h.callsign as Spot_Call1,h.locator as spot_loc1,l.callsign as Spot_Call2,l.locator as spot_loc2 " +
                                         ",l.freq as Spot_Freq,concat(h.callsign,': ',cast(round(l.freq*1000,1) as varchar),' ',l.callsign,' ',h.locator,'<', p.prop_lm, '>',l.locator,' ',l.remarks) as Spot_Detail,p.prop_lm as Spot_Mode " +
                                         "FROM tbl_logbook l inner join tbl_home h on h.callsign_id=l.homecall_id inner join tbl_prop p on l.prop_id=p.prop_id where l.start_date between '" + value1 + "' and '" + value2 + "' AND " + value0.Replace("Spot_Freq","freq") + " AND len(coalesce(h.locator,''))>0 and len(coalesce(l.locator,''))>0 AND  p.prop_lm like '" + value3 + "' ORDER BY l.start_date  DESC";
