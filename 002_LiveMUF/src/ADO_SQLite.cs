@@ -165,16 +165,25 @@ namespace Live_MUF
         }
         private void EXECUTE_NO_RETURN_THREAD_WIN()
         {
-            if (sqL1 | sqL2 | sqL3 | sqL4 | sqL5)
-                return;
+            lock (myQueue.SyncRoot)
+            {
+                if (sqL1 | sqL2 | sqL3 | sqL4 | sqL5)
+                {
+                    spotstodo = true;
+                    return;
+                }
 
-            sqL1 = true;
+                sqL1 = true;
+            }
             string qury = "";
 
             try
             {
                 if (ADO_BASE.dbLocked)
+                {
+                    spotstodo = true;
                     return;
+                }
 
                 ArrayList listd = new ArrayList();
 
