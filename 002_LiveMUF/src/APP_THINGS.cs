@@ -9,8 +9,8 @@ namespace Live_MUF
     public class APP_THINGS
     {
         /// <summary>
-        /// Kills only the first process whose name contains App_Part_name, so a short name can
-        /// match and kill an unrelated process.
+        /// Kills every process whose name equals App_Part_name (ignoring case). When none has that
+        /// exact name, kills only the first process whose name contains App_Part_name.
         /// </summary>
         public void STOP_SERVICE(string App_Part_name)
         {
@@ -19,6 +19,22 @@ namespace Live_MUF
                 // allow the change settings window to shutdown RBNSPOTS
                 Process root;
                 root = null;
+                bool blnKilled = false;
+
+                // prefer processes whose name is exactly App_Part_name
+                foreach (Process proc in Process.GetProcesses())
+                {
+                    if (string.Equals(proc.ProcessName, App_Part_name, StringComparison.OrdinalIgnoreCase))
+                    {
+                        proc.Kill();
+                        blnKilled = true;
+                    }
+                }
+
+                if (blnKilled)
+                {
+                    return;
+                }
 
                 foreach (Process proc in Process.GetProcesses())
                 {
