@@ -816,6 +816,7 @@ namespace Live_MUF
 
 				// queue for dispose
 				graphics_main.Dispose();
+				bitmap_main4.Dispose();
 				bitmap_main4 = new Bitmap(1, 1);
 				bitmap_main4.Dispose();
 				// clsSun_data is recomputed at the end so it holds this object's position for this
