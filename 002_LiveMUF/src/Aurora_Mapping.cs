@@ -104,7 +104,7 @@ namespace Live_MUF
                 // through north.
                 if (lat1 < 0) { h1 = 180; h2 = 0; maxQtf = 90; minQtf1 = 270; i = -1; southern = true; }
                 Qtf = h1;
-                while (Qtf <= h2)
+                while (i > 0 ? Qtf <= h2 : Qtf >= h2)
                 {
                     // Each step moves MaxAuQRB from each station along the heading Qtf + 90,
                     // wrapped into 0..359. For example, Qtf 300 gives 30.
@@ -289,7 +289,7 @@ namespace Live_MUF
                 int h1 = 180, h2 = 360, i = 1, maxQtf = 270, minQtf1 = 90;
                 if (lat1 < 0) { h1 = 180; h2 = 0; maxQtf = 90; minQtf1 = 270; i = -1; southern = true; }
                 Qtf = h1;
-                while (Qtf <= h2)
+                while (i > 0 ? Qtf <= h2 : Qtf >= h2)
                 {
                     minQtf = Qtf + 90;
                     if (minQtf >= 360) minQtf = minQtf - 360;
@@ -431,7 +431,7 @@ namespace Live_MUF
                 int h1 = 180, h2 = 360, i = 1, maxQtf = 270, minQtf1 = 90;
                 if (lat1 < 0) { h1 = 180; h2 = 0; maxQtf = 90; minQtf1 = 270; i = -1; southern = true; }
                 Qtf = h1;
-                while (Qtf <= h2)
+                while (i > 0 ? Qtf <= h2 : Qtf >= h2)
                 {
                     minQtf = Qtf + 90;
                     if (minQtf >= 360) minQtf = minQtf - 360;
