@@ -348,9 +348,8 @@ namespace Live_MUF
                         qsoInfo.ctHCall = Convert.ToString(reader["HomeCall"]);
 						qsoInfo.ctHLoc = Convert.ToString(reader["Homeloc"]);
 
-						// Locators are cut to six characters. The distance calculation takes
-						// Substring(0, 6) of the home locator, so that needs at least six
-						// characters.
+						// Locators are cut to six characters. The distance calculation uses the
+						// home locator as it stands, so shorter locators also work.
 						if (qsoInfo.ctHLoc.Length > 6)
 							qsoInfo.ctHLoc = qsoInfo.ctHLoc.Substring(0, 6);
 
@@ -432,7 +431,7 @@ namespace Live_MUF
 										}
 										else
 										{
-                                            qsoInfo.ctQrb = Convert.ToInt32(Math.Ceiling(clsMUF_CALCS.CALCULATE_QRB(clsMUF_CALCS.CALCULATE_LATITUDE(qsoInfo.ctHLoc.Substring(0, 6)), clsMUF_CALCS.CALCULATE_LONGITUDE(qsoInfo.ctHLoc.Substring(0, 6)), clsMUF_CALCS.CALCULATE_LATITUDE(qsoInfo.ctXLoc), clsMUF_CALCS.CALCULATE_LONGITUDE(qsoInfo.ctXLoc)))).ToString();
+                                            qsoInfo.ctQrb = Convert.ToInt32(Math.Ceiling(clsMUF_CALCS.CALCULATE_QRB(clsMUF_CALCS.CALCULATE_LATITUDE(qsoInfo.ctHLoc), clsMUF_CALCS.CALCULATE_LONGITUDE(qsoInfo.ctHLoc), clsMUF_CALCS.CALCULATE_LATITUDE(qsoInfo.ctXLoc), clsMUF_CALCS.CALCULATE_LONGITUDE(qsoInfo.ctXLoc)))).ToString();
 										}
 									}
 
@@ -633,7 +632,7 @@ namespace Live_MUF
 									}
 									else
 									{
-                                        qrb = clsMUF_CALCS.CALCULATE_QRB(clsMUF_CALCS.CALCULATE_LATITUDE(qsoInfo.ctHLoc.Substring(0, 6)), clsMUF_CALCS.CALCULATE_LONGITUDE(qsoInfo.ctHLoc.Substring(0, 6)), clsMUF_CALCS.CALCULATE_LATITUDE(qsoInfo.ctXLoc), clsMUF_CALCS.CALCULATE_LONGITUDE(qsoInfo.ctXLoc));
+                                        qrb = clsMUF_CALCS.CALCULATE_QRB(clsMUF_CALCS.CALCULATE_LATITUDE(qsoInfo.ctHLoc), clsMUF_CALCS.CALCULATE_LONGITUDE(qsoInfo.ctHLoc), clsMUF_CALCS.CALCULATE_LATITUDE(qsoInfo.ctXLoc), clsMUF_CALCS.CALCULATE_LONGITUDE(qsoInfo.ctXLoc));
                                     }
 
 									// The total keeps fractions. It is rounded only once, when the
