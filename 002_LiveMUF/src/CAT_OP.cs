@@ -102,6 +102,7 @@ namespace Live_MUF
         private static CAT_BITS cCAT = new CAT_BITS("", "", DateTime.UtcNow, 0, "", 0, 0, 0, false, false);
         private ADO_SQL_STRING clsADO_SQL_STRING = new ADO_SQL_STRING();
         private static ArrayList arrRigs = new ArrayList();
+        private static readonly object objRigLock = new object();
 
         public CAT_LOGGER()
         {
@@ -224,6 +225,8 @@ namespace Live_MUF
         {
             try
             {
+                lock (objRigLock)
+                {
                 RIG_STRUCTURE returnVal = default;
                 // This is a placeholder with an empty rig_name, used to detect a cache miss in
                 // GetRigs.
@@ -255,6 +258,7 @@ namespace Live_MUF
                 GetRigs(strHandle, returnVal, false); 
 
                 return returnVal;
+                }
             }
             catch (Exception ex)
             {
@@ -499,6 +503,8 @@ namespace Live_MUF
             try
             {
                 RIG_STRUCTURE rgTempStruc = new RIG_STRUCTURE("", 1, 1, 1, 1, 1, 1, 1, 1, "", "", "", "", "", "", "", "", strHandle, DateTime.UtcNow, 1, "", 1, 1, 1, false, false);
+                lock (objRigLock)
+                {
                 var mIPC_RIG = GetRigs(strHandle, rgTempStruc, true);
 
                 // An empty rig_name means nothing is cached for the handle, because GetRigs
@@ -513,6 +519,7 @@ namespace Live_MUF
                         RETURN_FREQ_MODE(mIPC_RIG);
                     else if (mIPC_RIG.data_freq > 0)
                         SUBMIT_FREQ(mIPC_RIG);
+                }
                 }
             }
             catch (Exception ex)
@@ -702,9 +709,9 @@ namespace Live_MUF
                     if (mIPC_RIG.REV_FREQ == 1)
                     {
                         STRING_THINGS stringthings = new STRING_THINGS();
-                        // With REV_FREQ set, the whole joined string, including the dot, is
-                        // reversed before parsing.
-                        myval = NUMBER_THINGS.STR_TO_NUM(stringthings.REVERSE_STRING(strString[0] + "." + strString[1]));
+                        // With REV_FREQ set, the joined digits are reversed and the dot is then
+                        // placed at the same split point before parsing.
+                        myval = NUMBER_THINGS.STR_TO_NUM(stringthings.REVERSE_STRING(strString[0] + strString[1]).Insert(strString[0].Length, "."));
                     }
                     else                    
                         myval = NUMBER_THINGS.STR_TO_NUM(strString[0] + "." + strString[1]);
