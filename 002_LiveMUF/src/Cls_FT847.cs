@@ -402,10 +402,12 @@ public virtual Rs232 myRs232
                         
                         myRs232.Write(com);
                         // The wait has no timeout; if the radio never answers, the sweep thread
-                        // stays here until the process ends.
-                        while (myRs232.InBufferCount < 1)
+                        // stays here until the sweep is cancelled.
+                        while (myRs232.InBufferCount < 5)
                         {
                             System.Threading.Thread.Sleep(2);
+                            if (KILL_BANDSCAN == true)
+                                return;
                         }
                         myRs232.Read(myRs232.InBufferCount);
                         com = myRs232.InputStream;
@@ -425,6 +427,8 @@ public virtual Rs232 myRs232
                         while (myRs232.InBufferCount < 1)
                         {
                             Thread.Sleep(2);
+                            if (KILL_BANDSCAN == true)
+                                return;
                         }
                         myRs232.Read(myRs232.InBufferCount);
                         com = myRs232.InputStream;
@@ -540,6 +544,7 @@ public virtual Rs232 myRs232
                                 catch (Exception ex3)
                                 {
                                 }
+                                blnBlocker = false;
                                 return;
                             }
                         }
@@ -554,7 +559,7 @@ public virtual Rs232 myRs232
                             com = new byte[] { Convert.ToByte("00", 16), Convert.ToByte("00", 16), Convert.ToByte("00", 16), Convert.ToByte("00", 16), Convert.ToByte("03", 16) };
                             
                             myRs232.Write(com);
-                            while (myRs232.InBufferCount < 1)
+                            while (myRs232.InBufferCount < 5)
                             {
                                 Thread.Sleep(5);
                                 if (blnS_Meter == false)
@@ -571,6 +576,7 @@ public virtual Rs232 myRs232
                                     catch (Exception ex3)
                                     {
                                     }
+                                    blnBlocker = false;
                                     return;
                                 }
                             }
