@@ -451,6 +451,7 @@ namespace Live_MUF
 
         {
             string strConnect;
+            bool blnClosed = false;
             object jetEngine;
             object[] parameters;
             ERROR_THINGS clsErr = new ERROR_THINGS();
@@ -465,7 +466,10 @@ namespace Live_MUF
                 // open while it is compacted. They are reopened afterwards only when they were
                 // closed here.
                 if (!ignoreMySql)
+                {
                     DATABASE_DISCONNECTION(GetCon.strDatabaseType.ToLower());
+                    blnClosed = true;
+                }
                 strConnect = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + filepath;
                 jetEngine = RuntimeHelpers.GetObjectValue(Activator.CreateInstance(Type.GetTypeFromProgID("JRO.JetEngine")));
                 parameters = new object[] {
@@ -490,6 +494,8 @@ namespace Live_MUF
                 ProjectData.SetProjectError(exc);
                 clsErr.ERROR_HANDLING((double)Information.Err().Number, "DATA_CONNS.MS_ACCESS_COMPACT(" + exc.ToString() + ")", EventLogEntryType.Error);
                 ProjectData.ClearProjectError();
+                if (blnClosed)
+                    DATABASE_CONNECTION();
             }
         } // MS_ACCESS_COMPACT
 
