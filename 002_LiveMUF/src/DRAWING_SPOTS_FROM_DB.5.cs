@@ -165,9 +165,9 @@ namespace Live_MUF
                             {
                                 // Distances are taken from the home locator only when home is
                                 // forced and its first six characters do not contain the centre's
-                                // first six. A locator shorter than six characters makes Substring
-                                // throw, which ends in the outer catch and an empty result.
-                                if (collMapStr.chkForceHomeLoc & collMapStr.strHomeLoc.Substring(0, 6).IndexOf(collMapStr.strCentreLoc.Substring(0, 6)) == -1)
+                                // first six. A forced home locator shorter than six characters makes
+                                // Substring throw, which ends in the outer catch and an empty result.
+                                if (collMapStr.chkForceHomeLoc && collMapStr.strHomeLoc.Substring(0, 6).IndexOf(collMapStr.strCentreLoc.Substring(0, 6)) == -1)
                                 {
                                     qrbTest1B = clsSpotLiveMuf.CALCULATE_QRB(dLat[0], dLon[0], clsSpotLiveMuf.CALCULATE_LATITUDE(collMapStr.strHomeLoc), clsSpotLiveMuf.CALCULATE_LONGITUDE(collMapStr.strHomeLoc));
                                     qrbTest2B = clsSpotLiveMuf.CALCULATE_QRB(dLat[1], dLon[1], clsSpotLiveMuf.CALCULATE_LATITUDE(collMapStr.strHomeLoc), clsSpotLiveMuf.CALCULATE_LONGITUDE(collMapStr.strHomeLoc));
@@ -193,7 +193,7 @@ namespace Live_MUF
                             // with qrbMax.
                             if (collMapStr.cboMaxQRB > 0)
                             {
-                                if (collMapStr.chkForceHomeLoc & collMapStr.strHomeLoc.Substring(0, 6).IndexOf(collMapStr.strCentreLoc.Substring(0, 6)) == -1)
+                                if (collMapStr.chkForceHomeLoc && collMapStr.strHomeLoc.Substring(0, 6).IndexOf(collMapStr.strCentreLoc.Substring(0, 6)) == -1)
                                 {
                                     // The home distances were already worked out above when the
                                     // minimum test ran, so they are reused instead of being
