@@ -1142,6 +1142,7 @@ namespace Live_MUF
                         #region SETUP
                         mufmap = 0;
                         freqg = 0;
+                        fmt = "";
                         qrb = System.Convert.ToDouble(dra[i]["QRB"]);
                         stf = System.Convert.ToDouble(dra[i]["QTF"]);
                         spot_freq = System.Convert.ToDouble(dra[i]["Spot_Freq"]);
