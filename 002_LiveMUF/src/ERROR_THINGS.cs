@@ -101,7 +101,7 @@ namespace Live_MUF
         {
             try
             {
-                ERR_HND(modname);
+                ERR_HND(modname + " - " + errordescription);
 
                 MessageBox.Show(Convert.ToString("Error " + STRING_THINGS.GetVb_CrLf + errordescription), modname, MessageBoxButtons.OK);
 
