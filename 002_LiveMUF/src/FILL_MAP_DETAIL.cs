@@ -49,8 +49,8 @@ public class FILL_MAP_DETAIL
 			{
 				color = Color.Black;
 			}
-			SolidBrush solidBrush = new SolidBrush(color);
-			Graphics graphics = Graphics.FromImage(img);
+			using SolidBrush solidBrush = new SolidBrush(color);
+			using Graphics graphics = Graphics.FromImage(img);
 			graphics.SmoothingMode = SmoothingMode.AntiAlias;
 			int upperBound = arrayData.GetUpperBound(0);
 			double intMapQuality = collMapStr.intMapQuality;
@@ -60,7 +60,7 @@ public class FILL_MAP_DETAIL
 				if (arrayData[index, 2] >= intMapQuality)
 				{
 					// A change of line id closes the polygon collected so far. The last line in
-					// the array is never filled, because no later row closes it.
+					// the array is closed after the loop ends.
 					if (currentLine != arrayData[index, 1] && currentLine != 0.0)
 					{
 						// Trims the 20001-slot buffer to the points actually collected, so
@@ -97,8 +97,15 @@ public class FILL_MAP_DETAIL
 					index++;
 				}
 			}
+			if (currentLine != 0.0)
+			{
+				Array.Resize(ref points, pointCount);
+				if (points.Length != 0)
+				{
+					graphics.FillPolygon(solidBrush, points);
+				}
+			}
 			points = null;
-			graphics = Graphics.FromImage(new Bitmap(1, 1));
 			graphics.Dispose();
 		}
 		catch (Exception e)
