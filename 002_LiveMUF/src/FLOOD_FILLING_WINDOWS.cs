@@ -117,7 +117,7 @@ namespace Live_MUF
                 }
                 else if (outerRing == 2)
                 {
-                    y = picheight - 15;
+                    y = picwidth - 15;
                     x = 15;
                 }
                 else if (outerRing == 3)
