@@ -422,6 +422,7 @@ public class FILE_THINGS
                     bmp2 = Image.FromFile(tmpBmp) as Bitmap;
                     //save add the images
                     bmp1.SaveAdd(bmp2, p);
+                    bmp2.Dispose();
                 }
                 //save last image and close the file
                 if (x == imgFiles.Length - 1)
@@ -433,8 +434,8 @@ public class FILE_THINGS
                 clsMem.FlushMemory(0);
             }
 
-            bmp1 = new Bitmap(1, 1);
-            bmp2 = new Bitmap(1, 1);
+            bmp1 = bmp1 ?? new Bitmap(1, 1);
+            bmp2 = bmp2 ?? new Bitmap(1, 1);
 
 
             bmp1.Dispose();
