@@ -3288,6 +3288,10 @@ namespace Live_MUF
                 }
                 else if (strTemp == "8CM")
                 {
+                    strTemp = "3.4G";
+                }
+                else if (strTemp == "6CM")
+                {
                     strTemp = "5.7G";
                 }
                 else if (strTemp == "3CM")
