@@ -97,10 +97,18 @@ namespace Live_MUF
                     double myStep3 = 180;
                     // The fallback restarts from 0,0 with a full-globe 0.25-degree grid. That is
                     // 1441 x 721 model calls, so it is much slower than the first pass.
+                    double bestLat = lat;
+                    double bestLon = lon;
+                    double bestDip = dpfindingDip;
                     lat = 0; lon = 0;
                     POLE_NARROW(lat - myStep2, lat + myStep2, lon - myStep3, lon + myStep3, North_pole, myStep1, ref lat, ref lon, mDate, AuHgt, ref FoundIt, ref dpfindingDip);
                     lat *= PI / 180;
                     lon *= PI / 180;
+                    if (dpfindingDip == bestDip)
+                    {
+                        lat = bestLat;
+                        lon = bestLon;
+                    }
                     if (!FoundIt)
                     {
                         myStep = 1000;
@@ -515,8 +523,8 @@ namespace Live_MUF
             try
             {
                 blnFound = false;
-                double tmpLat = 0;
-                double tmpLon = 0;
+                double tmpLat = latS;
+                double tmpLon = lonS;
                 double latS1 = 0;
                 double lonS1 = 0;
                 double latF1 = 0;
@@ -529,7 +537,7 @@ namespace Live_MUF
                     if (dp > mySearch)
                     {
                         // If the very first sample already exceeds the target, tmpLat and tmpLon
-                        // are still 0 and the start moves to 0,0.
+                        // still hold the start, so the start stays where it is.
                         latS = tmpLat;
                         lonS = tmpLon;
                         break;
@@ -1165,7 +1173,7 @@ namespace Live_MUF
                     G2 = 0;
                     if (offset_lon + Convert.ToDouble(lon_sc) < -180)
                     {
-                        start_lon = 180 - Abs(180 + (offset_lon - Convert.ToDouble(lon_sc)));
+                        start_lon = 180 - Abs(180 + (offset_lon + Convert.ToDouble(lon_sc)));
                     }
                     else if (offset_lon + Convert.ToDouble(lon_sc) > 180)
                     {
@@ -1383,7 +1391,7 @@ namespace Live_MUF
                 {
                     if (offset_lon + Convert.ToDouble(lon_sc) < -180)
                     {
-                        lon_east = (180 - Abs(180 + (offset_lon - Convert.ToDouble(lon_sc)))) * PI_TO_RAD;
+                        lon_east = (180 - Abs(180 + (offset_lon + Convert.ToDouble(lon_sc)))) * PI_TO_RAD;
                     }
                     else if (offset_lon + Convert.ToDouble(lon_sc) > 180)
                     {
@@ -1523,7 +1531,7 @@ namespace Live_MUF
                 {
                     if (offset_lon + Convert.ToDouble(lon_sc) < -180)
                     {
-                        lon_east = (180 - Abs(180 + (offset_lon - Convert.ToDouble(lon_sc)))) * PI_TO_RAD;
+                        lon_east = (180 - Abs(180 + (offset_lon + Convert.ToDouble(lon_sc)))) * PI_TO_RAD;
                     }
                     else if (offset_lon + Convert.ToDouble(lon_sc) > 180)
                     {
@@ -2121,10 +2129,10 @@ namespace Live_MUF
                                 if (Abs(alt_cnd) <= Convert.ToDouble(ISOS))
                                 {
                                     foundCounter += 1;
+                                    custRows[iux][5] = Convert.ToInt32(Abs(alt_cnd)) + Convert.ToInt32(Abs(Convert.ToDouble(custRows[iux][0]))) + CNT;
                                     custRows[iux][0] = alt_cnd;
                                     custRows[iux][1] = CNT;
                                     custRows[iux][4] = foundCounter;
-                                    custRows[iux][5] = Convert.ToInt32(Abs(alt_cnd)) + Convert.ToInt32(Abs(Convert.ToDouble(custRows[iux][0]))) + CNT;
                                 }
                             }
                         }
