@@ -82,8 +82,8 @@ namespace Live_MUF {
         /// </summary>
         private static double[] snorm_jb = new double[169];
         /// <summary>
-        /// Refers to the same array object as the static snorm_jb, so every instance reads and
-        /// writes one shared table.
+        /// The first instance works in the static snorm_jb itself. Later instances take their own
+        /// copy in Init_jobs, so the Legendre values of one instance never overwrite another's.
         /// </summary>
         private double[] snorm = snorm_jb;
         private double[] sp = new double[13];
@@ -256,7 +256,7 @@ namespace Live_MUF {
             }
             glat = 0.0;
             glon = 0.0;
-            snorm = snorm_jb;
+            snorm = (double[])snorm_jb.Clone();
             sp[0] = 0.0;
             cp[0] = (snorm[0] = (pp[0] = 1.0));
             dp[0][0] = 0.0;
