@@ -225,6 +225,7 @@ namespace Live_MUF
         /// </summary>
         public bool DRAW_GRID_LINES(Color pencolour, int picwidth, int picheight, Bitmap img, double midlonrad, double midlatrad, int GridStepLat, int GridStepLon, clsMapping.MUF_MAPPING collMapStr)
         {
+            Graphics graphics_main = null;
             try
             {
                 int t = 3;
@@ -248,7 +249,7 @@ namespace Live_MUF
                 Pen penMark = new Pen(pencolour, Convert.ToSingle(0.2));
                 double qrb = 0;
                 int intDrawDistance = collMapStr.intDrawDistance;
-                Graphics graphics_main = Graphics.FromImage(img);
+                graphics_main = Graphics.FromImage(img);
                 graphics_main.SmoothingMode = SmoothingMode.AntiAlias;
                 PointF[] points = null;
                 // The range is widened by 200 while below 19838, and by another 200 while below
@@ -311,8 +312,6 @@ namespace Live_MUF
                         }
                     }
                 }
-                graphics_main = Graphics.FromImage((Image)new Bitmap(1, 1));
-
                 graphics_main.Dispose();
                 points = null;
                 clsMM.FlushMemory(0);
@@ -323,6 +322,13 @@ namespace Live_MUF
                 ERROR_THINGS clsERROR = new ERROR_THINGS();
                 clsERROR.ERR_HND("GRIDS_AND_SQUARES.DRAW_BIG_GRID_LINES(" + exeption.ToString() + ")");
                 return false;
+            }
+            finally
+            {
+                if (graphics_main != null)
+                {
+                    graphics_main.Dispose();
+                }
             }
         }
 
