@@ -713,10 +713,12 @@ namespace Live_MUF
                 int kkhop = 0;
                 clsMUF_CALCS.WGS84_QRB_QTF(lat1, lon1, lat2, lon2, calc_qtf0: true, calc_qtf1: false, ref qrb, ref qtf, ref qtf2);
                 hopDist = clsMUF_CALCS.CALCULATE_QRB_FOR_HEIGHT(hF, 7);
+                qtf *= 0.017453292519943295;
                 if (longpath)
                 {
-                    double qtfRad = qtf * 0.017453292519943295;
+                    double qtfRad = qtf;
                     LONG_PATH(ref qrb, ref qtfRad, ref qtfBack);
+                    qtf = qtfRad;
                 }
 
                 qtf *= 57.29577951308232;
@@ -1093,8 +1095,11 @@ namespace Live_MUF
                         // Hops still at −10000 add 0.
                         factor += Math.Exp(0.2 * dB2[hopIndex] * LN10);
                     }
+                }
 
-                    factor = 5.0 * Math.Log10(factor);
+                factor = 5.0 * Math.Log10(factor);
+                for (hopIndex = hop; hopIndex < hop + hplus; hopIndex++)
+                {
                     // A hop is flagged 16 when the best power is less than 3 dB above factor.
                     if (bestPower < factor + 3.0)
                     {
