@@ -121,7 +121,7 @@ namespace Live_MUF
                                 {
                                     // Deleting on type and id first means a re-import replaces an
                                     // existing award instead of adding a second row.
-                                    tmpSql = "delete from tbl_award where award_type='" + clsADO_SQL_STRING.PAD_QUOTES(tmpAE.award_type) + "' and award_id='" + clsADO_SQL_STRING.PAD_QUOTES(tmpAE.award_id) + "';";
+                                    tmpSql = "delete from tbl_award where award_type='" + clsADO_SQL_STRING.PAD_QUOTES(tmpAE.award_type.Trim()) + "' and award_id='" + clsADO_SQL_STRING.PAD_QUOTES(tmpAE.award_id.Trim()) + "';";
                                     ADO_BASE.EXECUTE_NO_RETURN_SQL_NO_THREAD(ADO_BASE.GetCon.strDatabaseType,
                                                         tmpSql,
                                                         ADO_BASE.DataBaseType.logger,false);
