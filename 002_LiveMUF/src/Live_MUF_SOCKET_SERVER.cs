@@ -54,8 +54,8 @@ namespace Live_MUF
             public string welcome;
         }
         /// <summary>
-        /// Keyed by StateObject, with the value being the SET_CLIENT string. This table is accessed
-        /// from accept, read and send callbacks without a lock.
+        /// Keyed by StateObject, with the value being the SET_CLIENT string. Writes, and the lookups
+        /// and broadcast in the callbacks, are serialised on its SyncRoot.
         /// </summary>
         private Hashtable CLIENTS = new Hashtable();
         private ADO_SQL_STRING clsADO_SQL_STRING = new ADO_SQL_STRING();
@@ -257,7 +257,15 @@ namespace Live_MUF
                 DictionaryEntry CL;
                 if (CLIENTS.Count > 0)
                 {
-                    foreach (DictionaryEntry CL_loopVariable in CLIENTS)
+                    // A snapshot, as the read callbacks of the sockets shut down here remove
+                    // their entries meanwhile.
+                    DictionaryEntry[] snap;
+                    lock (CLIENTS.SyncRoot)
+                    {
+                        snap = new DictionaryEntry[CLIENTS.Count];
+                        CLIENTS.CopyTo(snap, 0);
+                    }
+                    foreach (DictionaryEntry CL_loopVariable in snap)
                     {
                         CL = CL_loopVariable;
                         try
@@ -329,7 +337,8 @@ namespace Live_MUF
                     }
                     if (CLIENTS is object)
                     {
-                        CLIENTS.Clear();
+                        lock (CLIENTS.SyncRoot)
+                            CLIENTS.Clear();
                     }
                 }
                 catch (SocketException ex)
@@ -362,7 +371,13 @@ namespace Live_MUF
                 }
                 else
                 {
-                    foreach (DictionaryEntry CL_loopVariable in CLIENTS)
+                    DictionaryEntry[] snap;
+                    lock (CLIENTS.SyncRoot)
+                    {
+                        snap = new DictionaryEntry[CLIENTS.Count];
+                        CLIENTS.CopyTo(snap, 0);
+                    }
+                    foreach (DictionaryEntry CL_loopVariable in snap)
                     {
                         CL = CL_loopVariable;
                         try
@@ -479,6 +494,7 @@ namespace Live_MUF
         {
             DictionaryEntry CL;
             char delim = Convert.ToChar(STRING_THINGS.GetVb_Cr);
+            lock (CLIENTS.SyncRoot)
             foreach (DictionaryEntry CL_loopVariable in CLIENTS)
             {
                 CL = CL_loopVariable;
@@ -513,6 +529,7 @@ namespace Live_MUF
             var delim = Convert.ToChar(STRING_THINGS.GetVb_Cr);
             try
             {
+                lock (CLIENTS.SyncRoot)
                 foreach (DictionaryEntry CL_loopVariable in CLIENTS)
                 {
                     CL = CL_loopVariable;
@@ -540,6 +557,7 @@ namespace Live_MUF
             DictionaryEntry CL;
             try
             {
+                lock (CLIENTS.SyncRoot)
                 foreach (DictionaryEntry CL_loopVariable in CLIENTS)
                 {
                     CL = CL_loopVariable;
@@ -563,8 +581,11 @@ namespace Live_MUF
                 var cl = SET_CLIENT(AuthUser, AuthPassword, LoginAttempts, connected, ipad, port, welcome);
                 // Replaces the whole record. Remove followed by Add keeps the same key with the
                 // new string.
-                CLIENTS.Remove(skt);
-                CLIENTS.Add(skt, cl);
+                lock (CLIENTS.SyncRoot)
+                {
+                    CLIENTS.Remove(skt);
+                    CLIENTS.Add(skt, cl);
+                }
                 cl = "";
             }
             catch
@@ -607,7 +628,8 @@ namespace Live_MUF
 
                     // Hashtable.Add throws on a duplicate key. Each accept uses a new StateObject,
                     // so keys are unique per connection.
-                    CLIENTS.Add(state, SET_CLIENT(0, 0, 0, 0, iPADD, iPORT, ""));
+                    lock (CLIENTS.SyncRoot)
+                        CLIENTS.Add(state, SET_CLIENT(0, 0, 0, 0, iPADD, iPORT, ""));
                     if (clsServerSettings.loginRequired == false)
                     {
                         // Bypass login procedure
@@ -658,7 +680,10 @@ namespace Live_MUF
                 skt = (StateObject)ar.AsyncState;
                 int bytesRead = skt.workSocket.EndReceive(ar);
                 if (bytesRead <= 0)
-                    bytesRead = 0;
+                {
+                    Remove_bad_connection(skt);
+                    return;
+                }
                 if (bytesRead > 0)
                 {
                     // There  might be more data, so store the data received so far.
@@ -912,9 +937,8 @@ namespace Live_MUF
                 {
                     return false;
                 }
-                // Any input that starts with SHUT, /Q, Q or B counts as a quit, after upper-casing
-                // and trimming. So "bye", "quit", "q" and also words like "BAND" all end the
-                // session.
+                // Input that starts with SHUT or /Q, or that is q, qu, qui, quit, b, by or bye,
+                // counts as a quit, after upper-casing and trimming.
                 if (strText.Length > 3 && strText.Substring(0, 4) == "SHUT")
                 {
                     return true;
@@ -924,7 +948,7 @@ namespace Live_MUF
                     return true;
                 }
                 // An empty or whitespace-only line falls through and returns false.
-                if (strText.Length >0 && (strText.Substring(0, 1) == "Q" | strText.Substring(0, 1) == "B"))
+                if (strText.Length >0 && ("QUIT".StartsWith(strText, StringComparison.Ordinal) | "BYE".StartsWith(strText, StringComparison.Ordinal)))
                 {
                     return true;
                 }
@@ -947,7 +971,8 @@ namespace Live_MUF
                 {
                     // A client whose receive cannot be re-armed is dropped from the table without
                     // closing its socket.
-                    CLIENTS.Remove(state);
+                    lock (CLIENTS.SyncRoot)
+                        CLIENTS.Remove(state);
                 }
                 catch
                 {
@@ -967,7 +992,8 @@ namespace Live_MUF
                         que_server.Enqueue("Connection ended from " + iPADD + ":" + iPORT + STRING_THINGS.GetVb_CrLf);
                 }
 
-                CLIENTS.Remove(state);
+                lock (CLIENTS.SyncRoot)
+                    CLIENTS.Remove(state);
                 // The endpoint lookup above already dereferences workSocket, so a null socket
                 // throws before this point and is swallowed.
                 if (state.workSocket is object)
