@@ -156,8 +156,8 @@ namespace Live_MUF
                         }
                         else if (intLtabs > intTabs)
                         {
-                            strSubParent = strRaw.Replace(STRING_THINGS.GetVb_Tab, "");
-                            strSubChild = "";
+                            if (string.IsNullOrEmpty(strSubParent)) strSubParent = strChild;
+                            strSubChild = strRaw.Replace(STRING_THINGS.GetVb_Tab, "");
                             string checkLabel = strSubChild.ToUpper();
                             checkLabel = checkLabel.Replace("MAPPING", "_MAP");
                             checkLabel = checkLabel.Replace(" ", "");
