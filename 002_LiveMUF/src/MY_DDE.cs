@@ -161,6 +161,7 @@ namespace Live_MUF
 			spotdata= clsADO_SQL_STRING.PAD_QUOTES(spotdata).Replace(STRING_THINGS.GetVb_CrLf,"");
 			try
 			{
+				while(thrDDE_POKE!=null && thrDDE_POKE.IsAlive){thrDDE_POKE.Join();}
 				thrDDE_POKE = new System.Threading.Thread (new System.Threading.ThreadStart (KICKOFF_DDE));
 				thrDDE_POKE.Priority=APP_THINGS.GetPriority("APP",System.Threading.ThreadPriority.Normal,true);
 				thrDDE_POKE.IsBackground=true;
