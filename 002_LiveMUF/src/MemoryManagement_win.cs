@@ -13,7 +13,7 @@ namespace Live_MUF
         // Resizes the the current application to use less memory.
         [DllImport("kernel32.dll", EntryPoint = "SetProcessWorkingSetSize", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
         private static extern int SetProcessWorkingSetSize(IntPtr process,
-                                                          int minimumWorkingSetSize, int maximumWorkingSetSize);
+                                                          IntPtr minimumWorkingSetSize, IntPtr maximumWorkingSetSize);
         // This is an extra WinRelated method:
         public void RESIZE_MEM()
         {
@@ -21,7 +21,7 @@ namespace Live_MUF
             {
                 // Passing -1 for both sizes asks Windows to page out as much of the working set as
                 // it can.
-                SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, -1, -1);
+                SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, new IntPtr(-1), new IntPtr(-1));
             }
             catch
             {
