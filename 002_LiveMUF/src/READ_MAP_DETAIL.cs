@@ -87,8 +87,8 @@ public class READ_MAP_DETAIL
 			// Draws each detail line as short curves between consecutive kept rows of the same
 			// line id; rows hold [1]=line id, [2]=quality, [3]=lat, [4]=lon.
 			int upperBound = arrayData.GetUpperBound(0);
-			Pen pen = new Pen(color, Convert.ToSingle(0.2));
-			Graphics graphics = Graphics.FromImage(img);
+			using Pen pen = new Pen(color, Convert.ToSingle(0.2));
+			using Graphics graphics = Graphics.FromImage(img);
 			PointF[] points = null;
 			graphics.SmoothingMode = SmoothingMode.AntiAlias;
 			index = 0;
@@ -125,7 +125,6 @@ public class READ_MAP_DETAIL
 					index++;
 				}
 			}
-			graphics = Graphics.FromImage(new Bitmap(1, 1));
 			graphics.Dispose();
 			points = null;
 			this.clsMM.FlushMemory(0);
