@@ -631,11 +631,12 @@ namespace Live_MUF
 			{
 				if (strToReplace != strReplaceWith & strToReplace.Length > 0)
 				{
-					// Repeats until none are left. A replacement that contains strToReplace never
-					// terminates.
+					// Repeats until none are left. A replacement that contains strToReplace is
+					// applied in a single pass only.
 					while (strText.IndexOf(strToReplace) > -1)
 					{
 						strText = strText.Replace(strToReplace, strReplaceWith);
+						if (strReplaceWith != null && strReplaceWith.IndexOf(strToReplace) > -1) break;
 					}
 				}
 
