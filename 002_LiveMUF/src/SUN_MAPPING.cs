@@ -366,6 +366,7 @@ namespace Live_MUF
 					// same size as the target.
 					graphics_main_todo.DrawImageUnscaled(myBitmap, 0, 0);
 					graphics.Dispose();
+					myBitmap.Dispose();
 					myBitmap = new System.Drawing.Bitmap(1, 1);
 					myBitmap.Dispose();
 					clsSun_data = clsSolar.SUN_POSITION(sun_date, dblMidLat, dblMidLong);
