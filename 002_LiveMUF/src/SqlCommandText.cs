@@ -343,7 +343,7 @@ namespace Live_MUF
                         functionReturnValue = "Create table tblspider ([spidertype]  varchar (50), [spiderCommand]  varchar (255), CONSTRAINT [spiderCommand] primary key([spiderCommand] )) ";
                         break;
                     case "17m":
-                        functionReturnValue = "Create table tblspider ([spidertype]  varchar (50), [spiderCommand]  varchar (255), CONSTRAINT [spiderCommand] primary key([spiderCommand] )) ";
+                        functionReturnValue = "Create table tblspider (spidertype  varchar (50), spiderCommand  varchar (255), CONSTRAINT spiderCommand primary key(spiderCommand )) ";
                         break;
                     case "17q":
                         functionReturnValue = "Create table tblspider ([spidertype]  varchar (50), [spiderCommand]  varchar (255), CONSTRAINT [spiderCommand] primary key([spiderCommand] )) ";
@@ -509,7 +509,7 @@ namespace Live_MUF
                         functionReturnValue = "create TABLE tblchat ( chat_type text(10), chat_date  DATETIME, Chat_Data memo)";
                         break;
                     case "30s":
-                        functionReturnValue = "create TABLE tblchat ( chat_type varchar(10), chat_date  DATETIME, Chat_Data longtext)";
+                        functionReturnValue = "create TABLE tblchat ( chat_type varchar(10), chat_date  DATETIME, Chat_Data text)";
                         break;
                     case "30m":
                         functionReturnValue = "create TABLE IF NOT EXISTS  tblchat (chat_type  char(10), chat_date  DATETIME, Chat_Data  MEDIUMTEXT)";
@@ -837,7 +837,7 @@ namespace Live_MUF
                         functionReturnValue = "Alter Table tbl_cat_mem ADD COLUMN Cust_Id INT ";
                         break;
                     case "54s":
-                        functionReturnValue = "Alter Table tbl_cat_mem ADD COLUMN Cust_Id INT ";
+                        functionReturnValue = "Alter Table tbl_cat_mem ADD Cust_Id INT ";
                         break;
                     case "54m":
                         functionReturnValue = "Alter Table tbl_cat_mem ADD COLUMN Cust_Id INT ";
