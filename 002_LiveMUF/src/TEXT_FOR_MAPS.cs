@@ -329,12 +329,10 @@ namespace Live_MUF
 					// same prefix appearing again later in the table is drawn again.
 					if (arrPrefixes[i, 0] != tmpPrefixText & arrPrefixes[i, 0] != "Q" & arrPrefixes[i, 15] != "Y")
 					{
-                        // CALCULATE_QRB's result is multiplied by pi/180 before being compared
-                        // with intDrawDistance, so the limit must be in the same units as that
-                        // product. Latitude is passed as thousandths of a degree converted to
-                        // radians, but longitude is passed as thousandths divided by 1000 with no
-                        // radian factor.
-                        flDist = objMufCalcs.CALCULATE_QRB(CentreRadLat, CentreRadLon, System.Convert.ToInt32(arrPrefixes[i, 1]) / 1000d * 0.017453292519943295, System.Convert.ToInt32(arrPrefixes[i, 2]) / 1000d) * 0.017453292519943295;
+                        // CALCULATE_QRB's result in km is compared with intDrawDistance.
+                        // Latitude and longitude are both passed as thousandths of a degree
+                        // converted to radians.
+                        flDist = objMufCalcs.CALCULATE_QRB(CentreRadLat, CentreRadLon, System.Convert.ToInt32(arrPrefixes[i, 1]) / 1000d * 0.017453292519943295, System.Convert.ToInt32(arrPrefixes[i, 2]) / 1000d * 0.017453292519943295);
 						if (flDist <= flMaxDist)
 						{
 							// tmpPrefixText changes only when a label is actually drawn. An
