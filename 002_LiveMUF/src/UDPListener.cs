@@ -48,6 +48,8 @@ namespace Live_MUF
                 {
                     Console.WriteLine("Waiting for broadcast");
                     byte[] receiveBytes = Client.Receive(ref RemoteIpEndPoint);
+                    if (receiveBytes.Length < 4)
+                        continue;
                     var clserrnew = new ERROR_THINGS();
 
                     int cur = 0;
