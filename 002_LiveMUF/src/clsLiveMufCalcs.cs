@@ -1645,10 +1645,10 @@ namespace Live_MUF
         {
             try
             {
-                // T is taken as the squared radius, so z/√T is the sine of latitude. Latitude is
-                // returned in degrees, while FNrange works in radians over 0..2π.
+                // T is taken as the squared radius, so z/√T is the sine of latitude. Latitude and
+                // longitude are returned in degrees, longitude over 0..360.
                 lat = Math.Asin(z / Math.Sqrt(T)) * r2d;
-                lon = FNrange(Math.Atan2(y, x) * r2d);
+                lon = FNrange(Math.Atan2(y, x)) * r2d;
             }
             catch (Exception ex)
             {
