@@ -252,8 +252,8 @@ namespace Live_MUF
                 clsADO_SQL_STRING.PAD_QUOTES(callsign.Trim())
                 , clsADO_SQL_STRING.CREATE_SQL_FRIENDLY_DATE(qso_date.AddMinutes(-minute_plus_minus), "-", " ", ":", true)
                 , clsADO_SQL_STRING.CREATE_SQL_FRIENDLY_DATE(qso_date.AddMinutes(minute_plus_minus), "-", " ", ":", true)
-                , min_freq.ToString()
-                , max_freq.ToString());
+                , clsADO_SQL_STRING.DBL_FIX(ADO_BASE.GetCon.strDatabaseType, min_freq)
+                , clsADO_SQL_STRING.DBL_FIX(ADO_BASE.GetCon.strDatabaseType, max_freq));
 
                 if (dtCall.HasRows && dtCall.Read() && dtCall["qso_id"] != DBNull.Value) { qso_id = Convert.ToInt32(dtCall["qso_id"]); }
                 dtCall.Close();
@@ -337,7 +337,7 @@ namespace Live_MUF
             try
             {
                 DataTableReader dtLookUp = null;
-                if (freq > 0) { dtLookUp = ADO_BASE.RETURN_CONN_FOR_SQL(ADO_BASE.GetCon.strDatabaseType, ((int)SQL.SQLNO.SELECT_SPOT_BAND_FROM_FREQ), ADO_BASE.DataBaseType.spots, freq.ToString()); }
+                if (freq > 0) { dtLookUp = ADO_BASE.RETURN_CONN_FOR_SQL(ADO_BASE.GetCon.strDatabaseType, ((int)SQL.SQLNO.SELECT_SPOT_BAND_FROM_FREQ), ADO_BASE.DataBaseType.spots, clsADO_SQL_STRING.DBL_FIX(ADO_BASE.GetCon.strDatabaseType, freq)); }
                 else { dtLookUp = ADO_BASE.RETURN_CONN_FOR_SQL(ADO_BASE.GetCon.strDatabaseType, ((int)SQL.SQLNO.SELECT_SPOT_BAND_FROM_BAND), ADO_BASE.DataBaseType.spots, clsADO_SQL_STRING.PAD_QUOTES(sBand)); }
                 if (dtLookUp.HasRows)
                 {
