@@ -860,7 +860,6 @@ namespace Live_MUF
                 dr = null;
 
                 // flush the memory
-                grStars = Graphics.FromImage(new Bitmap(1, 1));
                 grStars.Dispose();
                 System.Threading.Thread.Sleep(5);
                 try
@@ -921,7 +920,10 @@ namespace Live_MUF
                     {
                         // The stars go on pnlImg2, over the grid image on pnlImg1. A fresh bitmap
                         // replaces the previous one each pass.
+                        Image oldImg2 = pnlImg2.BackgroundImage;
                         pnlImg2.BackgroundImage = bm;
+                        if (oldImg2 != null)
+                            oldImg2.Dispose();
                     }
                 }
             }
@@ -1239,12 +1241,19 @@ namespace Live_MUF
                             fnt = new Font("Arial", 6, FontStyle.Bold);
                             gr.DrawString("(c) N0AAA & N0BBB", fnt, new SolidBrush(Color.Gray), Convert.ToSingle(dblWdh / Convert.ToDouble(iZoom)) - gr.MeasureString("(c) N0AAA & N0BBB", fnt).Width, Convert.ToSingle(dblHt / Convert.ToDouble(iZoom)) - fnt.Height);
                         }
+                        gr.Dispose();
+                        Image oldImg1 = pnlImg1.BackgroundImage;
                         pnlImg1.BackgroundImage = bm;
+                        if (oldImg1 != null)
+                            oldImg1.Dispose();
 
                         // This bmp must include width and height otherwise it loses transparency when we add the img1 to it.
                         bm = new Bitmap(pnlImg1.Width, pnlImg1.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                         bm.MakeTransparent();
+                        Image oldImg2 = pnlImg2.BackgroundImage;
                         pnlImg2.BackgroundImage = bm;
+                        if (oldImg2 != null)
+                            oldImg2.Dispose();
 
                         // flush the memory
                         bm = new Bitmap(1, 1);
