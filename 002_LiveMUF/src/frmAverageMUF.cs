@@ -652,6 +652,10 @@ namespace Live_MUF
         {
             try
             {
+                if (thrLoadChart is object && thrLoadChart.IsAlive)
+                {
+                    return;
+                }
                 thrLoadChart = new Thread(POPULATE_CHART);
                 // Background thread, so a running load does not keep the process alive after the
                 // window closes.
