@@ -360,8 +360,22 @@ namespace Live_MUF
 				Invoke((FORM_THINGS.enableupdate_RTF_text_wipe)clsFORM_THINGS.update_RTF_text_wipe, rtfDXC, clsCALL_LOCS.Find_Callsign_Locator(strCallThr, strLocThr));
 				Invoke((FORM_THINGS.enableupdate_anal_box)clsFORM_THINGS.anal_box, true, cmdSearch, "&Search");
 			}
-			catch
+			catch (Exception ex)
 			{
+				try
+				{
+					Invoke((FORM_THINGS.enableupdate_RTF)clsFORM_THINGS.update_RTF, rtfDXC, "ERROR, SEARCH FAILED: " + ex.Message, USER_THINGS.GetUserWindow.boolFormsAutoScroll, Color.Red, STRING_THINGS.GetVb_CrLf, Color.Black, USER_THINGS.GetUserWindow.chkAntiFlicker, false);
+				}
+				catch
+				{
+				}
+				try
+				{
+					Invoke((FORM_THINGS.enableupdate_anal_box)clsFORM_THINGS.anal_box, true, cmdSearch, "&Search");
+				}
+				catch
+				{
+				}
 			}
 		}
 
