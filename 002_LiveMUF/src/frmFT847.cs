@@ -1830,7 +1830,7 @@ namespace Live_MUF {
           if (string.CompareOrdinal(strMETERS, "TO DXC SPOT TOOL") == 0) {
             // The padding is longer than for VFO A, but ToInteger drops the leading zeros, so the
             // same text gives the same "14074.000".
-            strMETERS = ("000000000000" + this.lblFreqB.Text).Replace(".", "");
+            strMETERS = ("000000000000" + source.Text).Replace(".", "");
             strMETERS = Conversions.ToInteger(strMETERS.Substring(0, strMETERS.Length - 3)).ToString() + "." + strMETERS.Substring(strMETERS.Length - 3, 3);
             publish_data.Raise_FORM_DATA(strMETERS, "CAT_FREQ_TO_DXC", "", "", 0);
           } else {
