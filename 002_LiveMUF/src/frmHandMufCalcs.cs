@@ -686,6 +686,7 @@ namespace Live_MUF
 				lblFOT.Text = "";
 				this.Text = "MUF Calc by PRIRARIX";
 				cmdCalcMUF.Text = "&Calculate";
+				intDoubleHopStatus = 0;
 				txtFromLoc.Focus();
 			}
 			catch (Exception ex)
