@@ -109,11 +109,15 @@ namespace Live_MUF
                 txtImportTest.Text = "";
                 cmdAdiExport.Enabled = false;
                 // The contest number must be numeric text. Convert.ToInt32 throws on an empty or
-                // non-numeric value, and the catch below swallows it.
+                // non-numeric value; the catch below restores the buttons and reports it.
                 clsADIF.ADI_IMPORT(dlgOpenFile.FileName, LoggerHandle,chkRst.Checked,chkUpdate.Checked,chkLookupLoc.Checked,chkLookupUsa.Checked,chkMyRig.Checked,false,Convert.ToInt32(cboCTSTIm.Text),chkEqslInBox.Checked,chkEqslOutBox.Checked);
             }
-            catch
+            catch (Exception ex)
             {
+                cmdADIFPath.Enabled = true;
+                cmdADIFPath.Text = "Import ADIF Log File";
+                cmdAdiExport.Enabled = true;
+                clsERR.ERR_HND("frmLogADIF.dlgOpenFile_FileOk(" + ex.ToString() + ")");
             }
         }
 
