@@ -260,17 +260,16 @@ namespace Live_MUF
             try
             {
                 LOG_EXPORTS clsLOG_EXPORTS = new LOG_EXPORTS();
-                FILE_THINGS clsFILE_THINGS = new FILE_THINGS();
                 // The separator follows the mono_linux user setting, not the running platform, so
                 // a wrong setting splits the path in the wrong place.
                 string strPathSep = USER_THINGS.GetUserDetail.mono_linux
                     ? "/" : "\\";
 
                 // The file is written before filepath and filename change, so a failed write
-                // leaves the remembered file as it was; the empty catch below hides that failure
-                // from the user.
-                clsFILE_THINGS.WRITE_TEXT_FILE
-                    (dlgSaveContest.FileName, this.txtContestFile.Text, false);
+                // leaves the remembered file as it was; the catch below reports that failure to
+                // the user and keeps the dialog open.
+                File.WriteAllText
+                    (dlgSaveContest.FileName, this.txtContestFile.Text, System.Text.Encoding.GetEncoding(28591));
 
                 // Everything up to and including the last separator becomes filepath, so it keeps
                 // its trailing separator and filepath + filename rebuilds the full name. For
@@ -281,8 +280,10 @@ namespace Live_MUF
                 LOG_EXPORTS.filename = dlgSaveContest.FileName.Substring
                     (dlgSaveContest.FileName.LastIndexOf(strPathSep) + 1);
             }
-            catch
+            catch (Exception Ex)
             {
+                e.Cancel = true;
+                MessageBox.Show(Ex.Message, "Save log to file", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
