@@ -1315,7 +1315,7 @@ namespace Live_MUF
                     // another thread. cmdRefresh_Click then reads them.
                     Invoke(new FORM_THINGS.enableupdate_textbox(clsFORM_THINGS.update_textbox), new object[] { tMinFreq, a_Farb[1] });
                     Invoke(new FORM_THINGS.enableupdate_textbox(clsFORM_THINGS.update_textbox), new object[] { tMaxFreq, a_Farb[2] });
-                    cmdRefresh_Click(null, null);
+                    Invoke(new EventHandler(cmdRefresh_Click), new object[] { null, EventArgs.Empty });
                 }
             }
             catch (Exception ex)
