@@ -40,6 +40,9 @@ namespace Live_MUF
 					string[] Iota = new string[cboIota.Items.Count];
 
 					cboIota.Items.CopyTo(Iota, 0);
+					search_iota.Items.Clear();
+					cbo_home_iota.Items.Clear();
+					cbo_dxs_iota.Items.Clear();
 					search_iota.Items.AddRange(Iota);
 					cbo_home_iota.Items.AddRange(Iota);
 					cbo_dxs_iota.Items.AddRange(Iota);
@@ -304,6 +307,8 @@ namespace Live_MUF
 				clsLogLookups.POPULATE_DXCC(cboDXCC, lblDxccInfo, 1);
 				string[] dxcc = new string[cboDXCC.Items.Count];
 				cboDXCC.Items.CopyTo(dxcc, 0);
+				search_DXCC.Items.Clear();
+				cbo_home_dxcc.Items.Clear();
 				search_DXCC.Items.AddRange(dxcc);
 				cbo_home_dxcc.Items.AddRange(dxcc);
 				search_DXCC.Text = cboDXCC.Text;
@@ -732,6 +737,9 @@ namespace Live_MUF
 				string[] Iota = new string[cboIota.Items.Count];
 
 				cboIota.Items.CopyTo(Iota, 0);
+				search_iota.Items.Clear();
+				cbo_home_iota.Items.Clear();
+				cbo_dxs_iota.Items.Clear();
 				search_iota.Items.AddRange(Iota);
 				cbo_home_iota.Items.AddRange(Iota);
 				cbo_dxs_iota.Items.AddRange(Iota);
