@@ -39,11 +39,18 @@ namespace Live_MUF
                     cls_mirenex.galterio_log[ilog_Num].mode_id = cboMode1.Text;
                     cls_mirenex.galterio_log[ilog_Num].mode2 = cboMode2.Text;
                     cls_mirenex.galterio_log[ilog_Num].pwr = NUMBER_THINGS.STR_TO_NUM(txtPwr.Text);
-                    // Both combos hold "id:text". Text without a colon makes Substring throw, and
-                    // the catch below then skips the buffer saves, the settings save, the tab
-                    // order and all unsubscribing.
-                    cls_mirenex.galterio_log[ilog_Num].equipment_id = Convert.ToInt32(cboEquip.Text.Substring(0, cboEquip.Text.IndexOf(":")));
-                    cls_mirenex.galterio_log[ilog_Num].HomeCall_ID = Convert.ToInt32(cboMyCall.Text.Substring(0, cboMyCall.Text.IndexOf(":")));
+                    // Both combos hold "id:text". Text without a colon makes Substring throw, so
+                    // this sits in its own try to let the buffer saves, the settings save, the tab
+                    // order and all unsubscribing still run.
+                    try
+                    {
+                        cls_mirenex.galterio_log[ilog_Num].equipment_id = Convert.ToInt32(cboEquip.Text.Substring(0, cboEquip.Text.IndexOf(":")));
+                        cls_mirenex.galterio_log[ilog_Num].HomeCall_ID = Convert.ToInt32(cboMyCall.Text.Substring(0, cboMyCall.Text.IndexOf(":")));
+                    }
+                    catch (Exception ex)
+                    {
+                        clsERR.ERR_HND("log.FormClosing_ids(" + ex.ToString() + ")");
+                    }
 
                     clsFORM_THINGS.SAVE_COMBO_BUFFER_TEXT(this, cboDXCSubmit, Name + logger_Number + "_cboDXCSubmit");
                     clsFORM_THINGS.SAVE_COMBO_BUFFER_TEXT(this, cboDXCTalk, Name + logger_Number + "_cboDXCTalk");
