@@ -220,7 +220,7 @@ namespace Live_MUF
                         {
                             if (strCallChange.Length > 2)
                             {
-                                clsLogLookups.LOOKUP_NEW_ELEMENT(strCallChange, Convert.ToDouble(strFreqChange), strHomeCallChange, "CALL", false, LoggerHandle);
+                                clsLogLookups.LOOKUP_NEW_ELEMENT(strCallChange, NUMBER_THINGS.STR_TO_NUM(strFreqChange), strHomeCallChange, "CALL", false, LoggerHandle);
                             }
                             else
                             {
