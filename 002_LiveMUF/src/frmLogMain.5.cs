@@ -513,9 +513,12 @@ namespace Live_MUF
                     this.txtCounty.Text = Conversions.ToString(qso_Reader["county_id"]);
                     this.clsLogLookups.POPULATE_STATE(this.cboState, " ORDER BY state_ref");
                     // The "id:" prefix keeps id 1 from matching an entry "12:...". If no entry
-                    // starts with it, FindString returns -1 and Items[-1] throws; the outer catch
-                    // then logs it and the fields after this line are not loaded.
-                    this.cboState.Text = this.cboState.Items[this.cboState.FindString(Conversions.ToString(qso_Reader["state_id"]) + ":")].ToString();
+                    // starts with it, FindString returns -1 and the state is left unset.
+                    int intStateIndex = this.cboState.FindString(Conversions.ToString(qso_Reader["state_id"]) + ":");
+                    if (intStateIndex > -1)
+                    {
+                        this.cboState.Text = this.cboState.Items[intStateIndex].ToString();
+                    }
                     this.txtFreq.Text = Conversions.ToString(qso_Reader["freq"]);
                     this.clsLogLookups.POPULATE_PROP_ID(this.cboProp, Conversions.ToInteger(qso_Reader["prop_id"]));
                     this.clsLogLookups.POPULATE_MODE(this.cboMode1, Conversions.ToString(qso_Reader["mode_id"]));
