@@ -227,7 +227,7 @@ namespace Live_MUF
                 mnuQslInfo.Visible = true;
                 mnuQslInfo.Text = "Updating....";
                 ADD_DATA ad_data = new ADD_DATA();
-                ad_data.UPDATE_QSL(LoggerHandle, cls_mirenex.galterio_log[1]);
+                ad_data.UPDATE_QSL(LoggerHandle, cls_mirenex.galterio_log[ilog_Num]);
 
             }
             catch (Exception ex)
