@@ -503,7 +503,8 @@ namespace Live_MUF
         private void START_THREAD(int threadtype)
         {
             ERROR_THINGS clsERROR_THINGS = new ERROR_THINGS();
-            // With sun tracking on, a live-spots request (code 2) first moves the centre to the
+            // With sun tracking on, a live-spots request (code 2) made while thrLoadMainMap is
+            // not running first moves the centre to the
             // locator returned by RETURN_OBJECT_LATLON for the current UTC time. It then redraws
             // the main map on the calling thread, before the busy check below.
             if (clsMapAll.blnSunTrack == true)
@@ -511,7 +512,7 @@ namespace Live_MUF
                 // AUTOMATICALLY POINT MAP TO GREYLINE DAWN SIDE
                 try
                 {
-                    if (threadtype == 2) // live spots
+                    if (threadtype == 2 && (thrLoadMainMap == null || !thrLoadMainMap.IsAlive)) // live spots
                     {
                         double dbLat;
                         double dbLon;
