@@ -1202,7 +1202,7 @@ namespace Live_MUF
                     if (clsMap_Type.strMapType.Substring(0, 3) == "GEN")
                     {
                         string num123 = "";
-                        if (NUMBER_THINGS.IS_NUMBER(clsMap_Type.strMapType.Substring(3, 2)))
+                        if (clsMap_Type.strMapType.Length >= 5 && NUMBER_THINGS.IS_NUMBER(clsMap_Type.strMapType.Substring(3, 2)))
                         {
                             num123 = clsMap_Type.strMapType.Substring(3, 2);
                         }
