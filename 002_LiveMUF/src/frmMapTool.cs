@@ -320,6 +320,7 @@ namespace Live_MUF
 					if (CopyMe.cboAutoSaveType == null) {
 						clsERR.ERR_HND("frmMapTool.cmdCopy_Click1(Shared Mapping collection locked or null! I need to see the error log leading up to this....)");
 						lblCopy.Text = "Error! See log";
+						return;
 					}
 					// Keeps the destination map's own label so that it survives the copy.
 					string myName = CopyMe.txtGenMapLabel;
@@ -329,6 +330,7 @@ namespace Live_MUF
 					if (CopyMe.cboAutoSaveType == null) {
 						clsERR.ERR_HND("frmMapTool.cmdCopy_Click2(Shared Mapping collection locked or null! I need to see the error log leading up to this....)");
 						lblCopy.Text = "Error! See log";
+						return;
 					}
 
 					// Map A's settings, carrying map B's label, are then written back under map
