@@ -141,6 +141,7 @@ namespace Live_MUF
                 // unless the designer default changes.
                 if (chkStart.Checked)
                 {
+                    PskReporter.PSKstop = false;
                     clsPskReporter.START_PSK_PROCESS(txtPSK.Text);
                     cmdStart.BackColor = Color.Red;
                     cmdStart.Enabled = false;
