@@ -49,6 +49,7 @@ namespace Live_MUF
                 private FILE_THINGS clsFILE_THINGS = new FILE_THINGS();
                 private ADO_SQL_STRING clsADO_SQL_STRING = new ADO_SQL_STRING();
                 private Thread thrScriptData;
+                private Process procScript;
 
             #endregion "Object"
 
@@ -68,6 +69,7 @@ namespace Live_MUF
 
             #region "String"
                 private string sScript = "";
+                private string sLastRunSecond = "";
             #endregion "String"
 
             #region "Array"
@@ -183,8 +185,9 @@ namespace Live_MUF
                         // The run fires only when the current UTC second equals the target second.
                         // Ticks are 900 ms apart and always land within each second, but a delayed
                         // UI thread can skip that second and lose the day's run.
-                        if (utc_date.ToString(@"yyyy-MM-dd HH:mm:ss") == next_time.ToString(@"yyyy-MM-dd HH:mm:ss"))
+                        if (utc_date.ToString(@"yyyy-MM-dd HH:mm:ss") == next_time.ToString(@"yyyy-MM-dd HH:mm:ss") && sLastRunSecond != utc_date.ToString(@"yyyy-MM-dd HH:mm:ss"))
                         {
+                            sLastRunSecond = utc_date.ToString(@"yyyy-MM-dd HH:mm:ss");
                             blnRunTime = true;
                         }
                     }
@@ -227,8 +230,16 @@ namespace Live_MUF
                             {
                                 try
                                 {
-                                    // Thread.Abort ends only the managed thread. A script process
-                                    // it launched can keep running.
+                                    // The script process is ended first, since Thread.Abort ends
+                                    // only the managed thread.
+                                    try
+                                    {
+                                        if (procScript != null && !procScript.HasExited)
+                                        {
+                                            procScript.Kill();
+                                        }
+                                    }
+                                    catch { }
                                     thrScriptData.Abort();
                                     clsERR.ERR_HND("frmScriptRunner.Abort SCRIPT(Script still running after 3 loops)");
                                 }
@@ -285,6 +296,7 @@ namespace Live_MUF
                         CreateNoWindow = true
                     }))
                     {
+                        procScript = proc;
                         // Standard output is read to the end before WaitForExit. Waiting first
                         // could deadlock once the child fills the pipe buffer. Standard error is
                         // not redirected.
