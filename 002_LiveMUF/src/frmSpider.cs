@@ -477,9 +477,12 @@ namespace Live_MUF
 					lblSQL.Text = "Incoming sql for data being processed....";
 					// The dupe window, path and custom-file flag are copied into fields here, on
 					// the UI thread, so that the worker thread never reads the controls. The dupe
-					// list holds 0 to 120, so this conversion fails only if the list is left
-					// empty.
-					iDupe = Convert.ToInt32(cboDupes.Text);
+					// list holds 0 to 120; if it has no value, the previous dupe window is kept.
+					int iParsedDupe;
+					if (int.TryParse(cboDupes.Text, out iParsedDupe))
+					{
+						iDupe = iParsedDupe;
+					}
 					sSpidPath = txtSpiderPath.Text;
 					bChk = chkCustomFile.Checked;
 					thrSpiderCrawler_Update = new Thread(new ThreadStart(START_SPIDER_THREAD));
