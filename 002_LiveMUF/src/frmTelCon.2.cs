@@ -7,6 +7,22 @@ namespace Live_MUF
 {
     public partial class frmTelCon : Form
     {
+        private readonly object dataProcessLock = new object();
+
+        private bool TryClaimDataProcess()
+        {
+            lock (dataProcessLock)
+            {
+                if (boolDataProcess)
+                {
+                    return false;
+                }
+
+                boolDataProcess = true;
+                return true;
+            }
+        }
+
         /// <summary>
         /// Runs on a worker thread. It drains every line queued by the telnet socket, answers the
         /// cluster's login prompts, drops banned, self and late spots, and then sends each
@@ -16,11 +32,12 @@ namespace Live_MUF
         private void DXC_DATA_INCOMING_THREAD()
         {
             USER_THINGS.User_WindowsData userWindow = USER_THINGS.GetUserWindow;
+            bool claimed = false;
             try
             {
                 // While the menu reads "Resume" the window is frozen, and this run returns before
                 // touching the queue, so lines stay queued for a later run. The finally block
-                // still runs and clears both busy flags.
+                // leaves the busy flags alone, because this run never claimed them.
                 if (mnuFreeze.Text == "Resume")
                 {
                     return;
@@ -28,7 +45,7 @@ namespace Live_MUF
                 // Only one run may process the queue at a time. A later run spins here until the
                 // current one clears boolDataProcess in its finally block. boolThreadStopper is
                 // set on every pass and stays true until that run ends.
-                while (boolDataProcess)
+                while (!TryClaimDataProcess())
                 {
                     boolThreadStopper = true;
                     if (USER_THINGS.GetUserDetail.mono_linux)
@@ -42,9 +59,9 @@ namespace Live_MUF
                     }
                 }
 
-                // Claims the processing flag for this run. It must be set before the queue is
-                // drained so a concurrent run waits above.
-                boolDataProcess = true;
+                // The loop above claims the processing flag for this run before the queue is
+                // drained, so a concurrent run waits there.
+                claimed = true;
                 SOUND_THINGS.DXC_Alarms soundDxcAlarm = SOUND_THINGS.clsDXC_Alarms;
                 SPOT_ELEMENT_LOOKUPS spotElementLookup = new SPOT_ELEMENT_LOOKUPS();
                 bool boolRemoveSkimmerSpot = false;
@@ -849,10 +866,13 @@ namespace Live_MUF
             }
             finally
             {
-                // Clears both flags on every exit path, including the early frozen return and any
+                // Clears both flags on every exit path of a run that claimed them, including any
                 // exception, so a waiting run can proceed.
-                boolDataProcess = false;
-                boolThreadStopper = false;
+                if (claimed)
+                {
+                    boolDataProcess = false;
+                    boolThreadStopper = false;
+                }
             }
         }
     }
