@@ -16,17 +16,17 @@ namespace Live_MUF
     private void WWC_DATA_INCOMING_THREAD()
     {
       USER_THINGS.User_WindowsData getUserWindow = USER_THINGS.GetUserWindow;
+      bool flag = true;
       try
       {
         // While the view is frozen the queue is not drained, so lines wait there until a later
-        // pass after resume. The finally block still runs on this return and clears both flags.
+        // pass after resume. The finally block leaves both flags alone, as this pass never claimed them.
         if (this.mnuFreeze.Text == "Resume")
           return;
-        bool flag;
         // Waits in 5 ms steps while another pass holds boolDataProcess, and raises
-        // boolThreadStopper to signal that pass. The loop only exits with flag false, so the block
-        // below always runs once the wait ends.
-        while (flag = (this.boolDataProcess ? 1 : 0) != 0)
+        // boolThreadStopper to signal that pass. The loop claims the flag atomically and only exits
+        // with flag false, so the block below always runs once the wait ends.
+        while (flag = !this.TryClaimDataProcess())
         {
           this.boolThreadStopper = true;
           Thread.Sleep(5);
@@ -68,8 +68,8 @@ namespace Live_MUF
             }
             // Login state: 1 means waiting for a login prompt, so the username is sent and the
             // state moves to 2. In state 2 a password prompt sends the password and the state
-            // moves to 4. Any other line sets the state to 0 and turns on the connect-string scan
-            // below.
+            // moves to 4. Any other line keeps a waiting state of 1 (as the BBS pass does), otherwise
+            // sets the state to 0, and turns on the connect-string scan below.
             if (intWWcLogin == 1 && (input.ToUpper().IndexOf("LOGIN:") > -1 || input.ToUpper().IndexOf("CALLSIGN:") > -1 || input.ToUpper().IndexOf("CALL:") > -1 || input.ToUpper().IndexOf("CALLSIGN :") > -1 || input.ToUpper().IndexOf("LOGIN :") > -1))
             {
               intWWcLogin = 2;
@@ -84,7 +84,8 @@ namespace Live_MUF
             }
             else
             {
-              intWWcLogin = 0;
+              if (intWWcLogin != 1)
+                intWWcLogin = 0;
               initialLogin = true;
             }
             // This loop body runs at most once. Each recognised server banner sends the connect
@@ -337,10 +338,13 @@ namespace Live_MUF
       }
       finally
       {
-        // This runs on every exit, including the frozen return and errors, so the next pass is not
-        // left spinning on boolDataProcess.
-        this.boolDataProcess = false;
-        this.boolThreadStopper = false;
+        // This runs on every exit of a pass that claimed the flag, including errors, so the next
+        // pass is not left spinning on boolDataProcess.
+        if (!flag)
+        {
+          this.boolDataProcess = false;
+          this.boolThreadStopper = false;
+        }
       }
     }
 
@@ -353,12 +357,12 @@ namespace Live_MUF
     private void BBS_DATA_INCOMING_THREAD()
     {
       USER_THINGS.User_WindowsData getUserWindow = USER_THINGS.GetUserWindow;
+      bool flag = true;
       try
       {
         if (this.mnuFreeze.Text == "Resume")
           return;
-        bool flag;
-        while (flag = (this.boolDataProcess ? 1 : 0) != 0)
+        while (flag = !this.TryClaimDataProcess())
         {
           this.boolThreadStopper = true;
           Thread.Sleep(5);
@@ -558,9 +562,12 @@ namespace Live_MUF
       }
       finally
       {
-        // This clears both flags on every exit, including the frozen return and errors.
-        this.boolDataProcess = false;
-        this.boolThreadStopper = false;
+        // This clears both flags on every exit of a pass that claimed them, including errors.
+        if (!flag)
+        {
+          this.boolDataProcess = false;
+          this.boolThreadStopper = false;
+        }
       }
     }
   }
