@@ -588,7 +588,14 @@ namespace Live_MUF
                             // tags. Only the text between the pre tags is kept and split into
                             // lines; if either tag is missing, Substring throws and this source
                             // yields nothing for this pull.
-                            arrSPLIT_DXC = WEB_DATA.Substring(WEB_DATA.IndexOf("<pre>"), WEB_DATA.IndexOf("</pre>") - WEB_DATA.IndexOf("<pre>")).Replace("<pre><font face=" + Convert.ToChar(34) + "Curier New" + Convert.ToChar(34) + "><tt>", "").Replace("</tt></font>", "").Trim().Split(Convert.ToChar(STRING_THINGS.GetVb_Lf));
+                            try
+                            {
+                                arrSPLIT_DXC = WEB_DATA.Substring(WEB_DATA.IndexOf("<pre>"), WEB_DATA.IndexOf("</pre>") - WEB_DATA.IndexOf("<pre>")).Replace("<pre><font face=" + Convert.ToChar(34) + "Curier New" + Convert.ToChar(34) + "><tt>", "").Replace("</tt></font>", "").Trim().Split(Convert.ToChar(STRING_THINGS.GetVb_Lf));
+                            }
+                            catch
+                            {
+                                arrSPLIT_DXC = new string[0];
+                            }
                         }
                         else
                         {
