@@ -243,8 +243,9 @@ namespace Live_MUF
 					text = clsWebUpdates.DOWNLOAD_FILE_FROM_INTERNET(FILE_THINGS.clsFILE_PATHS.strWebExeUpdatePath + text2,
 						FILE_THINGS.clsFILE_PATHS.strBaseWebUpdates + text2);
 				}
-				catch
+				catch (Exception exDl)
 				{
+					text = "Unable to download " + text2 + " (" + exDl.Message + ")";
 				}
 
 				var color = default(Color);
@@ -286,8 +287,10 @@ namespace Live_MUF
 							       fILE_THINGS.MOVE_FILE_FROM_TO(FILE_THINGS.clsFILE_PATHS.strBaseWebUpdates + text3,
 								       ADO_BASE.GetCon.strDbPathCall);
 						}
-						catch
+						catch (Exception exUpd)
 						{
+							text = text + STRING_THINGS.GetVb_CrLf + "Unable to update the database (" +
+							       exUpd.Message + ")";
 						}
 					}
 					finally
@@ -552,8 +555,9 @@ namespace Live_MUF
 				{
 					text = clsWebUpdates.GET_LATEST_EXE();
 				}
-				catch
+				catch (Exception exGet)
 				{
+					text = "FAILED UPDATE (" + exGet.Message + ")";
 				}
 
 				if (text.IndexOf("FAILED UPDATE, exe file is the same") > -1)
