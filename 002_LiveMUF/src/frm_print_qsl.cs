@@ -349,8 +349,9 @@ namespace Live_MUF
 				dtr.Close();
 				dtr = null;
 			}
-			catch
+			catch (Exception ex)
 			{
+				clsERR.ERR_HND("frm_print_qsl.PREPARE_DATA(" + ex.ToString() + ")");
 			}
 		}
 
@@ -406,7 +407,8 @@ namespace Live_MUF
 					g.InterpolationMode = InterpolationMode.HighQualityBicubic;
 					g.SmoothingMode = SmoothingMode.AntiAlias;
 					g.DrawImage(fform, 0, 0, bmp_qsl.Width, bmp_qsl.Height);
-					Graphics.FromImage(new Bitmap(1, 1)).Dispose();
+					g.Dispose();
+					fform.Dispose();
 					blank_image = false;
 				}
 				else
@@ -420,9 +422,13 @@ namespace Live_MUF
 				e.PageSettings.Margins.Right = 0;
 
 				Image slots = new Bitmap(bmp_qsl);
+				bmp_qsl.Dispose();
 				int slot_width = slots.Width;
 				int slot_height = slots.Height;
-				slots = new Bitmap(RETURN_QSL(slots, structQSL, blank_image));
+				Bitmap qsl_card = RETURN_QSL(slots, structQSL, blank_image);
+				slots.Dispose();
+				slots = new Bitmap(qsl_card);
+				qsl_card.Dispose();
 				slots.RotateFlip(RotateFlipType.Rotate90FlipNone);
 				Bitmap rotatedBmp = new Bitmap(slot_height, slot_width);
 				Graphics g1 = Graphics.FromImage(rotatedBmp);
@@ -430,6 +436,7 @@ namespace Live_MUF
 				g1.SmoothingMode = SmoothingMode.AntiAlias;
 				g1.DrawImage(slots, 0, 0, slot_height, slot_width);
 				g1.Dispose();
+				slots.Dispose();
 				slots = new Bitmap(rotatedBmp);
 				rotatedBmp.Dispose();
 				int vertSpace = Convert.ToInt32((e.PageBounds.Height) / 2.0 - slots.Height);
@@ -450,6 +457,7 @@ namespace Live_MUF
 				{
 					e.Graphics.DrawImage(slots, slots.Width + horSpace + Convert.ToInt32(horSpace / 2.0), slots.Height + vertSpace + Convert.ToInt32(vertSpace / 3.0));
 				}
+				slots.Dispose();
 			}
 			catch (Exception ex) {
 				clsERR.ERR_HND("frm_print_qsl.CREATE_QSL_ON_PAGE(" + ex.ToString() + ")");
