@@ -123,6 +123,7 @@ namespace Live_MUF
                             strINFO = strINFO + "Region: " + arrPrefixes[x, 10] + STRING_THINGS.GetVb_CrLf;
                         }
                         strINFO = strINFO + "Continent: " + arrPrefixes[x, 7] + ", Time zone: " + arrPrefixes[x, 11];
+                        strINFO = System.Security.SecurityElement.Escape(strINFO);
                         if (regions)
                         {
                             // Prefix columns 1 and 2 hold thousandths of a degree, so /1000 gives
@@ -344,7 +345,7 @@ namespace Live_MUF
                         }
                         else if ((pType == 5) & pName.Length > 0)
                         {
-                            strOUTPU.AppendLine("      <name>" + collPoint.cpName + "</name>");
+                            strOUTPU.AppendLine("      <name>" + System.Security.SecurityElement.Escape(collPoint.cpName) + "</name>");
                         }
 
                         strOUTPU.AppendLine("      <description>(" + strLocator + ") " + collPoint.INFO + "</description>");
