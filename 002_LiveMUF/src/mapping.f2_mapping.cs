@@ -226,6 +226,7 @@ namespace Live_MUF
 				gfx.Dispose();
 				br.Dispose();
 				br = null;
+				imgMask.Dispose();
 				imgMask = new Bitmap(1, 1);
 				imgMask.Dispose();
 			}
@@ -390,6 +391,7 @@ namespace Live_MUF
 				gfx.Dispose();
 				br.Dispose();
 				br = null;
+				imgMask.Dispose();
 				imgMask = new Bitmap(1, 1);
 				imgMask.Dispose();
 			}
