@@ -46,7 +46,8 @@ namespace Live_MUF
 				Graphics gfx = Graphics.FromImage(bmp);
 				gfx.SmoothingMode = SmoothingMode.AntiAlias;
 				gfx.DrawImageUnscaled(to_img, 0, 0);
-				Graphics.FromImage(to_img).Dispose();
+				try { Graphics.FromImage(to_img).Dispose(); }
+				catch { }
 				GC.Collect();
 				return bmp;
 			}
