@@ -253,9 +253,8 @@ namespace Live_MUF
 
         /// <summary>
         /// Queues the text from a new background thread so the caller never blocks on the queue
-        /// lock or on the event handlers. The text is passed through the shared field strExternal.
-        /// If this is called twice in quick succession, the second call can overwrite that field
-        /// before the first thread reads it.
+        /// lock or on the event handlers. Each thread is handed its own text, so calls in quick
+        /// succession do not interfere with each other.
         /// </summary>
         public void EXTERNAL_ADD_TO_QUEUE(string incoming)
         {
@@ -264,7 +263,7 @@ namespace Live_MUF
             {
                 // Runs as a background thread, so it does not keep the process alive when the
                 // program exits.
-                Thread threadCALC_MUF_SPHERR1 = new Thread(EXTERNAL_ADD_TO_QUEUE_THREAD)
+                Thread threadCALC_MUF_SPHERR1 = new Thread(() => ADD_TO_QUEUE(incoming))
                 {
                     IsBackground = true,
                     Priority = APP_THINGS.GetPriority("CALC", ThreadPriority.Normal, true)
