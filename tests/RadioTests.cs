@@ -52,6 +52,9 @@ namespace LiveMufTests
 
             public string Log { get { try { return File.ReadAllText(Path.Combine(Dir, "ft847.log")); } catch (IOException) { return ""; } } }
 
+            /// <summary>Stops (or lets go on) the stand-in, so that the radio stays silent as one switched off.</summary>
+            public void Silent(bool on) => Process.Start("kill", (on ? "-STOP " : "-CONT ") + radio.Id).WaitForExit();
+
             public void Dispose()
             {
                 foreach (var p in new[] { radio, socat }) { try { p.Kill(); p.WaitForExit(); } catch { } }
@@ -217,6 +220,9 @@ namespace LiveMufTests
                     var dxc = main.MdiChildren.OfType<frmTelCon>().First(f => !f.IsDisposed);
                     Pick(frm, "lblFreqA", "ContextFreq", "TO DXC SPOT TOOL");
                     Assert.Equal("144300.000", Get<TextBox>(dxc, "txtSpotFreq").Text);
+                    Get<Label>(frm, "lblFreqC").Text = "28.500000";            // VFO C's menu hands C's frequency, not B's
+                    Pick(frm, "lblFreqC", "ContextFreq", "TO DXC SPOT TOOL");
+                    Assert.Equal("28500.000", Get<TextBox>(dxc, "txtSpotFreq").Text);
                     dxc.Close();
                     frm.Close();
                     Assert.Contains("CAT off", radio.Log);
@@ -354,6 +360,63 @@ namespace LiveMufTests
                 foreach (var k in kept) { if (k.Value == null) File.Delete(k.Key); else File.WriteAllBytes(k.Key, k.Value); }
                 cls_mirenex.galterio_log[1] = cls_mirenex.LOAD_USER_LOGBOOK_SETTINGS("01");
             }
+        }
+
+        /// <summary>Stop on the band scope while the radio doesn't answer (switched off) ends the sweep; once the radio
+        /// answers again the window reads it and tunes it as before.</summary>
+        [Fact]
+        public void StopScopeWhileTheRadioIsSilentEndsTheSweep()
+        {
+            using (var radio = new Radio("21.15000 02"))
+                KeepDatFiles(() => TestProgram.Run(main =>
+                {
+                    var frm = Open(main, "Misc Tools", "FT847", typeof(frmFT847));
+                    Get<ComboBox>(frm, "cboComPort").Text = "1";
+                    radio.InDir(() => Call(frm, "cmdOpenCom_Click", null, EventArgs.Empty));
+                    var freqA = Get<Label>(frm, "lblFreqA");
+                    Assert.True(Until(() => freqA.Text == "21.150000"), freqA.Text);
+                    var ft = Get<Cls_FT847>(frm, "_FT847");
+                    Get<Label>(frm, "lblFreqC").Text = "21.140000";
+                    Get<Label>(frm, "lblModeC").Text = "CW";
+                    Get<ComboBox>(frm, "cboScopeSpan").Text = "20";
+                    Get<ComboBox>(frm, "cboScopeStep").Text = "1";
+                    Get<ComboBox>(frm, "cboScopePause").Text = "1";
+                    radio.Silent(true);
+                    try
+                    {
+                        Get<Button>(frm, "cmdStartScope").PerformClick();
+                        Assert.True(Until(() => ft.blnScanStart, 5000));
+                        Until(() => false, 500);
+                        Get<Button>(frm, "cmdStopScope").PerformClick();
+                        Assert.True(Until(() => !ft.blnScanStart, 3000), "the sweep still waits for the radio");
+                    }
+                    finally { radio.Silent(false); }
+                    Assert.True(Until(() => radio.State == "21.15000 02" && freqA.Text == "21.150000", 5000), radio.State + " " + freqA.Text);
+                    Get<RadioButton>(frm, "optFa5").Checked = true;
+                    Get<Button>(frm, "cmdFreqAplus").PerformClick();
+                    Assert.True(Until(() => radio.State == "21.16000 02" && freqA.Text == "21.160000"), radio.State + " " + freqA.Text);
+                    frm.Close();
+                }));
+        }
+
+        /// <summary>A rig that sends its frequency digits reversed (rev_freq=1): the reply "00047041" of a rig with the
+        /// reply layout "********" and the format "FFFFF.FFF" is 14074.000, as the logbook reads it.</summary>
+        [Fact]
+        public void ReversedFrequencyDigitsReadAsTheFrequency()
+        {
+            var rig = new RIG_STRUCTURE("REV", 1, 9600, 8, 1, 1, 1, 1, 1, "", "", "", "********", "FFFFF.FFF|;", "", "**", "", "rev-test", DateTime.UtcNow, -1, "", 0, 0, 1, false, false);
+            var got = new System.Collections.Generic.List<double>();
+            publish_data.LOGGER_FREQ_FROM_CATEventHandler h = (f, handle, poll) => { if (handle == "rev-test") got.Add(f); };
+            bool on = publish_data.LOGGER_ON, raise = publish_data.blnRaise;
+            publish_data.LOGGER_FREQ_FROM_CAT += h;
+            publish_data.LOGGER_ON = publish_data.blnRaise = true;
+            try
+            {
+                var cat = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(CAT_LOGGER));
+                Call(cat, "data_pull_RS232_PASSBACK", "00047041", "", rig);
+            }
+            finally { publish_data.LOGGER_FREQ_FROM_CAT -= h; publish_data.LOGGER_ON = on; publish_data.blnRaise = raise; }
+            Assert.Equal(new[] { 14074.0 }, got);
         }
 
         /// <summary>Opening the port when no radio is on it (COM2 leads nowhere) reports the failure, keeps CAT off
