@@ -1019,7 +1019,6 @@ namespace Live_MUF
                 }
 
                 dr = null;
-                gImage = Graphics.FromImage(new Bitmap(1, 1));
                 gImage.Dispose();
                 Thread.Sleep(5);
                 try
@@ -1075,7 +1074,10 @@ namespace Live_MUF
 
                     if (bImageDisplay)
                     {
+                        Image oldImg2 = pnlImg2.BackgroundImage;
                         pnlImg2.BackgroundImage = bm;
+                        if (oldImg2 != null)
+                            oldImg2.Dispose();
                     }
                 }
             }
@@ -1369,12 +1371,19 @@ namespace Live_MUF
                     g1.DrawString(str, fnt, brsh, Convert.ToSingle(wd * .75d - mysize.Width / 2d), Convert.ToSingle(fnt.Height / 2d));
                     fnt = new Font("Arial", 6, FontStyle.Bold);
                     g1.DrawString("(c) ZALNELIN & PRIRARIX", fnt, new SolidBrush(Color.Gray), Convert.ToSingle(wd / (double)iZoom) - g1.MeasureString("(c) ZALNELIN & PRIRARIX", fnt).Width, Convert.ToSingle(ht / (double)iZoom) - fnt.Height);
+                    g1.Dispose();
+                    Image oldImg1 = pnlImg1.BackgroundImage;
                     pnlImg1.BackgroundImage = bm1;
+                    if (oldImg1 != null)
+                        oldImg1.Dispose();
                     // The overlay panel gets a fresh transparent bitmap, so old plotted objects
                     // are cleared whenever the background is redrawn.
                     bm1 = new Bitmap(pnlImg1.Width, pnlImg1.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                     bm1.MakeTransparent();
+                    Image oldImg2 = pnlImg2.BackgroundImage;
                     pnlImg2.BackgroundImage = bm1;
+                    if (oldImg2 != null)
+                        oldImg2.Dispose();
                     bm1 = new Bitmap(1, 1);
                     g1 = Graphics.FromImage(bm1);
                     g1.Dispose();
