@@ -620,6 +620,19 @@ namespace LiveMufTests
                 Get<TextBox>(f, "txtToLoc").Text = "JN6";
                 Dialogs.Capture(() => Get<Button>(f, "cmdCalcMUF").PerformClick());
                 Assert.Equal("ERROR!! To Locator < 4 Characters!", Get<Label>(f, "lblMUFqth").Text);
+
+                // 2x hop: a 3200 km path is offered as two hops; Clear ends that, and the next calculation offers it again
+                Get<ToolStripMenuItem>(f, "mnuCalc2xHop").Checked = true;
+                for (int i = 0; i < 2; i++)
+                {
+                    Get<TextBox>(f, "txtFromLoc").Text = "IO91WM";
+                    Get<TextBox>(f, "txtToLoc").Text = "KM64KU";
+                    Get<TextBox>(f, "txtFreq").Text = "50.1";
+                    Dialogs.Capture(() => Get<Button>(f, "cmdCalcMUF").PerformClick());
+                    Assert.Equal("Show 1st Hop", Get<Button>(f, "cmdCalcMUF").Text);
+                    Get<Button>(f, "cmdCalcMUF_2").PerformClick();
+                    Assert.Equal("&Calculate", Get<Button>(f, "cmdCalcMUF").Text);
+                }
                 Close(f);
             });
             DeleteDat("handmuf.dat");
@@ -684,6 +697,40 @@ namespace LiveMufTests
             });
             DeleteSpots("%WNA");
             DeleteDat("muf_graphs.dat");
+        }
+
+        /// <summary>Geomagnetic field of two models used in turn: each keeps its own result. London's dip
+        /// (WMM2025, 110 km, 2026.5) is 66.4 degrees, Sydney's -64.4; London asked again after Sydney is 66.4 again.</summary>
+        [Fact]
+        public void Geomagnetic_dip_of_two_models_used_in_turn_stays_each_ones_own()
+        {
+            TestProgram.Run(main =>
+            {
+                double r = Math.PI / 180;
+                var a = new GEO_MAG_COF();
+                var b = new GEO_MAG_COF();
+                Assert.Equal(66.4, a.getDip(51.5 * r, -0.12 * r, 2026.5, 110), 1);
+                Assert.Equal(-64.4, b.getDip(-33.9 * r, 151.2 * r, 2026.5, 110), 1);
+                Assert.Equal(66.4, a.getDip(51.5 * r, -0.12 * r, 2026.5, 110), 1);
+            });
+        }
+
+        /// <summary>Aurora reflection points of two stations by the date line (55N 175W and 58N 170W, 1000 km):
+        /// the scan reaches across 180 degrees, so points west of the date line (east longitudes) are found too.</summary>
+        [Fact]
+        public void Aurora_reflection_points_of_stations_by_the_date_line_reach_across_it()
+        {
+            TestProgram.Run(main =>
+            {
+                double r = Math.PI / 180;
+                var dt = new DataTable();
+                foreach (string c in new[] { "ANG", "ANG_MOD", "LAT", "LON", "HOME", "ABS_DIFF" }) dt.Columns.Add(c, typeof(double));
+                int index = -1;
+                new GEO_MAG().AURORA_CALCS_STN_MAX_POINT(55 * r, -175 * r, 58 * r, -170 * r, 2026.5, 110, 1000, 5, ref dt, ref index, 2, 1f);
+                var lons = dt.Rows.Cast<DataRow>().Select(row => Convert.ToDouble(row["LON"]) / r).ToList();
+                Assert.Contains(lons, lon => lon < 0);
+                Assert.Contains(lons, lon => lon > 170);
+            });
         }
     }
 }
