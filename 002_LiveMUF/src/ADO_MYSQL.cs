@@ -85,7 +85,7 @@ namespace Live_MUF
                 m_ADOSQLCMD.Dispose();
                 conn.Close();
                 conn.Dispose();
-                return error_stack;
+                return true;
             }
             catch (Exception exp)
             {
@@ -97,7 +97,7 @@ namespace Live_MUF
                 }
                 else
                 {
-                    return true;
+                    return false;
                 }
             }
         }
@@ -116,7 +116,7 @@ namespace Live_MUF
                 m_ADOSQLCMD.Dispose();
                 conn.Close();
                 conn.Dispose();
-                return error_stack;
+                return true;
             }
             catch (Exception exp)
             {
@@ -128,7 +128,7 @@ namespace Live_MUF
                 }
                 else
                 {
-                    return true;
+                    return false;
                 }
             }
         }
