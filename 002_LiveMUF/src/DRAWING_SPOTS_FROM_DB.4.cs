@@ -261,10 +261,10 @@ namespace Live_MUF
                                 if (collMapStr.cboMinQrbToDx > 0)
                                 {
                                     // The first six characters of the centre locator are searched
-                                    // for inside the home locator, so either locator shorter than
-                                    // six characters makes Substring throw and the whole draw
-                                    // returns an empty string.
-                                    if (collMapStr.chkForceHomeLoc & (collMapStr.strHomeLoc.Substring(0, 6).IndexOf(collMapStr.strCentreLoc.Substring(0, 6)) == -1))
+                                    // for inside the home locator, so with home forced either locator
+                                    // shorter than six characters makes Substring throw and the
+                                    // whole draw returns an empty string.
+                                    if (collMapStr.chkForceHomeLoc && (collMapStr.strHomeLoc.Substring(0, 6).IndexOf(collMapStr.strCentreLoc.Substring(0, 6)) == -1))
                                     {
                                         // running from a different qth to the centre
                                         tmpqrb1 = lc.CALCULATE_QRB(destLat[0], destLon[0], lc.CALCULATE_LATITUDE(collMapStr.strHomeLoc), lc.CALCULATE_LONGITUDE(collMapStr.strHomeLoc));
@@ -289,7 +289,7 @@ namespace Live_MUF
                                     // When the home square differs from the centre square,
                                     // distances are measured from home. If the minimum-distance
                                     // branch already computed them, they are reused.
-                                    if (collMapStr.chkForceHomeLoc & (collMapStr.strHomeLoc.Substring(0, 6).IndexOf(collMapStr.strCentreLoc.Substring(0, 6)) == -1))
+                                    if (collMapStr.chkForceHomeLoc && (collMapStr.strHomeLoc.Substring(0, 6).IndexOf(collMapStr.strCentreLoc.Substring(0, 6)) == -1))
                                     {
                                         // running from a different gridsquare to the centre
                                         if (collMapStr.cboMinQrbToDx > 0)

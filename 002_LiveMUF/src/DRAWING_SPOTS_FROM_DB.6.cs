@@ -360,7 +360,7 @@ namespace Live_MUF
 									// When the home location is forced and differs from the
 									// current centre, distances to the DX are measured from home.
 									// Otherwise they are measured from the centre.
-									if (collMapStr.chkForceHomeLoc & (collMapStr.strHomeLoc.Substring(0, 6).IndexOf(collMapStr.strCentreLoc.Substring(0, 6)) ==-1))
+									if (collMapStr.chkForceHomeLoc && (collMapStr.strHomeLoc.Substring(0, 6).IndexOf(collMapStr.strCentreLoc.Substring(0, 6)) ==-1))
 									{
                                         minVal = clsLiveMUF.CALCULATE_QRB(strDxLoc1[0], strDxLoc2[0], clsLiveMUF.CALCULATE_LATITUDE(collMapStr.strHomeLoc), clsLiveMUF.CALCULATE_LONGITUDE(collMapStr.strHomeLoc));
                                         Dist2 = clsLiveMUF.CALCULATE_QRB(strDxLoc1[1], strDxLoc2[1], clsLiveMUF.CALCULATE_LATITUDE(collMapStr.strHomeLoc), clsLiveMUF.CALCULATE_LONGITUDE(collMapStr.strHomeLoc));
