@@ -493,5 +493,57 @@ namespace LiveMufTests
             }
             finally { File.Delete(log); publish_data.LOGGER_ON = logger; }
         }
+
+        /// <summary>Aurora area of a station pair south of the equator (45S 170E and 40S 175E, 1000 km), as the aurora
+        /// map fills it for each pair: its outline is found as for a pair in the north (55N 0E and 52N 5E).</summary>
+        [Fact]
+        public void AuroraAreaOfSouthernPair()
+        {
+            double r = Math.PI / 180;
+            var m = new clsMapping.MUF_MAPPING { MaxAuQRB = 1000 };
+            using var bmp = new Bitmap(800, 400);
+            using var g = Graphics.FromImage(bmp);
+            var au = new AURORA_MAPPING();
+            Assert.NotNull(au.STATION_A_B_POTENTIAL_POINTS(55 * r, 0, 52 * r, 5 * r, 800, 400, 1f, 50 * r, 0, g, m));
+            PointF[] south = au.STATION_A_B_POTENTIAL_POINTS(-45 * r, 170 * r, -40 * r, 175 * r, 800, 400, 1f, -40 * r, 170 * r, g, m);
+            Assert.NotNull(south);
+            Assert.True(south.Length > 100, south.Length.ToString());
+        }
+
+        /// <summary>Map detail fill (islands, lakes): the last line of the array is filled like the others.</summary>
+        [Fact]
+        public void MapDetailFillsTheLastLine()
+        {
+            double r = Math.PI / 180;
+            // one island, a square of 20 degrees around the centre (0,0); rows [1]=line id, [2]=quality, [3]=lat, [4]=lon
+            var arr = new double[,] { { 2, 1, 1, -10 * r, -10 * r }, { 2, 1, 1, -10 * r, 10 * r }, { 2, 1, 1, 10 * r, 10 * r }, { 2, 1, 1, 10 * r, -10 * r } };
+            var m = new clsMapping.MUF_MAPPING { lblMappingLineIsland = "#FF0000", intMapQuality = 0, intDrawDistance = 20000, intZoomLevel = 1 };
+            using var bmp = new Bitmap(400, 400);
+            new FILL_MAP_DETAIL().FILL_INTO_MAP_DETAIL_ARRAY_DATA(400, 400, bmp, "2", ref arr, 0, 0, m);
+            Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(200, 200).ToArgb());
+        }
+
+        /// <summary>Prefixes on the map: a prefix within the draw distance is written, one beyond it is not.</summary>
+        [Fact]
+        public void PrefixesOnlyWithinDrawDistance()
+        {
+            var m = new clsMapping.MUF_MAPPING { lblMappingTextPrefixColour = "#000000", intDrawDistance = 2000, intZoomLevel = 1 };
+            double r = Math.PI / 180;
+            Func<string, string, string, int> draw = (pfx, lat, lon) =>
+            {
+                var arr = new string[1, 16];
+                arr[0, 0] = pfx; arr[0, 1] = lat; arr[0, 2] = lon; arr[0, 15] = "";
+                using var bmp = new Bitmap(800, 800);
+                var g = Graphics.FromImage(bmp);
+                new TEXT_FOR_MAPS().WRITE_PREFIXES(arr, 51.5 * r, 0, m, ref g, 800, 800);
+                g.Dispose();
+                return Drawn(bmp);
+            };
+            // G (52N 1W) is about 80 km from the centre (51.5N 0), SV (35N 30E) about 2900 km, still on the picture
+            var xy = new XY_CONVERSIONS().LATLON_CONVERT_TO_XY_PT(35 * r, 30 * r, 51.5 * r, 0, 1, 800, 800);
+            Assert.InRange(xy.X, 50, 750); Assert.InRange(xy.Y, 50, 750);
+            Assert.True(draw("G", "52000", "-1000") > 0);
+            Assert.Equal(0, draw("SV", "35000", "30000"));
+        }
     }
 }

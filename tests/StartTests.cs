@@ -442,7 +442,8 @@ namespace LiveMufTests
                     ADO_BASE.EXECUTE_NO_RETURN_SQL_NO_THREAD("m", "delete from tbldxstation where DxCallsign='DL9DBS'", ADO_BASE.DataBaseType.callloc);
                     Assert.True(new CALL_LOCS().Add_update_Callsign_Locator_only_database("DL9DBS", "JO62QN", "", false));
                     Assert.Equal("JO62QN", StationLocator("DL9DBS"));         // read back from MariaDB
-                    ADO_BASE.EXECUTE_NO_RETURN_SQL_NO_THREAD("m", "delete from tbldxstation where DxCallsign='DL9DBS'", ADO_BASE.DataBaseType.callloc);
+                    // a statement that runs returns true, also when its errors are logged (error_stack false)
+                    Assert.True(ADO_BASE.EXECUTE_NO_RETURN_SQL_NO_THREAD("m", "delete from tbldxstation where DxCallsign='DL9DBS'", ADO_BASE.DataBaseType.callloc));
                 });
             }
             finally
@@ -558,6 +559,22 @@ namespace LiveMufTests
                 ud.mono_linux = false; USER_THINGS.GetUserDetail = ud;
             });
             File.Delete(dyn);
+        }
+
+        /// <summary>A menu line one level up after a deeper line keeps its name in the saved menu.</summary>
+        [Fact]
+        public void MenuKeepsLineAfterDeeperLevel()
+        {
+            string src = Path.Combine(Path.GetTempPath(), "w9_menu_in.dat"), dst = Path.Combine(Path.GetTempPath(), "w9_menu_out.dat");
+            string text = "Top\r\n\tChild\r\n\t\tA\r\n\t\t\tB\r\n\t\t\t\tC\r\n\t\t\tD";
+            File.WriteAllText(src, text);
+            try
+            {
+                var menu = new MENU_THINGS { file_name_dynamic = dst };
+                Assert.True(menu.WRITE_MENU_FILE(menu.READ_MENU_FILE(src)));
+                Assert.Equal(text, File.ReadAllText(dst));
+            }
+            finally { File.Delete(src); File.Delete(dst); }
         }
     }
 }

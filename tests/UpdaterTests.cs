@@ -68,11 +68,13 @@ namespace LiveMufTests
         }
 
         [Fact]
-        public void Without_user_details_the_Windows_path_ends_in_the_codes_own_error()
+        public void Without_user_details_the_Windows_64_path_keeps_and_starts_the_main_program()
         {
             File.Delete(Path.Combine(BaseDir, "dat_files/user_details.dat"));
             File.Delete(Path.Combine(BaseDir, "V72_updates.exe"));
             File.Delete(Path.Combine(BaseDir, "V73_updates.exe"));
+            foreach (int pid in MainProgramProcesses()) Process.GetProcessById(pid).Kill();
+            File.Delete(Path.Combine(BaseDir, "Live_MUF32.exe"));
             var form = new lm_updater.frmLmUpdate();
             form.Show();
             List<string> shown;
@@ -82,14 +84,64 @@ namespace LiveMufTests
             }
             finally
             {
-                // the 64 bit path has moved the main program aside before it failed: put it back for the other tests
-                if (File.Exists(Path.Combine(BaseDir, "Live_MUF32.exe")))
+                // put the main program back should the 64 bit path have moved it aside
+                if (File.Exists(Path.Combine(BaseDir, "Live_MUF32.exe")) && !File.Exists(Path.Combine(BaseDir, "Live_MUF.exe")))
                     File.Move(Path.Combine(BaseDir, "Live_MUF32.exe"), Path.Combine(BaseDir, "Live_MUF.exe"));
             }
 
-            // no update program beside it on Linux: the 64 bit path fails to move Live_MUF64.exe and says so
-            Assert.Single(shown);
-            Assert.Contains("Live_MUF64.exe", shown[0]);
+            // no Live_MUF64.exe beside it: the main program stays where it is and is started
+            Assert.Empty(shown);
+            Assert.False(File.Exists(Path.Combine(BaseDir, "Live_MUF32.exe")));
+            int[] started = new int[0];
+            for (int i = 0; i < 50 && started.Length == 0; i++) { Thread.Sleep(100); started = MainProgramProcesses(); }
+            Assert.NotEmpty(started);
+            foreach (int pid in started) Process.GetProcessById(pid).Kill();
+            File.Delete(Path.Combine(BaseDir, "dat_files/lock.dat"));
+        }
+
+        [Fact]
+        public void Linux_64_update_without_64_bit_exe_keeps_and_starts_main_program()
+        {
+            // the update holds no Live_MUF64.exe: the 64 bit button must leave Live_MUF.exe in place and start it
+            string downloads = Path.Combine(Environment.GetEnvironmentVariable("UPDATE_SITE"), "soft/downloads");
+            string content = Path.Combine(Path.GetTempPath(), "lm_update_content");
+            Directory.CreateDirectory(downloads);
+            Directory.CreateDirectory(content);
+            File.WriteAllText(Path.Combine(content, "update_marker.txt"), Guid.NewGuid().ToString());
+            foreach (string archive in new[] { "V73_updates.exe", "lm7_linux_dll.exe" })
+            {
+                File.Delete(Path.Combine(downloads, archive));
+                File.Delete(Path.Combine(BaseDir, archive));
+                Run("7za", "a -bd " + Path.Combine(downloads, archive) + " update_marker.txt", content);
+            }
+            Directory.CreateDirectory(Path.Combine(BaseDir, "dat_files"));
+            string[] details = Enumerable.Repeat("", 18).ToArray();
+            details[17] = "True";
+            File.WriteAllLines(Path.Combine(BaseDir, "dat_files/user_details.dat"), details);
+            foreach (int pid in MainProgramProcesses()) Process.GetProcessById(pid).Kill();
+            File.Delete(Path.Combine(BaseDir, "Live_MUF32.exe"));
+
+            var form = new lm_updater.frmLmUpdate();
+            form.Show();
+            List<string> shown;
+            try
+            {
+                shown = Dialogs.Capture(() => UpdateButton(form, "cmdUpdate64").PerformClick());
+            }
+            finally
+            {
+                if (File.Exists(Path.Combine(BaseDir, "Live_MUF32.exe")) && !File.Exists(Path.Combine(BaseDir, "Live_MUF.exe")))
+                    File.Move(Path.Combine(BaseDir, "Live_MUF32.exe"), Path.Combine(BaseDir, "Live_MUF.exe"));
+                File.Delete(Path.Combine(BaseDir, "dat_files/user_details.dat"));
+            }
+
+            Assert.Empty(shown);
+            Assert.False(File.Exists(Path.Combine(BaseDir, "Live_MUF32.exe")));
+            int[] started = new int[0];
+            for (int i = 0; i < 50 && started.Length == 0; i++) { Thread.Sleep(100); started = MainProgramProcesses(); }
+            Assert.NotEmpty(started);
+            foreach (int pid in started) Process.GetProcessById(pid).Kill();
+            File.Delete(Path.Combine(BaseDir, "dat_files/lock.dat"));
         }
     }
 }
