@@ -16,21 +16,22 @@ namespace Live_MUF
         {
             string strIncoming = "";
             USER_THINGS.User_WindowsData clsUW = USER_THINGS.GetUserWindow;
+            bool claimed = false;
             try
             {
                 if (mnuFreeze.Text == "Resume") // Application Freeze
                 { return; }
                 // Waits for any earlier run of this routine to finish. boolThreadStopper is raised
                 // on every pass while waiting and cleared again in the finally block.
-                while (boolDataProcess)
+                while (!TryClaimDataProcess())
                 {
                     boolThreadStopper = true;
                     Thread.Sleep(5);
                 }
 
-                // Claims the processing flag for this run. The finally block always clears it
-                // again, even if this run fails.
-                boolDataProcess = true;
+                // The loop above claims the processing flag for this run. The finally block clears
+                // it again, even if this run fails.
+                claimed = true;
 
                 SOUND_THINGS clsPLAY_SOUND = new SOUND_THINGS();
                 STRING_THINGS clsRx = new STRING_THINGS();
@@ -202,9 +203,12 @@ namespace Live_MUF
             }
             finally
             {
-                // Both flags are cleared however the routine ends, so a waiting run can go ahead.
-                boolDataProcess = false;
-                boolThreadStopper = false;
+                // Both flags are cleared however a run that claimed them ends, so a waiting run can go ahead.
+                if (claimed)
+                {
+                    boolDataProcess = false;
+                    boolThreadStopper = false;
+                }
             }
         }
 
