@@ -325,11 +325,51 @@ namespace LiveMufTests
                     }
                     Call(w, "mnuEnableTNS_Click", null, EventArgs.Empty);
                     Assert.Equal("Enable TNS", mnuTns.Text);
+
+                    // a password that starts with Q logs in (only q, quit, b, bye and the like are quits), and bye ends it
+                    var l2 = new TcpListener(IPAddress.Loopback, 0);
+                    l2.Start();
+                    int qPort = ((IPEndPoint)l2.LocalEndpoint).Port;
+                    l2.Stop();
+                    tns = Open(main, "DXC", "Telnet Server", typeof(frmTelnetServer));
+                    Get<TextBox>(tns, "txtPassword").Text = "qrp77";
+                    Get<TextBox>(tns, "txtPort").Text = qPort.ToString();
+                    Call(tns, "cmdSave_Click", null, EventArgs.Empty);
+                    tns.Close();
+                    Call(w, "mnuEnableTNS_Click", null, EventArgs.Empty);
+                    Thread.Sleep(500);
+                    using (var client = new User(qPort))
+                    {
+                        Assert.True(client.WaitFor("login:"), client.Text);
+                        client.Send("G4TNS");
+                        Assert.True(client.WaitFor("password:"), client.Text);
+                        client.Send("qrp77");
+                        Assert.True(client.WaitFor("Successful connection!"), client.Text);
+                        client.Send("bye");
+                        Assert.True(Until(() => client.Closed), "open after bye: " + client.Text);
+                    }
+                    Call(w, "mnuEnableTNS_Click", null, EventArgs.Empty);
+                    Assert.Equal("Enable TNS", mnuTns.Text);
                     // server settings back to off
                     tns = Open(main, "DXC", "Telnet Server", typeof(frmTelnetServer));
                     Get<CheckBox>(tns, "chkenabled").Checked = false;
                     Call(tns, "cmdSave_Click", null, EventArgs.Empty);
                     tns.Close();
+                });
+        }
+
+        [Fact]
+        public void Chat_window_answers_the_login_prompt_that_follows_the_welcome_banner()
+        {
+            using (var cluster = new Cluster())
+                TestProgram.Run(main =>
+                {
+                    // the stand-in sends a blank line and its welcome banner before "login: "
+                    SaveSettings(main, "WWC", cluster.Port, "G4WWC");
+                    var w = OpenCluster(main, "WWC");
+                    Call(w, "mnuConnect_Click", null, EventArgs.Empty);
+                    Assert.True(Until(() => cluster.Log.Contains("G4WWC logged in")), cluster.Log + DxcText(w));
+                    Assert.True(Until(() => DxcText(w).Contains("Hello G4WWC")), DxcText(w));
                 });
         }
 
@@ -611,6 +651,8 @@ namespace LiveMufTests
             string hhmm = DateTime.UtcNow.ToString("HHmm");
             File.WriteAllText(Path.Combine(root, "text/dx25.html"), "<html><body><PRE>\n"
                 + "OH2WEB     50110.0  ZS6WEB       es 559                         " + hhmm + " " + DateTime.UtcNow.ToString("dd MMM", System.Globalization.CultureInfo.InvariantCulture) + "\n</PRE></body></html>\n");
+            // a DX Scape page without its pre block (an error page): only that source gives nothing
+            File.WriteAllText(Path.Combine(root, "scape.html"), "<html><body>Service unavailable</body></html>\n");
             File.WriteAllText(Path.Combine(root, "rau.txt"), "DX de G4RAU:    144300.0  SM7WEB       JO01<TR>JO65 tropo             " + hhmm + "Z\n");
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
@@ -633,6 +675,8 @@ namespace LiveMufTests
                     Get<ComboBox>(f, "cboDxc").Text = "DXC";
                     Get<TextBox>(f, "DXSUMM").Text = "http://127.0.0.1:" + port + "/text/dx25.html";
                     Get<CheckBox>(f, "iDXSUMM").Checked = true;
+                    Get<TextBox>(f, "SCAPE").Text = "http://127.0.0.1:" + port + "/scape.html";
+                    Get<CheckBox>(f, "iSCAPE").Checked = true;
                     Get<TextBox>(f, "RAUDXC").Text = "http://127.0.0.1:" + port + "/rau.txt?RequestType=6";
                     Get<CheckBox>(f, "iRAUDXC").Checked = true;
                     Call(f, "cmdEnable_Click", null, EventArgs.Empty);
@@ -642,6 +686,7 @@ namespace LiveMufTests
                     Assert.Matches(@"DX de G4RAU: +144300\.0 +SM7WEB", text);
                     Assert.Contains("GET /text/dx25.html 200", log.ToString());
                     Assert.Contains("GET /rau.txt 200", log.ToString());
+                    Assert.Contains("GET /scape.html 200", log.ToString());
                     Call(f, "cmdEnable_Click", null, EventArgs.Empty);
                     f.Close();
                 });
