@@ -208,7 +208,7 @@ namespace Live_MUF
                 string host = null;
                 string port = null;
                 string options = null;
-                System.Collections.ArrayList CollMySqlauriment = new System.Collections.ArrayList();//--create an arraylist which will hold all sqworrksql statements
+                System.Collections.ArrayList CollSqlImports = new System.Collections.ArrayList();//--create an arraylist which will hold all sql statements
                 string[] strAllLines = System.IO.File.ReadAllLines(FILE_THINGS.clsFILE_PATHS.strBaseWebUpdates + strTelnetFile);
                 DataTable dtAllData = ADO_BASE.RETURN_DT_FOR_SQL(ADO_BASE.GetCon.strDatabaseType, 65,
                     ADO_BASE.DataBaseType.spots, "", "", "", "", "", "", "", "", "", "");//get clean table
@@ -278,7 +278,7 @@ namespace Live_MUF
                             {
                                 options = "PACKET";
                             }
-                            CollMySqlauriment.Add(new DXC_IMPORTS(clsADO_SQL_STRING.SET_SQL("12" + ADO_BASE.GetCon.strDatabaseType,
+                            CollSqlImports.Add(new DXC_IMPORTS(clsADO_SQL_STRING.SET_SQL("12" + ADO_BASE.GetCon.strDatabaseType,
                                 ttype, name, host, port, username, password, options, "", "", ""), false));
                         }
                         else
@@ -287,7 +287,7 @@ namespace Live_MUF
                             {
                                 if (Update_Current && Convert.ToString(MyDataRow[0]["TelnetType"]).Trim().ToLower() == ttype.Trim().ToLower() & Convert.ToString(MyDataRow[0]["Friendly_Name"]).Trim().ToLower() == name.Trim().ToLower() && (Convert.ToString(MyDataRow[0]["ip_host"]).Trim().ToLower() != host.Trim().ToLower() | Convert.ToString(MyDataRow[0]["port"]).Trim().ToLower() != port.Trim().ToLower()))
                                 {
-                                    CollMySqlauriment.Add(new DXC_IMPORTS(clsADO_SQL_STRING.SET_SQL("35" + ADO_BASE.GetCon.strDatabaseType,
+                                    CollSqlImports.Add(new DXC_IMPORTS(clsADO_SQL_STRING.SET_SQL("35" + ADO_BASE.GetCon.strDatabaseType,
                                     host, port,//setse
                                     ttype, name, "", "", "",
                                     "", "", ""), false));
@@ -301,7 +301,7 @@ namespace Live_MUF
                         }
                     }
                 }
-                foreach (DXC_IMPORTS a in CollMySqlauriment)
+                foreach (DXC_IMPORTS a in CollSqlImports)
                 {
                     ADO_BASE.EXECUTE_NO_RETURN_SQL_NO_THREAD(ADO_BASE.GetCon.strDatabaseType, a.strSql,
                         ADO_BASE.DataBaseType.spots, false);

@@ -46,13 +46,13 @@ namespace Live_MUF
         /// </summary>
         public frmAcScatter()
         {
-            Load += frmSolar_Load;
-            FormClosing += frmSolar_FormClosing;
-            Activated += frmSolar_Activated;
+            Load += frmAcScatter_Load;
+            FormClosing += frmAcScatter_FormClosing;
+            Activated += frmAcScatter_Activated;
             InitializeComponent();
         }
 
-        private void frmSolar_Activated(object sender, EventArgs e)
+        private void frmAcScatter_Activated(object sender, EventArgs e)
         {
             try
             {
@@ -63,7 +63,7 @@ namespace Live_MUF
             }
         }
 
-        private void frmSolar_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void frmAcScatter_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             try
             {
@@ -362,7 +362,7 @@ namespace Live_MUF
         /// raised by the restored values do not redraw the chart early. Once loading is done, the
         /// chart is drawn once by calling the size handler directly.
         /// </summary>
-        private void frmSolar_Load(object sender, EventArgs e)
+        private void frmAcScatter_Load(object sender, EventArgs e)
         {
             try
             {
@@ -841,8 +841,8 @@ namespace Live_MUF
                                     // elevation 45: 400 - 400/180 * 135 = 100 px.
                                     val2 = Convert.ToSingle(iHt - iHt / 180d * (val2 + 90) - pxWdh / 2d);
                                     {
-                                        Pen withBlock = new Pen(pClr, pxWdh);
-                                        grStars.DrawEllipse(withBlock, val, val2, pxWdh, pxWdh);
+                                        Pen pen = new Pen(pClr, pxWdh);
+                                        grStars.DrawEllipse(pen, val, val2, pxWdh, pxWdh);
                                     }    // display pixel/circle/dot object
 
                                     if (bLabelImage)

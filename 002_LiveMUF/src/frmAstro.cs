@@ -17,9 +17,9 @@ namespace Live_MUF
     {
         public frmAstro()
         {
-            Load += frmSolar_Load;
-            FormClosing += frmSolar_FormClosing;
-            Activated += frmSolar_Activated;
+            Load += frmAstro_Load;
+            FormClosing += frmAstro_FormClosing;
+            Activated += frmAstro_Activated;
             InitializeComponent();
         }
 
@@ -40,7 +40,7 @@ namespace Live_MUF
         private SOLAR clsSOLAR = new SOLAR();
         private int iZoom = 1;
 
-        private void frmSolar_Activated(object sender, EventArgs e)
+        private void frmAstro_Activated(object sender, EventArgs e)
         {
             try
             {
@@ -51,7 +51,7 @@ namespace Live_MUF
             }
         }
 
-        private void frmSolar_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmAstro_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
@@ -202,7 +202,7 @@ namespace Live_MUF
         {
         }
 
-        private void frmSolar_Load(object sender, EventArgs e)
+        private void frmAstro_Load(object sender, EventArgs e)
         {
             try
             {

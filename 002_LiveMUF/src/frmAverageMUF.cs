@@ -532,41 +532,41 @@ namespace Live_MUF
         // set bar colour depending on MUF
         private Color Bar_Colour(float barValue)
         {
-            Color withBlock;
+            Color barColour;
             try
             {
                 // Thresholds are tested highest first; each branch relies on the ones above having
                 // failed.
                 if (barValue > 110f)
                 {
-                    withBlock = Color.DarkRed;
+                    barColour = Color.DarkRed;
                 }
                 else if (barValue > 75f)
                 {
-                    withBlock = Color.Red;
+                    barColour = Color.Red;
                 }
                 else if (barValue > 70f)
                 {
-                    withBlock = Color.DarkOrange;
+                    barColour = Color.DarkOrange;
                 }
                 else if (barValue > 65f)
                 {
-                    withBlock = Color.Orange;
+                    barColour = Color.Orange;
                 }
                 else if (barValue > 60f)
                 {
-                    withBlock = Color.Yellow;
+                    barColour = Color.Yellow;
                 }
                 else if (barValue > 55f)
                 {
-                    withBlock = Color.LightYellow;
+                    barColour = Color.LightYellow;
                 }
                 else
                 {
-                    withBlock = Color.White;
+                    barColour = Color.White;
                 }
 
-                return withBlock;
+                return barColour;
             }
             catch 
             {

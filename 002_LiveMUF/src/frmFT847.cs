@@ -17,8 +17,8 @@ namespace Live_MUF {
     {
       Load += this.frmFT847_Load;
       FormClosing += this.frmFT847_FormClosing;
-      FormClosing += this.frmHelp_FormClosing;
-      Activated += this.frmHelp_Activated;
+      FormClosing += this.RemoveTab_FormClosing;
+      Activated += this.frmFT847_Activated;
       publish_data.VFO_FREQ_DATA += data_pull_VFO_FREQ_DATA;
       this.FT847 = new Cls_FT847();
       this.clsFORM_THINGS = new FORM_THINGS();
@@ -1922,7 +1922,7 @@ namespace Live_MUF {
       } catch (Exception ex) {
       }
     }
-    private void frmHelp_FormClosing(System.Object sender, System.Windows.Forms.FormClosingEventArgs e)
+    private void RemoveTab_FormClosing(System.Object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
       try {
         clsFORM_THINGS.REMOVE_TABBED_FORM(this.Handle.ToString());
@@ -1930,7 +1930,7 @@ namespace Live_MUF {
       }
     }
     #endregion
-    private void frmHelp_Activated(System.Object sender, System.EventArgs e)
+    private void frmFT847_Activated(System.Object sender, System.EventArgs e)
     {
       try {
         clsFORM_THINGS.FOCUS_TABBED_FORM(this.Handle.ToString());

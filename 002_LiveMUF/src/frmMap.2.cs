@@ -689,7 +689,7 @@ namespace Live_MUF
         }
         /// <summary>
         /// Adds the step to the zoom, rounded to 2 decimals, and clamps the result to at most 500.
-        /// A result of zero or less becomes dbl10. For example, 1.00 + (-1) = 0 gives dbl10.
+        /// A result of zero or less becomes dblZoomStepSmall. For example, 1.00 + (-1) = 0 gives dblZoomStepSmall.
         /// </summary>
         private void Zoom_Level(double zoom_direction)
         {
@@ -697,7 +697,7 @@ namespace Live_MUF
             {
                 clsMapAll.intZoomLevel = Convert.ToSingle(Math.Round(Math.Round(clsMapAll.intZoomLevel, 2) + Math.Round(zoom_direction, 2), 2));
                 if (clsMapAll.intZoomLevel > 500f) { clsMapAll.intZoomLevel = 500; }
-                if (clsMapAll.intZoomLevel <= 0f) { clsMapAll.intZoomLevel = Convert.ToSingle(Math.Round(dbl10, 2)); }
+                if (clsMapAll.intZoomLevel <= 0f) { clsMapAll.intZoomLevel = Convert.ToSingle(Math.Round(dblZoomStepSmall, 2)); }
 
                 SET_CLASS(clsMap_Type.strMapType);
                 mnuZoom.Text = "Zoom*" + Math.Round(clsMapAll.intZoomLevel, 2).ToString();
@@ -736,8 +736,8 @@ namespace Live_MUF
             }
         }
         /// <summary>
-        /// Step size depends on the current zoom: dbl10 up to 1, dbl25 up to 7, and 1 above that.
-        /// At or below dbl10 the step is 0, which only clamps and refreshes.
+        /// Step size depends on the current zoom: dblZoomStepSmall up to 1, dblZoomStepMid up to 7, and 1 above that.
+        /// At or below dblZoomStepSmall the step is 0, which only clamps and refreshes.
         /// </summary>
         private void mnuZoomMinus_Click(object sender, System.EventArgs e)
         {
@@ -745,17 +745,17 @@ namespace Live_MUF
             try
             {
                 GET_CLASS(clsMap_Type.strMapType);
-                if (clsMapAll.intZoomLevel <= dbl10)
+                if (clsMapAll.intZoomLevel <= dblZoomStepSmall)
                 {
                     Zoom_Level(0);
                 }
                 else if (clsMapAll.intZoomLevel <= 1f)
                 {
-                    Zoom_Level(-dbl10);
+                    Zoom_Level(-dblZoomStepSmall);
                 }
                 else if (clsMapAll.intZoomLevel <= 7)
                 {
-                    Zoom_Level(-dbl25);
+                    Zoom_Level(-dblZoomStepMid);
                 }
                 else
                 {
@@ -781,11 +781,11 @@ namespace Live_MUF
                 GET_CLASS(clsMap_Type.strMapType);
                 if (clsMapAll.intZoomLevel < 1)
                 {
-                    Zoom_Level(dbl10);
+                    Zoom_Level(dblZoomStepSmall);
                 }
                 else if (clsMapAll.intZoomLevel < 7f)
                 {
-                    Zoom_Level(dbl25);
+                    Zoom_Level(dblZoomStepMid);
                 }
                 else
                 {

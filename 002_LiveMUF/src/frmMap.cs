@@ -705,11 +705,11 @@ namespace Live_MUF
         /// <summary>
         /// Holds 0.25.
         /// </summary>
-        private const double dbl25 = 1d / 4d;
+        private const double dblZoomStepMid = 1d / 4d;
         /// <summary>
         /// Holds 0.01.
         /// </summary>
-        private const double dbl10 = 1d / 100d;
+        private const double dblZoomStepSmall = 1d / 100d;
         private int ChkWidth;
         private int ChkHeight;
         private float Xoff;

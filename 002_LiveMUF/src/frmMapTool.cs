@@ -50,7 +50,7 @@ namespace Live_MUF
 			}
 		}
 
-		private void frmMapSettings_GotFocus(object sender, System.EventArgs e)
+		private void frmMapTool_GotFocus(object sender, System.EventArgs e)
 		{
 			try {
 				clsFORM_THINGS.FOCUS_TABBED_FORM(this.Handle.ToString());
@@ -375,7 +375,7 @@ namespace Live_MUF
 		{
 			this.SizeChanged += new System.EventHandler(frmMapTool_SizeChanged);
 			this.Load += new System.EventHandler(frmMapTool_Load);
-			this.GotFocus += new System.EventHandler(frmMapSettings_GotFocus);
+			this.GotFocus += new System.EventHandler(frmMapTool_GotFocus);
 			this.Activated += new System.EventHandler(frmMapTool_Activated);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(frmMapTool_FormClosing);
 			InitializeComponent();

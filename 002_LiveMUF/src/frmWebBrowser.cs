@@ -29,9 +29,9 @@ namespace Live_MUF
 
         public frmWebBrowser()
         {
-            Load += frmData_Load;
-            FormClosing += frmData_FormClosing;
-            Activated += frmData_Activated;
+            Load += frmWebBrowser_Load;
+            FormClosing += frmWebBrowser_FormClosing;
+            Activated += frmWebBrowser_Activated;
             InitializeComponent();
         }
 
@@ -298,7 +298,7 @@ namespace Live_MUF
         }
 
 
-        private void frmData_Activated(object sender, EventArgs e)
+        private void frmWebBrowser_Activated(object sender, EventArgs e)
         {
             // for Alt+tab between forms
             try
@@ -343,7 +343,7 @@ namespace Live_MUF
             }
         }
 
-        private void frmData_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmWebBrowser_FormClosing(object sender, FormClosingEventArgs e)
         {
             // save the buffer
             try
@@ -456,7 +456,7 @@ clsWEB_SETTINGS.webtab_name
             publish_data.LINK_TO_BROWSER += data_pull_LINK_TO_BROWSER;
         }
 
-        private void frmData_Load(object sender, EventArgs e)
+        private void frmWebBrowser_Load(object sender, EventArgs e)
         {
             try
             {
