@@ -697,7 +697,7 @@ namespace Live_MUF
 												fixedLat,						// sent lat
 												fixedLon,						// sent lon
 												q * 57.29577951308232,			// az
-												20037.508342789242d - maxQRB + 500	// qrb
+												clsLiveMufCalcs.dblMaxQrb - maxQRB + 500	// qrb
 												);
 					}
 				}

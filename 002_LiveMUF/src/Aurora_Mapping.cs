@@ -572,7 +572,6 @@ namespace Live_MUF
         {
             try
             {
-                Convert.ToSingle(0.5);
                 int Index = -1;
                 var clsGEO = new GEO_MAG();
                 int Qtf = 1000;
@@ -856,7 +855,6 @@ namespace Live_MUF
         {
             try
             {
-                Convert.ToSingle(0.5);
                 int Index = -1;
                 var clsGEO = new GEO_MAG();
                 var clsNUM = new NUMBER_THINGS();
@@ -1193,7 +1191,6 @@ namespace Live_MUF
         {
             try
             {
-                Convert.ToSingle(0.5);
                 int Index = -1;
                 var clsGEO = new GEO_MAG();
                 var clsNUM = new NUMBER_THINGS();
@@ -1331,7 +1328,6 @@ namespace Live_MUF
         {
             try
             {
-                Convert.ToSingle(0.5);
                 int Index = -1;
                 var clsGEO = new GEO_MAG();
                 var clsNUM = new NUMBER_THINGS();

@@ -427,7 +427,7 @@ namespace Live_MUF
                 mapsetting.AppendLine(mapper.intLastHourSetting.ToString());
                 // This slot always holds the same fixed text rather than a mapper field. It keeps
                 // later values at their positions.
-                mapsetting.AppendLine(Convert.ToString("20038"));
+                mapsetting.AppendLine("20038");
                 mapsetting.AppendLine(mapper.chkDrawLocs.ToString());
                 mapsetting.AppendLine(mapper.chkDrawGrid.ToString());
                 mapsetting.AppendLine(mapper.chkDrawLabels.ToString());
@@ -714,7 +714,7 @@ namespace Live_MUF
                     var RAND_SECONDS = new NUMBER_THINGS();
                     // Hour and minute come from two random draws, padded to two digits. For
                     // example 3 and 7 give "03:07:00". The seconds are always "00".
-                    clsUser_WindowsData.updateTime = Convert.ToInt32(RAND_SECONDS.GetRandomNumber(1, 7)).ToString().PadLeft(2, Convert.ToChar("0")) + ":" + Convert.ToInt32(RAND_SECONDS.GetRandomNumber(1, 59)).ToString().ToString().PadLeft(2, Convert.ToChar("0")) + ":00";
+                    clsUser_WindowsData.updateTime = Convert.ToInt32(RAND_SECONDS.GetRandomNumber(1, 7)).ToString().PadLeft(2, Convert.ToChar("0")) + ":" + Convert.ToInt32(RAND_SECONDS.GetRandomNumber(1, 59)).ToString().PadLeft(2, Convert.ToChar("0")) + ":00";
                 }
 
                 // Several slots repeat the same flag; each still takes one line, so the count and

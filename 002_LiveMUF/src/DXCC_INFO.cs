@@ -42,7 +42,7 @@ namespace Live_MUF
                 DXCC_INFO dx = default(DXCC_INFO);
                 CALL_LOCS CN = new CALL_LOCS();
                 clsLiveMufCalcs CC = new clsLiveMufCalcs();
-                string strChangedCall = CN.VALIDATE_CALLSIGN(DxCall, false, 5, false).ToUpper();
+                string strChangedCall = CN.VALIDATE_CALLSIGN(DxCall, false, CALL_LOCS.BADLOCTYPE.LOGGED_CALL_IGNORED, false).ToUpper();
                 int index_of_SearchData = -1;
                 int char_called = 0;
                 string strFoundSearch = "";

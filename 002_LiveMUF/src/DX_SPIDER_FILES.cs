@@ -145,7 +145,7 @@ namespace Live_MUF
 								}
 								else
 								{
-									DX_Freq = NUMBER_THINGS.STR_TO_NUM_DXC(p.Substring(0, p.IndexOf(Convert.ToChar("^"))), dxcSpot) / Convert.ToDouble(1000);
+									DX_Freq = NUMBER_THINGS.STR_TO_NUM_DXC(p.Substring(0, p.IndexOf(Convert.ToChar("^"))), dxcSpot) / 1000.0;
 									p = p.Substring(p.IndexOf(Convert.ToChar("^")) + 1);
 									DX_Call = clsCALL.REPLACE_SILLY_SUFFIX(clsString.REPLACE_QUOTES(p.Substring(0, p.IndexOf(Convert.ToChar("^"))).ToUpper(), ""));
 									p = p.Substring(p.IndexOf(Convert.ToChar("^")) + 1);

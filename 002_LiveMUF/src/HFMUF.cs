@@ -78,7 +78,7 @@ namespace Live_MUF
             // is 2·MIN_EL+20, e.g. 5° gives 30, and MIN_EL is stored in radians.
             if (MIN_EL == 0.0)
             {
-                mxHops = Convert.ToInt32(22);
+                mxHops = 22;
                 this.MIN_EL = 0.0017453292519943296;
             }
             else
@@ -1271,7 +1271,7 @@ namespace Live_MUF
                     // (π·6378.137 ≈ 20037.5 km).
                     if (RANGE == 0.0)
                     {
-                        RANGE = 20037.508342789242;
+                        RANGE = clsLiveMufCalcs.dblMaxQrb;
                     }
                 }
 

@@ -1834,9 +1834,9 @@ Call DRAW_ISOFLECT(float_CurrentRow, step2_CurrentUT, ref lgGraphics, pitch_picF
 
                 // Convert.ToInt32 rounds 20037.508342789242 to 20038, so the length is held at
                 // 20037 at most.
-                if (localdistance > System.Convert.ToInt32(20037.508342789242))
+                if (localdistance > System.Convert.ToInt32(clsLiveMufCalcs.dblMaxQrb))
                 {
-                    localdistance = System.Convert.ToInt32(20037.508342789242) - 1;
+                    localdistance = System.Convert.ToInt32(clsLiveMufCalcs.dblMaxQrb) - 1;
                 }
 
                 // Bearings run from 0 up to 355 in steps of snStepper, so 360 is never drawn
@@ -1913,11 +1913,11 @@ Call DRAW_ISOFLECT(float_CurrentRow, step2_CurrentUT, ref lgGraphics, pitch_picF
                     // The label distance scales qrbT by 980 over 91.776348, or by 970 when
                     // intMapSizeLimit is 1000, divided by the zoom level when it is set. For
                     // example, with qrbT 91.776348, zoom 2 and limit 980, the distance is 490.
-                    paddy = System.Convert.ToInt32((qrbT / 91.776348) * lMaxDistPossible);
+                    paddy = System.Convert.ToInt32((qrbT / clsMapping.pixel_1000km) * lMaxDistPossible);
                 }
                 else
                 {
-                    paddy = System.Convert.ToInt32((qrbT / 91.776348) * (lMaxDistPossible / Convert.ToDouble(collMapStr.intZoomLevel)));
+                    paddy = System.Convert.ToInt32((qrbT / clsMapping.pixel_1000km) * (lMaxDistPossible / Convert.ToDouble(collMapStr.intZoomLevel)));
                 }
 
                 // The label distance never exceeds intDrawDistance, and below that 20038.
@@ -2107,11 +2107,11 @@ Call DRAW_ISOFLECT(float_CurrentRow, step2_CurrentUT, ref lgGraphics, pitch_picF
 
                 if (collMapStr.intZoomLevel == 0)
                 {
-                    paddy = System.Convert.ToInt32((qrbT / 91.776348) * lMaxDistPossible);
+                    paddy = System.Convert.ToInt32((qrbT / clsMapping.pixel_1000km) * lMaxDistPossible);
                 }
                 else
                 {
-                    paddy = System.Convert.ToInt32((qrbT / 91.776348) * (lMaxDistPossible / Convert.ToDouble(collMapStr.intZoomLevel)));
+                    paddy = System.Convert.ToInt32((qrbT / clsMapping.pixel_1000km) * (lMaxDistPossible / Convert.ToDouble(collMapStr.intZoomLevel)));
                 }
 
                 if (paddy > collMapStr.intDrawDistance)

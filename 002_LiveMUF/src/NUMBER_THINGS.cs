@@ -216,9 +216,9 @@ namespace Live_MUF
             {
                 // The input is capped at 20037.508342789242, so the tangent argument stays near
                 // 1.5 rad and does not reach pi/2, where tan grows without bound.
-                if(myNumber > 20037.508342789242)
+                if(myNumber > clsLiveMufCalcs.dblMaxQrb)
                 {
-                    myNumber = 20037.508342789242;
+                    myNumber = clsLiveMufCalcs.dblMaxQrb;
                 }
                 // The result is 2*tan^3(x/13400)/6 = tan^3/3. Example: 20037.5/13400 is about
                 // 1.495, tan is about 13.3, and the result is about 786.
@@ -258,9 +258,9 @@ namespace Live_MUF
                 }
                 else
                 {
-                    if (qrbMid > 20037.508342789242)
+                    if (qrbMid > clsLiveMufCalcs.dblMaxQrb)
                     {
-                        qrbMid = 20037.508342789242;
+                        qrbMid = clsLiveMufCalcs.dblMaxQrb;
                     }
                     try
                     {

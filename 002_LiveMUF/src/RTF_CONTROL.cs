@@ -217,7 +217,7 @@ private const int WM_SETREDRAW = 0x0B;
 			}
 			catch (Exception ex)
 			{
-				clsERR.ERR_HND("RTF.MERGE_TWO_RTF_DOCS(*fatal inner error* -" + ex.ToString().ToString() + ")");
+				clsERR.ERR_HND("RTF.MERGE_TWO_RTF_DOCS(*fatal inner error* -" + ex.ToString() + ")");
 				return;
 			}
 			finally

@@ -151,7 +151,7 @@ namespace Live_MUF
 					// This is the same range as the non-astro branch, converted into an angle. The
 					// km range times 180/20038 gives degrees, because 20038 km spans 180 degrees
 					// of arc. It is then subtracted from the 90 degree zenith.
-					tmpScaleText = tmpScaleText + "Range: 90" + System.Convert.ToChar(176) + " to " + STRING_THINGS.NUMBER_TO_STR(90d - (qrbOfMap / 91.776348d * 1000d / System.Convert.ToDouble(zoomlevel) * 180d / 20038d), "0") + System.Convert.ToChar(176) + "el x 360" + System.Convert.ToChar(176) + " az." + STRING_THINGS.GetVb_CrLf;
+					tmpScaleText = tmpScaleText + "Range: 90" + System.Convert.ToChar(176) + " to " + STRING_THINGS.NUMBER_TO_STR(90d - (qrbOfMap / clsMapping.pixel_1000km * 1000d / System.Convert.ToDouble(zoomlevel) * 180d / 20038d), "0") + System.Convert.ToChar(176) + "el x 360" + System.Convert.ToChar(176) + " az." + STRING_THINGS.GetVb_CrLf;
 					tmpScaleText = tmpScaleText + "Scale: 8.983" + System.Convert.ToChar(176) + " = " + STRING_THINGS.NUMBER_TO_STR(14.1d * zoomlevel, "0.00");
 					tmpScaleText = tmpScaleText + "mm, 10mm = " + STRING_THINGS.NUMBER_TO_STR(1000d / System.Convert.ToDouble(14.1d * zoomlevel) * 10d * 180d / 20038d, "0.00") + System.Convert.ToChar(176) + "." + STRING_THINGS.GetVb_CrLf;
 					tmpScaleText += COPYWRITE_TEXT(cyneno, astro);
@@ -161,7 +161,7 @@ namespace Live_MUF
 					// Range (km) = qrbOfMap / 91.776348 * 1000 / zoom. Scale: 1000 km occupies
 					// 14.1*zoom mm, so at zoom 2 that is 28.20 mm, and 10 mm = 1000/28.2*10 =
 					// 354.61 km.
-					tmpScaleText = "Centre: " + strCentreLoc + STRING_THINGS.GetVb_CrLf + "Range: " + STRING_THINGS.NUMBER_TO_STR(qrbOfMap / 91.776348d * 1000d / System.Convert.ToDouble(zoomlevel), "0") + "km." + STRING_THINGS.GetVb_CrLf + "Scale: 1000km = " + STRING_THINGS.NUMBER_TO_STR(14.1d * zoomlevel, "0.00") + "mm, 10mm = " + STRING_THINGS.NUMBER_TO_STR(1000d / System.Convert.ToDouble(14.1d * zoomlevel) * 10d, "0.00") + "km." + STRING_THINGS.GetVb_CrLf + COPYWRITE_TEXT(cyneno, astro);
+					tmpScaleText = "Centre: " + strCentreLoc + STRING_THINGS.GetVb_CrLf + "Range: " + STRING_THINGS.NUMBER_TO_STR(qrbOfMap / clsMapping.pixel_1000km * 1000d / System.Convert.ToDouble(zoomlevel), "0") + "km." + STRING_THINGS.GetVb_CrLf + "Scale: 1000km = " + STRING_THINGS.NUMBER_TO_STR(14.1d * zoomlevel, "0.00") + "mm, 10mm = " + STRING_THINGS.NUMBER_TO_STR(1000d / System.Convert.ToDouble(14.1d * zoomlevel) * 10d, "0.00") + "km." + STRING_THINGS.GetVb_CrLf + COPYWRITE_TEXT(cyneno, astro);
 				}
 				PICTURE_WRITE_TEXT(3f, ypos, tmpScaleText, ColorTranslator.FromHtml(lblMappingTextInfoColour), "Arial", fontSize, ref graphics_main);
 			}

@@ -436,9 +436,9 @@ namespace Live_MUF
                     }
                     if (USER_NumVersion > WEB_NumVersion & USER_NumVersion > 1 & WEB_NumVersion > 1)
                     {
-                        if (USER_THINGS.GetUserDetail.mono_linux == false && DOWNLOAD_FILE_FROM_INTERNET(FILE_THINGS.clsFILE_PATHS.strWebExeUpdatePath + "V73_updates.exe", FILE_THINGS.clsFILE_PATHS.strBaseMufPath + "V73_updates.exe").IndexOf("Unable to download file") > - 1)
+                        if (USER_THINGS.GetUserDetail.mono_linux == false && DOWNLOAD_FILE_FROM_INTERNET(FILE_THINGS.clsFILE_PATHS.strWebExeUpdatePath + FILE_THINGS.strUPDATE_EXE, FILE_THINGS.clsFILE_PATHS.strBaseMufPath + FILE_THINGS.strUPDATE_EXE).IndexOf("Unable to download file") > - 1)
                         {
-                            return "FAILED UPDATE WHILE TRYING TO DOWNLOAD " + FILE_THINGS.clsFILE_PATHS.strWebExeUpdatePath + "V73_updates.exe";
+                            return "FAILED UPDATE WHILE TRYING TO DOWNLOAD " + FILE_THINGS.clsFILE_PATHS.strWebExeUpdatePath + FILE_THINGS.strUPDATE_EXE;
                         }
                         return "UPDATED FILE AVAILABLE, V7_updates.exe has been saved in " + FILE_THINGS.clsFILE_PATHS.strBaseMufPath + STRING_THINGS.GetVb_CrLf + STRING_THINGS.GetVb_CrLf +
                             " Click on the button again to execute the update (RUN UPDATE), you will terminate your current live muf app. The update will run, you will need to click on extract and overwrite older files with the updated files PLEASE MAKE SURE LIVE MUF HAS CLOSED BEFORE EXTRACTING FILES!" +

@@ -77,7 +77,7 @@ public class XY_CONVERSIONS
 				// Avoids dividing by Sin(0) when the point equals the centre.
 				angle = 1E-08;
 			}
-			double distance = angle * 292.13272190183665;
+			double distance = angle * dMult;
 			double cosBearing = Math.Min(Math.Max((Math.Sin(lat) - Math.Sin(mlat) * cosAngle) / (Math.Cos(mlat) * Math.Sin(angle)), -1.0), 1.0);
 			double bearing = Math.Acos(cosBearing);
 			// Acos only gives 0..π; points west of the centre are mirrored to π..2π.
@@ -114,7 +114,7 @@ public class XY_CONVERSIONS
 			{
 				angle = 1E-08;
 			}
-			double distance = angle * 292.13272190183665;
+			double distance = angle * dMult;
 			double cosBearing = Math.Min(Math.Max((Math.Sin(lat) - Math.Sin(mlat) * cosAngle) / (Math.Cos(mlat) * Math.Sin(angle)), -1.0), 1.0);
 			double bearing = Math.Acos(cosBearing);
 			if (Math.Sin(deltaLong) < 0.0)
@@ -142,7 +142,7 @@ public class XY_CONVERSIONS
 			{
 				angle = 1E-08;
 			}
-			double distance = angle * 292.13272190183665;
+			double distance = angle * dMult;
 			double cosBearing = Math.Min(Math.Max((Math.Sin(lat) - Math.Sin(mlat) * cosAngle) / (Math.Cos(mlat) * Math.Sin(angle)), -1.0), 1.0);
 			double bearing = Math.Acos(cosBearing);
 			if (Math.Sin(deltaLong) < 0.0)
@@ -186,7 +186,7 @@ public class XY_CONVERSIONS
 				{
 					angle = 1E-08;
 				}
-				distance = angle * 292.13272190183665;
+				distance = angle * dMult;
 				cosBearing = Math.Min(Math.Max((Math.Sin(latlng[i, 0]) - Math.Sin(mlat) * cosAngle) / (Math.Cos(mlat) * Math.Sin(angle)), -1.0), 1.0);
 				bearing = Math.Acos(cosBearing);
 				if (Math.Sin(deltaLong) < 0.0)
