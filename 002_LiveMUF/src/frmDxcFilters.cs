@@ -127,16 +127,15 @@ namespace Live_MUF
                 strFRQ = "";
                 // FRQS
                 {
-                    var withBlock = pnlFreq;
                     intControl = 0;
-                    while ((intControl <= withBlock.Controls.Count - 1))
+                    while ((intControl <= pnlFreq.Controls.Count - 1))
                     {
                         // This matches the exact runtime type name, so a control that derives from
                         // CheckBox is skipped. The colour labels and the heading labels sharing
                         // this panel are ignored here.
-                        if (((withBlock.Controls[intControl].GetType().Name == "CheckBox")))
+                        if (((pnlFreq.Controls[intControl].GetType().Name == "CheckBox")))
                         {
-                            objForm = (CheckBox)withBlock.Controls[intControl];
+                            objForm = (CheckBox)pnlFreq.Controls[intControl];
                             if (objForm.Checked)
                             {
                                 strFRQ = strFRQ + "#" + objForm.Text.ToString() + "#";
@@ -188,14 +187,13 @@ namespace Live_MUF
                 // MISC
                 strFRQ = "";
                 {
-                    var withBlock1 = pnlMisc;
                     intControl = 0;
                     // FILTERS
-                    while ((intControl <= withBlock1.Controls.Count - 1))
+                    while ((intControl <= pnlMisc.Controls.Count - 1))
                     {
-                        if (((withBlock1.Controls[intControl].GetType().Name == "CheckBox")))
+                        if (((pnlMisc.Controls[intControl].GetType().Name == "CheckBox")))
                         {
-                            objForm = (CheckBox)withBlock1.Controls[intControl];
+                            objForm = (CheckBox)pnlMisc.Controls[intControl];
                             // Tokens are chosen by the checkbox Text, not by its Name. Changing
                             // the caption "Announce", "Solar", "Talk", "Chat" or "WX" drops that
                             // entry from what is saved. Talk and Chat are disabled in the designer
@@ -310,13 +308,12 @@ namespace Live_MUF
 
                     {
                         // FRQS
-                        var withBlock = pnlFreq;
                         intControl = 0;
-                        while ((intControl <= withBlock.Controls.Count - 1))
+                        while ((intControl <= pnlFreq.Controls.Count - 1))
                         {
-                            if (((withBlock.Controls[intControl].GetType().Name == "CheckBox")))
+                            if (((pnlFreq.Controls[intControl].GetType().Name == "CheckBox")))
                             {
-                                objForm = (CheckBox)withBlock.Controls[intControl];
+                                objForm = (CheckBox)pnlFreq.Controls[intControl];
                                 // A band is ticked only when its exact "#Text#" token is present.
                                 // The hashes stop "6m" from matching inside "#160m#" or "#60m#".
                                 if ((udtDxcfr.strfreq.IndexOf("#" + objForm.Text.ToString() + "#") > -1))
@@ -366,13 +363,12 @@ namespace Live_MUF
 
                     {
                         // MISC
-                        var withBlock1 = pnlMisc;
                         intControl = 0;
-                        while ((intControl <= withBlock1.Controls.Count - 1))
+                        while ((intControl <= pnlMisc.Controls.Count - 1))
                         {
-                            if (((withBlock1.Controls[intControl].GetType().Name == "CheckBox")))
+                            if (((pnlMisc.Controls[intControl].GetType().Name == "CheckBox")))
                             {
-                                objForm = (CheckBox)withBlock1.Controls[intControl];
+                                objForm = (CheckBox)pnlMisc.Controls[intControl];
                                 if ((objForm.Text == "Solar"))
                                 {
                                     // Misc entries are matched as bare upper-case substrings
