@@ -164,7 +164,7 @@ namespace LiveMufTests
 
         #endregion
 
-        /// <summary>Job 1. The "Test Data" preset is the worked example of P. Schlyter's "Computing planetary
+        /// <summary>The "Test Data" preset is the worked example of P. Schlyter's "Computing planetary
         /// positions" tutorial (1990-04-19 00:00 UT, 60N 15E), which gives: Sun RA 26.6580 Decl +11.0084,
         /// azimuth 15.6767 altitude -17.9570; Moon topocentric RA 310.0017 Decl -19.8790; Mercury RA 43.2598
         /// Decl +19.6460; local sidereal time 14h 47m 21.3s. The method is good to an arc minute or two.</summary>
@@ -242,7 +242,7 @@ namespace LiveMufTests
             DeleteDat("astronav.dat");
         }
 
-        /// <summary>Job 2. Calculate starts the aircraft feed (host adsb.1090mhz.uk port 7373, pointed at this machine
+        /// <summary>Calculate starts the aircraft feed (host adsb.1090mhz.uk port 7373, pointed at this machine
         /// by /etc/hosts; its stand-in stubs/adsb/feed.py moves the aircraft of a file and sends each one every second);
         /// each aircraft becomes one row with its bearing, distance and elevation from the user's locator, and the
         /// next report of that aircraft replaces its row.</summary>
@@ -298,7 +298,7 @@ namespace LiveMufTests
             }
         }
 
-        /// <summary>Job 3. The clock shows UTC with a "z" (or local time), and the live azimuth and elevation of
+        /// <summary>The clock shows UTC with a "z" (or local time), and the live azimuth and elevation of
         /// the chosen body for each locator, from the program's astronomy at that moment.</summary>
         [Fact]
         public void Clock_shows_utc_time_and_live_az_el_of_two_bodies_for_two_locators()
@@ -337,7 +337,7 @@ namespace LiveMufTests
             DeleteDat("clock.dat");
         }
 
-        /// <summary>Job 4. QRB/QTF both ways, hop delays, lat/lon, UK and Irish grid references, lat/lon to
+        /// <summary>QRB/QTF both ways, hop delays, lat/lon, UK and Irish grid references, lat/lon to
         /// locator, and the geomagnetic field from mapping/WMM2025.COF (NOAA's WMM2025 coefficients), which
         /// NOAA's model gives at 51.523N 0.121W, 110 km, 2026.41 as F 46719.7 nT, H 18689.4, X 18686.9,
         /// Y 307.7, Z 42818.7 nT, declination 0.94, inclination 66.42 degrees; saved as rtf and txt.</summary>
@@ -388,7 +388,7 @@ namespace LiveMufTests
             File.Delete(txt);
         }
 
-        /// <summary>Job 5. Each report kind of the Analysis window over the spots, announcements, chat and logbook in
+        /// <summary>Each report kind of the Analysis window over the spots, announcements, chat and logbook in
         /// the databases (rows added here, newest first, filtered on the spotter's call), saved as rtf, txt, csv and adi.</summary>
         [Fact]
         public void Analysis_reports_of_every_kind_over_spots_and_logbook_saved_as_rtf_txt_csv_adi()
@@ -465,7 +465,7 @@ namespace LiveMufTests
             DeleteDat("Analysis_User.dat");
         }
 
-        /// <summary>Job 6 (first half). The ES and HF ES settings are stored in es.dat and HF_ES_SETTINGS.dat and
+        /// <summary>The ES and HF ES settings are stored in es.dat and HF_ES_SETTINGS.dat and
         /// come back at the next start; an out-of-range value gets the window's own message and is not stored.</summary>
         [Fact]
         public void Es_and_hf_es_settings_are_saved_and_read_back_at_the_next_start()
@@ -530,7 +530,7 @@ namespace LiveMufTests
             DeleteDat("es.dat", "HF_ES_SETTINGS.dat");
         }
 
-        /// <summary>Job 6 (second half). The cluster window's MUF calculation (DXC_PROCESS) takes the E layer height
+        /// <summary>The cluster window's MUF calculation (DXC_PROCESS) takes the E layer height
         /// and the user's height from the ES settings, and the HF ES settings decide whether a 10 m spot counts as Es:
         /// spots come from another user of the cluster stand-in; the MUF Data window shows the results.</summary>
         [Fact]
@@ -595,7 +595,7 @@ namespace LiveMufTests
             DeleteSpots("%WNA");
         }
 
-        /// <summary>Job 7. The hand calculation gives azimuth, elevation, distance, path centre, critical
+        /// <summary>The hand calculation gives azimuth, elevation, distance, path centre, critical
         /// frequency, Es MUF and FOT for the locators and frequency; a short locator gets the window's message.</summary>
         [Fact]
         public void Hand_muf_calculation_gives_muf_fot_elevation_and_midpoint()
@@ -638,7 +638,7 @@ namespace LiveMufTests
             DeleteDat("handmuf.dat");
         }
 
-        /// <summary>Job 8. The graph holds one bar a time slot over the last N minutes: the average and the
+        /// <summary>The graph holds one bar a time slot over the last N minutes: the average and the
         /// highest MUF of the Es spots (50 MHz and up, midpoint within the maximum QRB) in that slot; the
         /// settings window changes the slots and the QRB limit, and saves them to muf_graphs.dat. The limit is
         /// set to 60 km first, so that only the spots added here (midpoints 10-40 km away) count.</summary>

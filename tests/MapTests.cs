@@ -149,7 +149,7 @@ namespace LiveMufTests
 
         #endregion
 
-        /// <summary>Job 1: the MUF map draws land, sea and the spots of the database; a new spot redraws it on the timer;
+        /// <summary>The MUF map draws land, sea and the spots of the database; a new spot redraws it on the timer;
         /// the title carries the average MUF.</summary>
         [Fact]
         public void MufMapDrawsLandAndSpots()
@@ -179,7 +179,7 @@ namespace LiveMufTests
             });
         }
 
-        /// <summary>Job 1 (the other maps): the FAI, Aurora and Generic maps draw their base map and spot layer.</summary>
+        /// <summary>The FAI, Aurora and Generic maps draw their base map and spot layer.</summary>
         [Fact]
         public void OtherMapsDraw()
         {
@@ -206,7 +206,7 @@ namespace LiveMufTests
             return old;
         }
 
-        /// <summary>Job 3: zoom, re-centre, clear, save as an image, and autosave to a folder.</summary>
+        /// <summary>Zoom, re-centre, clear, save as an image, and autosave to a folder.</summary>
         [Fact]
         public void MapToolsZoomClearSave()
         {
@@ -254,7 +254,7 @@ namespace LiveMufTests
             }
         }
 
-        /// <summary>Job 4: a change in the map settings window is saved to mapping/MUF_MAP.dat, the open map redraws
+        /// <summary>A change in the map settings window is saved to mapping/MUF_MAP.dat, the open map redraws
         /// with it, and the next start reads it back.</summary>
         [Fact]
         public void MapSettingsSaveAndRedraw()
@@ -286,7 +286,7 @@ namespace LiveMufTests
             }
         }
 
-        /// <summary>Job 6: the F2 MUF window gives the short- and long-path MUF table for two locators.</summary>
+        /// <summary>The F2 MUF window gives the short- and long-path MUF table for two locators.</summary>
         [Fact]
         public void F2MufTable()
         {
@@ -305,7 +305,7 @@ namespace LiveMufTests
             });
         }
 
-        /// <summary>Job 7: the map tool switches generic map 2 on in the menu tree and copies settings between maps.</summary>
+        /// <summary>The map tool switches generic map 2 on in the menu tree and copies settings between maps.</summary>
         [Fact]
         public void MapToolSwitchesAndCopies()
         {
@@ -338,7 +338,7 @@ namespace LiveMufTests
             }
         }
 
-        /// <summary>Job 2: the date map's search draws the spots of the chosen date range, and none for a range without spots.</summary>
+        /// <summary>The date map's search draws the spots of the chosen date range, and none for a range without spots.</summary>
         [Fact]
         public void DateMapSearchUsesRange()
         {
@@ -360,7 +360,7 @@ namespace LiveMufTests
             });
         }
 
-        /// <summary>Job 3 (multi-map frames): the date map writes one picture per interval of the chosen range.</summary>
+        /// <summary>The date map writes one picture per interval of the chosen range.</summary>
         [Fact]
         public void MultiMapWritesFrames()
         {
@@ -389,7 +389,7 @@ namespace LiveMufTests
             Directory.Delete(dir, true);
         }
 
-        /// <summary>Job 5: the astro settings of a generic map draw the planets and the constellations (astro/con_*.dat)
+        /// <summary>The astro settings of a generic map draw the planets and the constellations (astro/con_*.dat)
         /// on the map for a chosen moment.</summary>
         [Fact]
         public void AstroMapDrawsPlanetsAndConstellations()
@@ -427,7 +427,7 @@ namespace LiveMufTests
             }));
         }
 
-        /// <summary>Job 6: the HF MUF settings of a generic map ("Generic Mapping" > "HfMUF") lay the MUF overlay on the map.</summary>
+        /// <summary>The HF MUF settings of a generic map ("Generic Mapping" > "HfMUF") lay the MUF overlay on the map.</summary>
         [Fact]
         public void HfMufOverlayOnMap()
         {
@@ -450,7 +450,7 @@ namespace LiveMufTests
             }));
         }
 
-        /// <summary>Job 8: ticked in the aurora map's settings, the home aurora zone is drawn on the map; the logbook's
+        /// <summary>Ticked in the aurora map's settings, the home aurora zone is drawn on the map; the logbook's
         /// squares and lines file (mapping/RAU_LOGGER.txt, sent under a map name the logbook offers) is drawn on the MUF map.</summary>
         [Fact]
         public void AuroraZoneAndLogbookOnMap()

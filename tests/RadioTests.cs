@@ -162,7 +162,7 @@ namespace LiveMufTests
 
         #endregion
 
-        /// <summary>Job 1: the FT-847 window switches CAT on, shows what the radio reads, tunes it with the + button,
+        /// <summary>The FT-847 window switches CAT on, shows what the radio reads, tunes it with the + button,
         /// the mode and band menus and B→A, and its band scope sweeps the radio and draws the signal it hears.</summary>
         [Fact]
         public void Ft847WindowReadsAndTunesTheRadio()
@@ -228,7 +228,7 @@ namespace LiveMufTests
                     Assert.Contains("CAT off", radio.Log);
                 }));
         }
-        /// <summary>Job 2: the Beacons window reimports the memories from mapping/mems.txt, finds them by band, mode and
+        /// <summary>The Beacons window reimports the memories from mapping/mems.txt, finds them by band, mode and
         /// call, adds, updates and deletes a memory of tbl_cat_mem, and hands a memory to the cluster window.</summary>
         [Fact]
         public void BeaconsReimportSearchEditAndSendToCluster()
@@ -276,7 +276,7 @@ namespace LiveMufTests
             });
         }
 
-        /// <summary>Job 3: CAT switched on in logbook 01's settings (rig FT847 of DDE/rs232.db3, COM1): the logbook reads
+        /// <summary>CAT switched on in logbook 01's settings (rig FT847 of DDE/rs232.db3, COM1): the logbook reads
         /// the radio's frequency and mode, the cluster window reads its spot frequency, and a band-map spot and the
         /// Beacons window's "VFO A" tune the radio.</summary>
         [Fact]

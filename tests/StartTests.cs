@@ -10,7 +10,7 @@ using Xunit;
 
 namespace LiveMufTests
 {
-    /// <summary>The start, the main window and its general jobs (issue 4, jobs 1-7 and 12), each run from the
+    /// <summary>The start, the main window and its general jobs, each run from the
     /// program's start (TestProgram.Run) through the forms that the menu tree opens.</summary>
     public class StartTests
     {
@@ -108,7 +108,7 @@ namespace LiveMufTests
 
         #endregion
 
-        /// <summary>Job 1: loading screen, then the main window with tree, clock and tab; a first start opens
+        /// <summary>Loading screen, then the main window with tree, clock and tab; a first start opens
         /// User Details; a start while lock.dat exists asks first, and the lock goes at the end.</summary>
         [Fact]
         public void Start_FirstStartOpensUserDetails_AndLockFileAsks()
@@ -143,7 +143,7 @@ namespace LiveMufTests
             }
         }
 
-        /// <summary>Job 2: a tree node and a Windows-menu item open their windows, a second select brings one
+        /// <summary>A tree node and a Windows-menu item open their windows, a second select brings one
         /// forward, tabs move and close, tile and cascade lay the windows out, and "load last windows" reopens them.</summary>
         [Fact]
         public void MenuTree_OpensBringsForwardTabsTileAndReloadsLastWindows()
@@ -209,7 +209,7 @@ namespace LiveMufTests
             return files.ToDictionary(f => f.Substring(BaseDir.Length), File.ReadAllText);
         }
 
-        /// <summary>Job 3: File > Save Settings and File > Exit write every settings file, Exit removes the lock; the
+        /// <summary>File > Save Settings and File > Exit write every settings file, Exit removes the lock; the
         /// next start reads the same values back, so its own exit writes the same files again.</summary>
         [Fact]
         public void Exit_WritesEverySettingsFile_NextStartReadsThemBack()
@@ -244,7 +244,7 @@ namespace LiveMufTests
             foreach (var f in first) Assert.True(f.Value == second[f.Key], f.Key + " changed:\n" + f.Value + "\n--\n" + second[f.Key]);
         }
 
-        /// <summary>Job 6: Priorities, Form / Data Options and Buffers each store their values, start the settings
+        /// <summary>Priorities, Form / Data Options and Buffers each store their values, start the settings
         /// save (app_priorities.dat, User_WindowsData.dat, bufferfont.dat) and are applied.</summary>
         [Fact]
         public void PrioritiesFormOptionsBuffers_SaveAndApply()
@@ -315,7 +315,7 @@ namespace LiveMufTests
             public void Clear() { foreach (var f in Directory.GetFiles(Dir)) File.Delete(f); }
         }
 
-        /// <summary>Job 7: the help nodes and File > History show their texts, File > View Error File shows the log
+        /// <summary>The help nodes and File > History show their texts, File > View Error File shows the log
         /// and Clear empties it, and Print sends the text, laid out on pages by RichTextBoxEx, to the printer.</summary>
         [Fact]
         public void Help_HistoryErrorsLog_ClearAndPrint()
@@ -372,7 +372,7 @@ namespace LiveMufTests
                 return r != null && r.Read() ? r["DxLocatorID"].ToString() : null;
         }
 
-        /// <summary>Job 4: User Details rejects an empty or malformed callsign and a malformed locator with the code's
+        /// <summary>User Details rejects an empty or malformed callsign and a malformed locator with the code's
         /// own messages; a good pair is saved to user_details.dat and written to tbldxstation.</summary>
         [Fact]
         public void UserDetails_ChecksCallAndLocator_SavesFileAndStation()
@@ -402,7 +402,7 @@ namespace LiveMufTests
             });
         }
 
-        /// <summary>Job 5: Database Type with SQLite and another call/locator file, then with MySQL (MariaDB): sql.dat
+        /// <summary>Database Type with SQLite and another call/locator file, then with MySQL (MariaDB): sql.dat
         /// holds each choice and the program's next write goes to the chosen database.</summary>
         [Fact]
         public void DatabaseSettings_SQLiteOrMySql_WrittenAndUsed()
@@ -459,7 +459,7 @@ namespace LiveMufTests
             using (var r = ADO_BASE.EXECUTE_SQL("q", sql, db)) { r.Read(); return Convert.ToInt32(r[0]); }
         }
 
-        /// <summary>Job 12: each Database Tools item does its work on the SQLite databases and reports it; the
+        /// <summary>Each Database Tools item does its work on the SQLite databases and reports it; the
         /// Access-to-SQLite upgrade ends in the code's own message.</summary>
         [Fact]
         public void DatabaseTools_EachItemDoesItsWork()
