@@ -348,7 +348,7 @@ namespace Live_MUF
                         // The type names "IOTA", "STATE" and "COUNTY" passed with LoggerHandle are
                         // the ones data_pull_LOGGER_IS_NEW_ELEMENT switches on and compares
                         // against. Keep them in step with its case labels.
-                        clsLogLookups.LOOKUP_NEW_ELEMENT(cboIota.Text, Convert.ToDouble(txtFreq.Text), cmpCall, "IOTA", true, LoggerHandle);
+                        clsLogLookups.LOOKUP_NEW_ELEMENT(cboIota.Text, NUMBER_THINGS.STR_TO_NUM(txtFreq.Text), cmpCall, "IOTA", true, LoggerHandle);
                         lblIotaName.Text = clsLogLookups.LOOKUP_IOTA_NAME(cboIota.Text);
                     }
                     else
@@ -374,7 +374,7 @@ namespace Live_MUF
                         string cmpCall = cboMyCall.Text.Substring(cboMyCall.Text.IndexOf(":") + 1, cboMyCall.Text.LastIndexOf("-") - cboMyCall.Text.IndexOf(":") - 1).Trim();
                         // State is looked up by its id alone. "5:xyz" sends "5", whereas IOTA
                         // sends its whole text.
-                        clsLogLookups.LOOKUP_NEW_ELEMENT(cboState.Text.Substring(0, cboState.Text.IndexOf(':')), (double)Convert.ToDouble(txtFreq.Text), cmpCall, "STATE", true, LoggerHandle);
+                        clsLogLookups.LOOKUP_NEW_ELEMENT(cboState.Text.Substring(0, cboState.Text.IndexOf(':')), NUMBER_THINGS.STR_TO_NUM(txtFreq.Text), cmpCall, "STATE", true, LoggerHandle);
                     }
                     else
                     {
@@ -398,7 +398,7 @@ namespace Live_MUF
                     if (!txtCounty.Text.ToUpper().StartsWith("NON") && NUMBER_THINGS.IS_NUMBER((string)txtFreq.Text) && (txtCounty.Text.Length > 2))
                     {
                         string cmpCall = (cboMyCall.Text.Substring(cboMyCall.Text.IndexOf(':') + 1, (cboMyCall.Text.LastIndexOf("-") - cboMyCall.Text.IndexOf(':')) - 1)).Trim();
-                        clsLogLookups.LOOKUP_NEW_ELEMENT(txtCounty.Text, Convert.ToDouble(txtFreq.Text), cmpCall, "COUNTY", true, LoggerHandle);
+                        clsLogLookups.LOOKUP_NEW_ELEMENT(txtCounty.Text, NUMBER_THINGS.STR_TO_NUM(txtFreq.Text), cmpCall, "COUNTY", true, LoggerHandle);
                     }
                     else
                     {
