@@ -707,5 +707,87 @@ namespace LiveMufTests
                 Assert.Equal("KO02MF", Text(log, "txtLoc"));
             });
         }
+
+        /// <summary>ADIF import: a tag that begins like a shorter one (QSO_DATE_OFF, FREQ_RX, BAND_RX) standing before it
+        /// leaves the shorter field its own value, and the eQSL sent flag reaches tbl_qsl_extra.</summary>
+        [Fact]
+        public void Adif_LongerTagFirstAndEqslSentFlag()
+        {
+            string inFile = Path.Combine(Path.GetTempPath(), "lgt_in.adi");
+            File.WriteAllText(inFile, "logbook test\r\n<ADIF_VER:5>3.1.0 <EOH>\r\n" +
+                "<CALL:6>DL1LGT <QSO_DATE_OFF:8>20260302 <QSO_DATE:8>20260301 <TIME_ON:6>101500 <TIME_OFF:6>001000 <FREQ_RX:7>432.200 <FREQ:7>144.300 " +
+                "<BAND_RX:4>70cm <BAND:2>2m <MODE:3>SSB <RST_SENT:2>59 <RST_RCVD:2>57 <EQSL_QSL_SENT:1>Y <EOR>\r\n");
+            Run(main =>
+            {
+                DeleteQsos("DL1LGT");
+                var log = OpenLogbook(main);
+                Click(log, "mnuAdif_Click");
+                var adif = Child<frmLogADIF>(main);
+                Get<OpenFileDialog>(adif, "dlgOpenFile").FileName = inFile;
+                Call(adif, "dlgOpenFile_FileOk", null, new CancelEventArgs());
+                Assert.True(Until(() => Get<Button>(adif, "cmdADIFPath").Enabled, 30000), Text(adif, "lblIE") + Text(adif, "txtImportTest"));
+                Assert.True(Until(() => !Get<Thread>(Get<ADIF>(adif, "clsADIF"), "thrLooper").IsAlive, 10000));
+                var row = Rows("SELECT start_date, freq FROM tbl_logbook WHERE callsign='DL1LGT'").Single().Split('|');
+                Assert.Equal(new DateTime(2026, 3, 1, 10, 15, 0), DateTime.Parse(row[0], CultureInfo.InvariantCulture));
+                Assert.Equal("144.3", row[1]);
+                Assert.Equal(new[] { "Y" }, Rows("SELECT e.eqsl_qsl_sent FROM tbl_qsl_extra e INNER JOIN tbl_logbook l ON l.qso_id=e.qso_id WHERE l.callsign='DL1LGT'"));
+                DeleteQsos("DL1LGT");
+            });
+            File.Delete(inFile);
+        }
+
+        /// <summary>The Cabrillo export of a contest whose home call has a four-character locator still writes its QSOs.</summary>
+        [Fact]
+        public void Cabrillo_FourCharacterHomeLocator()
+        {
+            Run(main =>
+            {
+                DeleteQsos("DL1LGH", "OK1LGH");
+                Exec("DELETE FROM tbl_contest WHERE contest_name='LGH contest'");
+                var log = OpenLogbook(main);
+                Type(log, "txt_ctest_name", "LGH contest");
+                Type(log, "txt_ctest_start", DateTime.UtcNow.AddHours(-1).ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture));
+                Type(log, "txt_ctest_finish", DateTime.UtcNow.AddHours(2).ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture));
+                Click(log, "cmd_ctest_new_Click");
+                string id = Rows("SELECT contest_id FROM tbl_contest WHERE contest_name='LGH contest'").Single();
+                var grid = Get<DataGridView>(log, "grid_contest");
+                Call(log, "grid_contest_CellEnter", grid, new DataGridViewCellEventArgs(0, grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["contest_id"].Value) == id).Index));
+                Click(log, "cmd_ctest_current_Click");
+                LogQso(log, "DL1LGH", "JO62QM", "144.300", "001");
+                LogQso(log, "OK1LGH", "JO70AA", "144.310", "012");
+                string home = Rows("SELECT DISTINCT homecall_id FROM tbl_logbook WHERE contest_id=" + id).Single();
+                string locWas = Rows("SELECT locator FROM tbl_home WHERE callsign_id=" + home).Single();
+                Exec("UPDATE tbl_home SET locator='IO91' WHERE callsign_id=" + home);
+                try
+                {
+                    string cab = new CABRILLO().EXPORT_CABRILLO(int.Parse(id), Path.Combine(BaseDir, "templates", "cabrillo_hf.txt"));
+                    Assert.Equal(2, cab.Split('\n').Count(l => l.StartsWith("QSO:")));
+                }
+                finally { Exec("UPDATE tbl_home SET locator='" + locWas + "' WHERE callsign_id=" + home); }
+                DeleteQsos("DL1LGH", "OK1LGH");
+                Exec("DELETE FROM tbl_contest WHERE contest_name='LGH contest'");
+            });
+        }
+
+        /// <summary>Editing a QSO whose state id has no entry in the state list loads the rest of the QSO.</summary>
+        [Fact]
+        public void Logbook_EditQsoWithUnlistedState()
+        {
+            Run(main =>
+            {
+                DeleteQsos("DL1LGE");
+                var log = OpenLogbook(main);
+                LogQso(log, "DL1LGE", "JO62QM", "144.300");
+                string qso = Rows("SELECT qso_id FROM tbl_logbook WHERE callsign='DL1LGE'").Single();
+                Exec("UPDATE tbl_logbook SET state_id=9999, remarks='lge remark' WHERE qso_id=" + qso);
+                var grid = Get<DataGridView>(log, "grid_qso");
+                int r = grid.Rows.Cast<DataGridViewRow>().First(x => Convert.ToString(x.Cells["qso_id"].Value) == qso).Index;
+                Call(log, "grid_qso_CellEnter", grid, new DataGridViewCellEventArgs(0, r));
+                Click(log, "mnuEditQso_Click");
+                Assert.Equal(qso, Text(log, "lblRecordNumber"));
+                Assert.Equal("lge remark", Text(log, "txtRemarks"));
+                DeleteQsos("DL1LGE");
+            });
+        }
     }
 }
