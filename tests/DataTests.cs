@@ -191,6 +191,37 @@ namespace LiveMufTests
             });
         }
 
+        /// <summary>Logbook statistics "DXCC by mode" (query 1097) through MySQL: the per-band rows keep the band in
+        /// band_desc and the mode in mode_id, as the "ALL" row does.</summary>
+        [Fact]
+        public void Mysql_dxcc_by_mode_statistics_keep_band_and_mode_in_their_columns()
+        {
+            TestProgram.Run(main =>
+            {
+                var saved = ADO_BASE.GetCon;
+                var con = saved;
+                con.strDatabaseType = "m"; con.strSqlServerName = "127.0.0.1"; con.intSqlPortNo = 3306;
+                con.strSqlUserName = "livemuf"; con.strSqlPassword = "livemuf";
+                con.strSqlServerDb = "livemuf_garage"; con.strSqlLoggerName = "rau_logger";
+                ADO_BASE.GetCon = con;
+                ADO_MYSQL.blnResetConn = true;
+                try
+                {
+                    ADO_BASE.EXECUTE_NO_RETURN_SQL_NO_THREAD("m", "DELETE FROM tbl_logbook WHERE qso_id=990097", ADO_BASE.DataBaseType.logger);
+                    ADO_BASE.EXECUTE_NO_RETURN_SQL_NO_THREAD("m", "INSERT INTO tbl_logbook (qso_id, start_date, callsign, locator, freq, prop_id, mode_id, dxcc_id, band_id) " +
+                        "VALUES (990097, '2001-02-03 12:00:00', 'GM4TST', 'IO85', 14.074, 1, 'FT8', 2, 6)", ADO_BASE.DataBaseType.logger);
+                    var dt = ADO_BASE.RETURN_DT_FOR_SQL("m", 1097, ADO_BASE.DataBaseType.logger, "2001-02-03 00:00:00", "2001-02-03 23:59:59", "");
+                    var rows = dt.Rows.Cast<System.Data.DataRow>().Where(r => Convert.ToString(r["mode_id"]) != "").Select(r => r["band_desc"] + "|" + r["mode_id"] + "|" + r["count_qso"]);
+                    Assert.Equal(new[] { "20m|FT8|1", "ALL|FT8|1" }, rows.OrderBy(r => r));
+                }
+                finally
+                {
+                    ADO_BASE.EXECUTE_NO_RETURN_SQL_NO_THREAD("m", "DELETE FROM tbl_logbook WHERE qso_id=990097", ADO_BASE.DataBaseType.logger);
+                    ADO_BASE.GetCon = saved; ADO_MYSQL.blnResetConn = true;
+                }
+            });
+        }
+
         // the update site's stand-in (.ci/run starts it on https://updates.example/ from $UPDATE_SITE)
         private static readonly string SiteUrl = Environment.GetEnvironmentVariable("UPDATE_SITE_URL") ?? "https://updates.example/";
         private static readonly string SiteRoot = Environment.GetEnvironmentVariable("UPDATE_SITE") ?? "";
@@ -271,6 +302,35 @@ namespace LiveMufTests
                     // the logbook's award lists are refreshed with the new type
                     Assert.Contains("W5TST", Get<ComboBox>(log, "cbo_awd_type").Items.Cast<object>().Select(o => o.ToString()));
                     ADO_BASE.EXECUTE_NO_RETURN_SQL_NO_THREAD("q", "DELETE FROM tbl_award WHERE award_type='W5TST'", ADO_BASE.DataBaseType.logger);
+                });
+            }
+            finally { File.Delete(file); }
+        }
+
+        /// <summary>An award file imported again with spaces round its type and id fields replaces the rows it made.</summary>
+        [Fact]
+        public void Award_file_imported_again_with_spaced_fields_replaces_its_rows()
+        {
+            string file = Path.Combine(BaseDir, "w5_awards2.txt");
+            try
+            {
+                TestProgram.Run(main =>
+                {
+                    ADO_BASE.EXECUTE_NO_RETURN_SQL_NO_THREAD("q", "DELETE FROM tbl_award WHERE award_type='W5TSP'", ADO_BASE.DataBaseType.logger);
+                    var log = Open(main, "RAU Logger", "Logger-01", typeof(frmLogMain));
+                    main.FormClosing += (s, e) => { if (!log.IsDisposed) log.Close(); };
+                    var dlg = Get<OpenFileDialog>(log, "dlgOpenAwardFile");
+                    var button = Get<Button>(log, "cmd_awd_from_file");
+                    foreach (var line in new[] { "W5TSP|G-001|Test summit one|223", " W5TSP | G-001 |Test summit one again|223" })
+                    {
+                        File.WriteAllLines(file, new[] { line });
+                        dlg.FileName = file;
+                        Call(log, "dlgOpenAwardFile_FileOk", null, new System.ComponentModel.CancelEventArgs());
+                        Assert.True(Until(() => button.Enabled, 20000), button.Text);
+                    }
+                    Assert.Equal("1", Scalar("SELECT COUNT(*) FROM tbl_award WHERE award_type='W5TSP'", ADO_BASE.DataBaseType.logger));
+                    Assert.Equal("Test summit one again", Scalar("SELECT award_name FROM tbl_award WHERE award_type='W5TSP' AND award_id='G-001'", ADO_BASE.DataBaseType.logger));
+                    ADO_BASE.EXECUTE_NO_RETURN_SQL_NO_THREAD("q", "DELETE FROM tbl_award WHERE award_type='W5TSP'", ADO_BASE.DataBaseType.logger);
                 });
             }
             finally { File.Delete(file); }
@@ -408,6 +468,40 @@ namespace LiveMufTests
             try
             {
                 TestProgram.Run(main => ImportSpiderFolder(main, dir));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+                if (kept == null) File.Delete(saved); else File.WriteAllText(saved, kept);
+            }
+        }
+
+        /// <summary>The Spot Importer with no dupe window selected (the saved cluster dupe minutes are outside the list)
+        /// still imports the folder and gives its Import button back.</summary>
+        [Fact]
+        public void Spider_import_with_no_dupe_window_selected_still_runs()
+        {
+            string dir = Path.Combine(BaseDir, "w5_spider2");
+            Directory.CreateDirectory(dir);
+            long t = (long)(DateTime.UtcNow.Date.AddHours(-30) - new DateTime(1970, 1, 1)).TotalSeconds;
+            File.WriteAllText(Path.Combine(dir, "001.dat"), $"14025.0^SV4SPA^{t}^CQ DX^G4SPA^226^227^GB7DJK^14^14^27^27^^^\n");
+            string saved = Path.Combine(BaseDir, "dat_files/frmspider_settings.dat");
+            string kept = File.Exists(saved) ? File.ReadAllText(saved) : null;
+            try
+            {
+                TestProgram.Run(main =>
+                {
+                    DeleteSpots("SV4SPA");
+                    var w = Open(main, "DXspider", "Spot Importer", typeof(frmSpider));
+                    Get<Label>(w, "txtSpiderPath").Text = dir;
+                    Get<ComboBox>(w, "cboDupes").SelectedIndex = -1;
+                    var import = Get<Button>(w, "cmdImport");
+                    import.PerformClick();
+                    Assert.True(Until(() => import.Text == "Import", 30000), import.Text + " / " + Get<Label>(w, "lblIncoming").Text);
+                    Assert.True(Get<Button>(w, "cmdExit").Enabled);
+                    Assert.True(Until(() => SpotRows("SV4SPA").Length == 1, 20000), Errors());
+                    DeleteSpots("SV4SPA");
+                });
             }
             finally
             {
