@@ -650,8 +650,8 @@ namespace Live_MUF
                     strSpot_Call2 = System.Convert.ToString(dra_update[i]["Spot_Call2"]);
                     strSpot_Info = System.Convert.ToString(dra_update[i]["SpotInfo"]);
                     dblSpot_Freq = System.Convert.ToDouble(dra_update[i]["Spot_Freq"]);
-                    dt_loc1 = cl.VALIDATE_CALLSIGN(strSpot_Call1, false, 5, false);
-                    dt_loc2 = cl.VALIDATE_CALLSIGN(strSpot_Call2, false, 5, false); 
+                    dt_loc1 = cl.VALIDATE_CALLSIGN(strSpot_Call1, false, CALL_LOCS.BADLOCTYPE.LOGGED_CALL_IGNORED, false);
+                    dt_loc2 = cl.VALIDATE_CALLSIGN(strSpot_Call2, false, CALL_LOCS.BADLOCTYPE.LOGGED_CALL_IGNORED, false); 
                     spotdx = System.Convert.ToDateTime(dra_update[i]["Spot_Date"]);
                     Spot_detail = System.Convert.ToString(dra_update[i]["Spot_detail"]).Trim();
                     if (clsDXC_PROP_FILTERS.chkInfoOverDb)//remote loc1 and loc2 if not HF band

@@ -1302,7 +1302,7 @@ namespace Live_MUF
             STRING_THINGS ST = new STRING_THINGS();
             try
             {
-                string strValidCheck = CLL.VALIDATE_CALLSIGN(DxCall, false, 5, false).ToUpper();
+                string strValidCheck = CLL.VALIDATE_CALLSIGN(DxCall, false, CALL_LOCS.BADLOCTYPE.LOGGED_CALL_IGNORED, false).ToUpper();
                 DxCall = CLL.SUFFIX_ID_REPLACER(strValidCheck);
                 int CLen = DxCall.Length;
                 int dif = 0;

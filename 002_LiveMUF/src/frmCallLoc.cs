@@ -406,7 +406,7 @@ namespace Live_MUF
 				{
 					// Validation failures are swallowed here, so the fields keep the raw trimmed
 					// input and the checks below still run on it.
-					strCallThr = clsCALL_LOCS.VALIDATE_CALLSIGN(strCallThr, Report_Error: true, 5, replace_dash: false);
+					strCallThr = clsCALL_LOCS.VALIDATE_CALLSIGN(strCallThr, Report_Error: true, CALL_LOCS.BADLOCTYPE.LOGGED_CALL_IGNORED, replace_dash: false);
 					strLocThr = clsMUF_CALCS.CHECK_LOCATOR_SYNTAX(strLocThr);
 				}
 				catch

@@ -23,7 +23,7 @@ namespace Live_MUF
                 string localStrLoc = strLocChange;
                 // An empty result means the callsign is not valid, and the else branch then clears
                 // every "new" flag.
-                if (clsCALL_LOCS.VALIDATE_CALLSIGN(strCallChange, false, 5, false).Length > 0)
+                if (clsCALL_LOCS.VALIDATE_CALLSIGN(strCallChange, false, CALL_LOCS.BADLOCTYPE.LOGGED_CALL_IGNORED, false).Length > 0)
                 {
 
                     cls_mirenex.galterio_log[ilog_Num].dxcc_id = clsLogLookups.FIND_DXCC_ID(strCallChange);
