@@ -58,8 +58,7 @@ namespace Live_MUF
                     {
                         try
                         {
-                            { var withBlock = new SPOT_FILTER_ROUTINES();
-                                withBlock.POPULATE_MEMORY_TABLES();
+                            { new SPOT_FILTER_ROUTINES().POPULATE_MEMORY_TABLES();
                                 SpotArray = SPOT_FILTER_ROUTINES.GetArray;
                             }
                         }

@@ -93,9 +93,9 @@ namespace Live_MUF
 
         public frmLogDxBandMap() : base()
         {
-            Load += frmData_Load;
-            FormClosing += frmData_FormClosing;
-            Activated += frmData_Activated;
+            Load += frmLogDxBandMap_Load;
+            FormClosing += frmLogDxBandMap_FormClosing;
+            Activated += frmLogDxBandMap_Activated;
             InitializeComponent();
         }
 
@@ -522,7 +522,7 @@ namespace Live_MUF
             PerformLayout();
         }
 
-        private void frmData_Activated(object sender, EventArgs e)
+        private void frmLogDxBandMap_Activated(object sender, EventArgs e)
         {
             try
             {
@@ -533,7 +533,7 @@ namespace Live_MUF
             }
         }
 
-        private void frmData_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmLogDxBandMap_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
@@ -565,7 +565,7 @@ namespace Live_MUF
         {
         }
 
-        private void frmData_Load(object sender, EventArgs e)
+        private void frmLogDxBandMap_Load(object sender, EventArgs e)
         {
             my_form_handlers();
             try
@@ -720,9 +720,8 @@ namespace Live_MUF
                 // passed as the second argument of the band lookup.
                 string[] a_HARRA = clsLogLookups.LOOKUP_LM_BAND(NUMBER_THINGS.STR_TO_NUM(a_LU[2]), "20m");
                 {
-                    ref var withBlock = ref a_HARRA;
-                    tMinFreq.Text = withBlock[1];
-                    tMaxFreq.Text = withBlock[2];
+                    tMinFreq.Text = a_HARRA[1];
+                    tMaxFreq.Text = a_HARRA[2];
                     tHomeLoc = a_LU[1];
                 }
 
@@ -1152,18 +1151,16 @@ namespace Live_MUF
                                 clsMUF_CALCS.WGS84_QRB_QTF(clsMUF_CALCS.CALCULATE_LATITUDE(tHomeLoc), clsMUF_CALCS.CALCULATE_LONGITUDE(tHomeLoc), clsMUF_CALCS.CALCULATE_LATITUDE(strLocC), clsMUF_CALCS.CALCULATE_LONGITUDE(strLocC), true, false, ref QRB, ref QTFShort, ref QTFLong);
                                 clsMUF_CALCS.WGS84_QRB_QTF(clsMUF_CALCS.CALCULATE_LATITUDE(tHomeLoc), clsMUF_CALCS.CALCULATE_LONGITUDE(tHomeLoc), clsMUF_CALCS.CALCULATE_LATITUDE(Dxcc_Info.strLocator), clsMUF_CALCS.CALCULATE_LONGITUDE(Dxcc_Info.strLocator), true, false, ref QRB, ref QTFShort, ref QTFLong);
                                 {
-                                    ref var withBlock1 = ref clsFORM_THINGS;
-                                    var withBlock2 = withBlock1.GET_TOOLSTRIPMENUITEM("mnuDxcc1", ctxDXCC);
-                                    withBlock2.Text = withBlock2.Text + " in " + Dxcc_Info.strLocator + ", QRB = " + Convert.ToInt32(QRB).ToString() + "km, QTF = " + Convert.ToInt32(QTFShort).ToString();
+                                    var mnuDxcc1 = clsFORM_THINGS.GET_TOOLSTRIPMENUITEM("mnuDxcc1", ctxDXCC);
+                                    mnuDxcc1.Text = mnuDxcc1.Text + " in " + Dxcc_Info.strLocator + ", QRB = " + Convert.ToInt32(QRB).ToString() + "km, QTF = " + Convert.ToInt32(QTFShort).ToString();
                                 }
                             }
                             else if (strLocC.Length == 6)
                             {
                                 clsMUF_CALCS.WGS84_QRB_QTF(clsMUF_CALCS.CALCULATE_LATITUDE(tHomeLoc), clsMUF_CALCS.CALCULATE_LONGITUDE(tHomeLoc), clsMUF_CALCS.CALCULATE_LATITUDE(strLocC), clsMUF_CALCS.CALCULATE_LONGITUDE(strLocC), true, false, ref QRB, ref QTFShort, ref QTFLong);
                                 {
-                                    ref var withBlock3 = ref clsFORM_THINGS;
-                                    var withBlock4 = withBlock3.GET_TOOLSTRIPMENUITEM("mnuDxcc1", ctxDXCC);
-                                    withBlock4.Text = withBlock4.Text + " in " + strLocC + "??, QRB = " + Convert.ToInt32(QRB).ToString() + "km, QTF = " + Convert.ToInt32(QTFShort).ToString();
+                                    var mnuDxcc1 = clsFORM_THINGS.GET_TOOLSTRIPMENUITEM("mnuDxcc1", ctxDXCC);
+                                    mnuDxcc1.Text = mnuDxcc1.Text + " in " + strLocC + "??, QRB = " + Convert.ToInt32(QRB).ToString() + "km, QTF = " + Convert.ToInt32(QTFShort).ToString();
                                 }
                             }
 
