@@ -391,10 +391,14 @@ namespace LiveMufTests
                         Assert.True(Until(() => !ft.blnScanStart, 3000), "the sweep still waits for the radio");
                     }
                     finally { radio.Silent(false); }
-                    Assert.True(Until(() => radio.State == "21.15000 02" && freqA.Text == "21.150000", 5000), radio.State + " " + freqA.Text);
+                    // the stand-in, stopped, reads none of what was sent meanwhile, so the purges of the port may drop the
+                    // sweep's last commands: the window shows whatever the radio is on once it answers, then tunes it
+                    string on = null;
+                    Assert.True(Until(() => (on = radio.State.Split(' ')[0]).Length > 0 && freqA.Text.StartsWith(on), 15000), radio.State + " " + freqA.Text);
+                    string next = (double.Parse(on, System.Globalization.CultureInfo.InvariantCulture) + 0.01).ToString("0.00000", System.Globalization.CultureInfo.InvariantCulture);
                     Get<RadioButton>(frm, "optFa5").Checked = true;
                     Get<Button>(frm, "cmdFreqAplus").PerformClick();
-                    Assert.True(Until(() => radio.State == "21.16000 02" && freqA.Text == "21.160000"), radio.State + " " + freqA.Text);
+                    Assert.True(Until(() => radio.State.StartsWith(next + " ") && freqA.Text == next + "0"), radio.State + " " + freqA.Text);
                     frm.Close();
                 }));
         }
