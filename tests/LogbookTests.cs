@@ -12,7 +12,7 @@ using Xunit;
 
 namespace LiveMufTests
 {
-    /// <summary>The logbook (issue 7) from the program's start: the logbook window "RAU Logger(Logger-01)" with its search,
+    /// <summary>The logbook from the program's start: the logbook window "RAU Logger(Logger-01)" with its search,
     /// maintenance tabs and menu, its settings window, band map, ADIF window and contest exports, all on the logger
     /// database LM_SQLite/rau_logger.db3 (type q). Each test uses calls of its own and removes its rows again.</summary>
     public class LogbookTests
@@ -156,7 +156,7 @@ namespace LiveMufTests
 
         #endregion
 
-        /// <summary>Job 1: a typed call is looked up (DXCC, zones, QRB from the locator), "Save QSO" writes tbl_logbook,
+        /// <summary>A typed call is looked up (DXCC, zones, QRB from the locator), "Save QSO" writes tbl_logbook,
         /// the QSO is edited and deleted from the QSO grid's menu, and an empty call is refused with the code's message.</summary>
         [Fact]
         public void Logbook_TypeSaveEditDeleteQso()
@@ -211,7 +211,7 @@ namespace LiveMufTests
             });
         }
 
-        /// <summary>Job 2: each of the search tab's types fills the search grid from the log; "Sqr to map" writes the log's
+        /// <summary>Each of the search tab's types fills the search grid from the log; "Sqr to map" writes the log's
         /// squares to mapping/RAU_LOGGER.txt and the map window draws them.</summary>
         [Fact]
         public void Search_TypesFillTheGrid()
@@ -264,7 +264,7 @@ namespace LiveMufTests
             });
         }
 
-        /// <summary>Job 3: the maintenance tabs write their tables (equipment, home calls, DX stations, contests, IOTA,
+        /// <summary>The maintenance tabs write their tables (equipment, home calls, DX stations, contests, IOTA,
         /// QSL extras, bands, DXCC, awards), the menu recomputes QRB and backs the database up into Archive/, and the
         /// call's web look-up opens the browser window with the look-up address.</summary>
         [Fact]
@@ -419,7 +419,7 @@ namespace LiveMufTests
             });
         }
 
-        /// <summary>Job 4: the logbook's settings menu opens "Logger-01(Settings)"; a change there is saved to
+        /// <summary>The logbook's settings menu opens "Logger-01(Settings)"; a change there is saved to
         /// log01_settings.dat and applied to the open logbook (a field hidden through mapping/raul.dat, Enter saves).</summary>
         [Fact]
         public void Settings_SavedAndAppliedToTheOpenLogbook()
@@ -459,7 +459,7 @@ namespace LiveMufTests
             });
         }
 
-        /// <summary>Job 5: "Logger-01(BandMap01)" lists the spotted calls in its range from tblallspots, and its menu's
+        /// <summary>"Logger-01(BandMap01)" lists the spotted calls in its range from tblallspots, and its menu's
         /// "spot to log" hands the chosen call to logbook 01.</summary>
         [Fact]
         public void BandMap_ListsSpotsAndSendsACallToTheLogbook()
@@ -495,7 +495,7 @@ namespace LiveMufTests
             });
         }
 
-        /// <summary>Job 6 (and the logbook menu's "ADIF" item, job 10): an ADIF file is imported into tbl_logbook, an
+        /// <summary>The logbook menu's "ADIF" item: an ADIF file is imported into tbl_logbook, an
         /// export writes the QSOs back as ADIF, and the two agree field by field.</summary>
         [Fact]
         public void Adif_ImportThenExportAgree()
@@ -547,7 +547,7 @@ namespace LiveMufTests
             File.Delete(outFile);
         }
 
-        /// <summary>Job 7: for a contest made on the contests tab, the VHF export writes an EDI file (LOG_EXPORTS), the HF
+        /// <summary>For a contest made on the contests tab, the VHF export writes an EDI file (LOG_EXPORTS), the HF
         /// export a Cabrillo file from the shipped template (CABRILLO), and "RAU Logger(Contest files)" shows, opens and saves the file.</summary>
         [Fact]
         public void ContestExports_EdiAndCabrillo()
@@ -638,7 +638,7 @@ namespace LiveMufTests
             });
         }
 
-        /// <summary>Job 8 (and the logbook menu's "QSL Cards" item, job 10): "Print now" prints the unprinted tbl_qsl rows
+        /// <summary>The logbook menu's "QSL Cards" item: "Print now" prints the unprinted tbl_qsl rows
         /// over the card image on the printer (the stand-in writes the job to a file) and marks them printed.</summary>
         [Fact]
         public void QslCards_PrintUnprintedAndMarkThem()
@@ -678,7 +678,7 @@ namespace LiveMufTests
             File.Delete(card);
         }
 
-        /// <summary>Job 9: "RAU Logger(DX Eye)" flags a cluster spot whose square is new for the logbook chosen in it
+        /// <summary>"RAU Logger(DX Eye)" flags a cluster spot whose square is new for the logbook chosen in it
         /// (logbook 02 here), and "pass to log" hands the call to that logbook.</summary>
         [Fact]
         public void DxEye_FlagsNewSpotsAndPassesThemToTheChosenLogbook()
