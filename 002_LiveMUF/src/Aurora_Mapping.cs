@@ -1481,7 +1481,7 @@ namespace Live_MUF
                 float real_size;
                 int tost;
 
-                real_size = Convert.ToSingle(0.5);
+                real_size = 0.5f;
                 tost = 0;
                 var clsXY = new XY_CONVERSIONS();
                 var clsTXT = new TEXT_FOR_MAPS();
@@ -1509,7 +1509,7 @@ namespace Live_MUF
                         // point of the line.
                         if (tost > 0)
                         {
-                            clsTXT.PICTURE_WRITE_TEXT_MID(pitemps[pitemps.GetUpperBound(0)], I.ToString(), ColorTranslator.FromHtml(collMapStr.lblMappingTextAzColour), "Arial", 10, ref graphics_main, FontStyle.Regular, Convert.ToSingle(1.4));
+                            clsTXT.PICTURE_WRITE_TEXT_MID(pitemps[pitemps.GetUpperBound(0)], I.ToString(), ColorTranslator.FromHtml(collMapStr.lblMappingTextAzColour), "Arial", 10, ref graphics_main, FontStyle.Regular, 1.4f);
                         }
                         if (I == 0)
                         {
@@ -1517,7 +1517,7 @@ namespace Live_MUF
                         }
                         else
                         {
-                            real_size = Convert.ToSingle(0.5);
+                            real_size = 0.5f;
                         }
                         clsLineSqrPnt.DRAW_POLYGON_GCM(ColorTranslator.FromHtml(collMapStr.lblMappingLineAzColour), ref graphics_main, real_size, pitemps);
                     }

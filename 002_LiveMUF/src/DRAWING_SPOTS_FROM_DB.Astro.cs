@@ -170,7 +170,7 @@ namespace Live_MUF
                                 else if (tStr == "Jupiter")
                                 {
                                     objColour = Color.Orange;
-                                    objSize = Convert.ToSingle(3.5d);
+                                    objSize = 3.5f;
                                     PHSHOW = true;
                                 }
                                 else if (tStr == "Saturn")
@@ -182,7 +182,7 @@ namespace Live_MUF
                                 else if (tStr == "Uranus")
                                 {
                                     objColour = Color.Cyan;
-                                    objSize = Convert.ToSingle(2.5d);
+                                    objSize = 2.5f;
                                     PHSHOW = true;
                                 }
                                 else if (tStr == "Neptune")
@@ -206,7 +206,7 @@ namespace Live_MUF
                                     // brighter than 0 is fixed at 1.9.
                                     if (objMag < 0d)
                                     {
-                                        objSize = Convert.ToSingle(1.9d);
+                                        objSize = 1.9f;
                                     }
                                     else if (objMag > 10d)
                                     {
@@ -260,7 +260,7 @@ namespace Live_MUF
                                         // is about 28.6 degrees.
                                         if (Astro_Object_Pos.Altitude * 57.29577951308232d >= min_alt && Astro_Object_Pos_2.Altitude * 57.29577951308232d >= min_alt)
                                         {
-                                            CLASS_LINES_CIRCLES_AND_SQUARES.DRAW_LINE_GCM(System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineasCons), Astro_Object_Pos.eLatitude, Astro_Object_Pos.eLongitude, Astro_Object_Pos_2.eLatitude, Astro_Object_Pos_2.eLongitude, pctWidth, pctHeight, ref graphics_main, collMapStr.intZoomLevel, grid_lon_m, grid_lat_m, Convert.ToSingle(0.02d));
+                                            CLASS_LINES_CIRCLES_AND_SQUARES.DRAW_LINE_GCM(System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineasCons), Astro_Object_Pos.eLatitude, Astro_Object_Pos.eLongitude, Astro_Object_Pos_2.eLatitude, Astro_Object_Pos_2.eLongitude, pctWidth, pctHeight, ref graphics_main, collMapStr.intZoomLevel, grid_lon_m, grid_lat_m, 0.02f);
                                         }
                                     }
                                 }
@@ -513,7 +513,7 @@ namespace Live_MUF
                                         // stars from the database and from the tables look alike.
                                         if (obj_Mag < 0d)
                                         {
-                                            objSize = Convert.ToSingle(1.9d);
+                                            objSize = 1.9f;
                                         }
                                         else if (obj_Mag > 10d)
                                         {

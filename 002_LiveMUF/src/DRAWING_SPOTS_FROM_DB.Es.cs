@@ -902,7 +902,7 @@ namespace Live_MUF
                         {
                             ArrayList exportlines = new ArrayList();
                             exportlines.Add(collAuTriangles[0]);
-                            circles.FILL_POLYGON_GCM(System.Drawing.Color.FromArgb(transp, 0, 0, 0), System.Drawing.Color.FromArgb(transp, col1R, col1G, col1B), ref graphics_main, Convert.ToSingle(0.001), exportlines);
+                            circles.FILL_POLYGON_GCM(System.Drawing.Color.FromArgb(transp, 0, 0, 0), System.Drawing.Color.FromArgb(transp, col1R, col1G, col1B), ref graphics_main, 0.001f, exportlines);
                             collAuTriangles.RemoveAt(0);
                             exportlines = null;
                         }
@@ -913,7 +913,7 @@ namespace Live_MUF
                             col1R = lineCol.R;
                             col1G = lineCol.G;
                             col1B = lineCol.B;
-                            circles.FILL_POLYGON_GCM(System.Drawing.Color.FromArgb(transp, 0, 0, 0), System.Drawing.Color.FromArgb(transp, col1R, col1G, col1B), ref graphics_main, Convert.ToSingle(0.001), collAuTriangles);
+                            circles.FILL_POLYGON_GCM(System.Drawing.Color.FromArgb(transp, 0, 0, 0), System.Drawing.Color.FromArgb(transp, col1R, col1G, col1B), ref graphics_main, 0.001f, collAuTriangles);
                         }
                     }
                     if (collMapStr.blnAuHomePlots | collMapStr.blnAuDxPlots)

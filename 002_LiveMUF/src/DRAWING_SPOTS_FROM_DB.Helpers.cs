@@ -590,22 +590,22 @@ namespace Live_MUF
 			{
 				if (collMapStr.chkFillRadials2 == true) 
 				{
-                    clsLSC.FILL_CIRCLE_GCM(ColorTranslator.FromHtml(collMapStr.lblMappingLineRad2Colour), Rad1Colour, clsLiveMUF.CALCULATE_LATITUDE(cLoc), clsLiveMUF.CALCULATE_LONGITUDE(cLoc), pctWidth, pctHeight,ref graphics_main , collMapStr.intZoomLevel, LON1,LAT1, Convert.ToSingle(0.02), System.Convert.ToDouble(collMapStr.txtRadialQrb2));
+                    clsLSC.FILL_CIRCLE_GCM(ColorTranslator.FromHtml(collMapStr.lblMappingLineRad2Colour), Rad1Colour, clsLiveMUF.CALCULATE_LATITUDE(cLoc), clsLiveMUF.CALCULATE_LONGITUDE(cLoc), pctWidth, pctHeight,ref graphics_main , collMapStr.intZoomLevel, LON1,LAT1, 0.02f, System.Convert.ToDouble(collMapStr.txtRadialQrb2));
 				}
 				else
 				{
-                    clsLSC.DRAW_CIRCLE_GCM(ColorTranslator.FromHtml(collMapStr.lblMappingLineRad2Colour), clsLiveMUF.CALCULATE_LATITUDE(cLoc), clsLiveMUF.CALCULATE_LONGITUDE(cLoc), pctWidth, pctHeight, ref graphics_main, collMapStr.intZoomLevel, LON1, LAT1, Convert.ToSingle(0.02), System.Convert.ToDouble(collMapStr.txtRadialQrb2));
+                    clsLSC.DRAW_CIRCLE_GCM(ColorTranslator.FromHtml(collMapStr.lblMappingLineRad2Colour), clsLiveMUF.CALCULATE_LATITUDE(cLoc), clsLiveMUF.CALCULATE_LONGITUDE(cLoc), pctWidth, pctHeight, ref graphics_main, collMapStr.intZoomLevel, LON1, LAT1, 0.02f, System.Convert.ToDouble(collMapStr.txtRadialQrb2));
 				}
 			}
             if (collMapStr.chkDrawRadials1 == true) 
 			{
                 if (collMapStr.chkFillRadials1 == true) 
 				{
-                    clsLSC.FILL_CIRCLE_GCM(ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), Rad2Colour, clsLiveMUF.CALCULATE_LATITUDE(cLoc), clsLiveMUF.CALCULATE_LONGITUDE(cLoc), pctWidth, pctHeight, ref graphics_main, collMapStr.intZoomLevel, LON1, LAT1, Convert.ToSingle(0.02), System.Convert.ToDouble(collMapStr.txtRadialQrb1));
+                    clsLSC.FILL_CIRCLE_GCM(ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), Rad2Colour, clsLiveMUF.CALCULATE_LATITUDE(cLoc), clsLiveMUF.CALCULATE_LONGITUDE(cLoc), pctWidth, pctHeight, ref graphics_main, collMapStr.intZoomLevel, LON1, LAT1, 0.02f, System.Convert.ToDouble(collMapStr.txtRadialQrb1));
 				}
 				else
 				{
-                    clsLSC.DRAW_CIRCLE_GCM(ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), clsLiveMUF.CALCULATE_LATITUDE(cLoc), clsLiveMUF.CALCULATE_LONGITUDE(cLoc), pctWidth, pctHeight, ref graphics_main, collMapStr.intZoomLevel, LON1, LAT1, Convert.ToSingle(0.02), System.Convert.ToDouble(collMapStr.txtRadialQrb1));
+                    clsLSC.DRAW_CIRCLE_GCM(ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), clsLiveMUF.CALCULATE_LATITUDE(cLoc), clsLiveMUF.CALCULATE_LONGITUDE(cLoc), pctWidth, pctHeight, ref graphics_main, collMapStr.intZoomLevel, LON1, LAT1, 0.02f, System.Convert.ToDouble(collMapStr.txtRadialQrb1));
 				}
                 // The intermediate rings need a positive step and a positive radial 1. They are
                 // drawn from radial 1 toward radial 2, inclusive of the start.
@@ -618,7 +618,7 @@ namespace Live_MUF
                     if (collMapStr.txtRadialQrb2 < collMapStr.txtRadialQrb1) tmpStep = -tmpStep;
                     for (int i = collMapStr.txtRadialQrb1; tmpStep > 0 ? i <= collMapStr.txtRadialQrb2 : i >= collMapStr.txtRadialQrb2; i += tmpStep)
                     {
-                        clsLSC.DRAW_CIRCLE_GCM(ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), clsLiveMUF.CALCULATE_LATITUDE(cLoc), clsLiveMUF.CALCULATE_LONGITUDE(cLoc), pctWidth, pctHeight, ref graphics_main, collMapStr.intZoomLevel, LON1, LAT1, Convert.ToSingle(0.02), System.Convert.ToDouble(i));
+                        clsLSC.DRAW_CIRCLE_GCM(ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), clsLiveMUF.CALCULATE_LATITUDE(cLoc), clsLiveMUF.CALCULATE_LONGITUDE(cLoc), pctWidth, pctHeight, ref graphics_main, collMapStr.intZoomLevel, LON1, LAT1, 0.02f, System.Convert.ToDouble(i));
                     }
                 }
                 

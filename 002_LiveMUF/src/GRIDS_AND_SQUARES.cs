@@ -246,7 +246,7 @@ namespace Live_MUF
                 double ypoint1 = 0;
                 double ypoint2 = 0;
                 // A thin pen and a DrawCurve tension of 0.4 give smooth, light grid lines.
-                Pen penMark = new Pen(pencolour, Convert.ToSingle(0.2));
+                Pen penMark = new Pen(pencolour, 0.2f);
                 double qrb = 0;
                 int intDrawDistance = collMapStr.intDrawDistance;
                 graphics_main = Graphics.FromImage(img);
@@ -281,7 +281,7 @@ namespace Live_MUF
                             // advances by xdim (2 degrees).
                             ypoint2 = Convert.ToDouble((ydim + xdim)) * clsLiveMufCalcs.DEGREES_TO_RADIANS;
                             points = clsLC.DRAW_LINE_POINTS(xpoint1, ypoint1, xpoint2, ypoint2, picwidth, picheight, collMapStr.intZoomLevel, midlonrad, midlatrad, t);
-                            graphics_main.DrawCurve(penMark, points, Convert.ToSingle(0.4));
+                            graphics_main.DrawCurve(penMark, points, 0.4f);
                         }
                     }
                 }
@@ -308,7 +308,7 @@ namespace Live_MUF
                             xpoint2 = Convert.ToDouble(ydim + xdim) * clsLiveMufCalcs.DEGREES_TO_RADIANS;
                             ypoint2 = Convert.ToDouble(xpoint) * clsLiveMufCalcs.DEGREES_TO_RADIANS;
                             points = clsLC.DRAW_LINE_POINTS(xpoint1, ypoint1, xpoint2, ypoint2, picwidth, picheight, collMapStr.intZoomLevel, midlonrad, midlatrad, t);
-                            graphics_main.DrawCurve(penMark, points, Convert.ToSingle(0.4));
+                            graphics_main.DrawCurve(penMark, points, 0.4f);
                         }
                     }
                 }

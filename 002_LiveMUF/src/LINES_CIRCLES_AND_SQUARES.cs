@@ -784,7 +784,7 @@ Call DRAW_ISOFLECT(float_CurrentRow, step2_CurrentUT, ref lgGraphics, pitch_picF
                         DRAW_LINE(ColorTranslator.FromHtml(collMapStr.lblMappingLineAzColour), AU_STORE[STORE_TO, 0], AU_STORE[STORE_TO, 1],
                         BEAR_AND_LAT_LON[CNT, 1], BEAR_AND_LAT_LON[CNT, 2],
                         picwidth, picheight, ref graphics_main,
-                        collMapStr.intZoomLevel, midlon, midlat, 2, Convert.ToSingle(0.2));
+                        collMapStr.intZoomLevel, midlon, midlat, 2, 0.2f);
                         // The bucket always holds the latest point of its contour, so the next
                         // point in the same bucket joins on from here.
                         AU_STORE[STORE_TO, 0] = BEAR_AND_LAT_LON[CNT, 1];
@@ -819,7 +819,7 @@ Call DRAW_ISOFLECT(float_CurrentRow, step2_CurrentUT, ref lgGraphics, pitch_picF
                     else
                     {
                         DRAW_LINE(ColorTranslator.FromHtml(collMapStr.lblMappingLineAzColour), AU_STORE[STORE_TO, 0], AU_STORE[STORE_TO, 1],
-                        BEAR_AND_LAT_LON[CNT, 1], BEAR_AND_LAT_LON[CNT, 2], picwidth, picheight, ref graphics_main, collMapStr.intZoomLevel, midlon, midlat, 2, Convert.ToSingle(0.2));
+                        BEAR_AND_LAT_LON[CNT, 1], BEAR_AND_LAT_LON[CNT, 2], picwidth, picheight, ref graphics_main, collMapStr.intZoomLevel, midlon, midlat, 2, 0.2f);
                         AU_STORE[STORE_TO, 0] = BEAR_AND_LAT_LON[CNT, 1];
                         AU_STORE[STORE_TO, 1] = BEAR_AND_LAT_LON[CNT, 2];
                     }
@@ -899,7 +899,7 @@ Call DRAW_ISOFLECT(float_CurrentRow, step2_CurrentUT, ref lgGraphics, pitch_picF
                         DRAW_LINE(ColorTranslator.FromHtml(collMapStr.lblMappingLineAzColour), AU_STORE[STORE_TO, 0], AU_STORE[STORE_TO, 1],
                         BEAR_AND_LAT_LON[CNT, 1], BEAR_AND_LAT_LON[CNT, 2],
                         picwidth, picheight, ref graphics_main,
-                        collMapStr.intZoomLevel, midlon, midlat, 2, Convert.ToSingle(0.2));
+                        collMapStr.intZoomLevel, midlon, midlat, 2, 0.2f);
                         AU_STORE[STORE_TO, 0] = BEAR_AND_LAT_LON[CNT, 1];
                         AU_STORE[STORE_TO, 1] = BEAR_AND_LAT_LON[CNT, 2];
                     }
@@ -928,7 +928,7 @@ Call DRAW_ISOFLECT(float_CurrentRow, step2_CurrentUT, ref lgGraphics, pitch_picF
                     else
                     {
                         DRAW_LINE(ColorTranslator.FromHtml(collMapStr.lblMappingLineAzColour), AU_STORE[STORE_TO, 0], AU_STORE[STORE_TO, 1],
-                        BEAR_AND_LAT_LON[CNT, 1], BEAR_AND_LAT_LON[CNT, 2], picwidth, picheight, ref graphics_main, collMapStr.intZoomLevel, midlon, midlat, 2, Convert.ToSingle(0.2));
+                        BEAR_AND_LAT_LON[CNT, 1], BEAR_AND_LAT_LON[CNT, 2], picwidth, picheight, ref graphics_main, collMapStr.intZoomLevel, midlon, midlat, 2, 0.2f);
                         AU_STORE[STORE_TO, 0] = BEAR_AND_LAT_LON[CNT, 1];
                         AU_STORE[STORE_TO, 1] = BEAR_AND_LAT_LON[CNT, 2];
                     }
@@ -1753,7 +1753,7 @@ Call DRAW_ISOFLECT(float_CurrentRow, step2_CurrentUT, ref lgGraphics, pitch_picF
                 float[] latlon = new float[2];
                 latlon = clsXY_CONVERSIONS.LATLON_CONVERT_TO_XY(midlat, midlon, midlat, midlon);
 
-                Pen radialpen = new Pen(pencolor, Convert.ToSingle(0.01));
+                Pen radialpen = new Pen(pencolor, 0.01f);
 
                 // This gives twice the pixel position of the map centre. For example, with an x
                 // offset of 0 and width 800, lon1 becomes 800.
@@ -1844,7 +1844,7 @@ Call DRAW_ISOFLECT(float_CurrentRow, step2_CurrentUT, ref lgGraphics, pitch_picF
                 for (star = 0; star <= 355; star = System.Convert.ToSingle(star + snStepper))
                 {
                     latlon = clsXY_CONVERSIONS.NEW_LAT_LON_POS(lat1, lon1, star, localdistance);
-                    DRAW_LINE_GCM(pencolor, lat1, lon1, latlon[0], latlon[1], picwidth, picheight, ref graphics_main, zoomlevel, midlon, midlat, Convert.ToSingle(0.2));
+                    DRAW_LINE_GCM(pencolor, lat1, lon1, latlon[0], latlon[1], picwidth, picheight, ref graphics_main, zoomlevel, midlon, midlat, 0.2f);
                 }
                 clsMM.FlushMemory(0);
 
@@ -2005,7 +2005,7 @@ Call DRAW_ISOFLECT(float_CurrentRow, step2_CurrentUT, ref lgGraphics, pitch_picF
                     {
                         if (sardines[sardine] >= 0)
                         {
-                            for (star2 = 0; star2 <= 359; star2 += Convert.ToSingle(0.5))
+                            for (star2 = 0; star2 <= 359; star2 += 0.5f)
                             {
                                 latlon = clsXY_CONVERSIONS.NEW_LAT_LON_POS(midlat, midlon, star2, paddy);
                                 am_measurer = System.Convert.ToInt32(clsMUF_CALCS.CALCULATE_QTF_FAST(clsMUF_CALCS.CALCULATE_LATITUDE(collMapStr.strHomeLoc), clsMUF_CALCS.CALCULATE_LONGITUDE(collMapStr.strHomeLoc), latlon[0], latlon[1]));

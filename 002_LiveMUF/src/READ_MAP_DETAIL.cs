@@ -87,7 +87,7 @@ public class READ_MAP_DETAIL
 			// Draws each detail line as short curves between consecutive kept rows of the same
 			// line id; rows hold [1]=line id, [2]=quality, [3]=lat, [4]=lon.
 			int upperBound = arrayData.GetUpperBound(0);
-			using Pen pen = new Pen(color, Convert.ToSingle(0.2));
+			using Pen pen = new Pen(color, 0.2f);
 			using Graphics graphics = Graphics.FromImage(img);
 			PointF[] points = null;
 			graphics.SmoothingMode = SmoothingMode.AntiAlias;
@@ -111,7 +111,7 @@ public class READ_MAP_DETAIL
 							// iqq is passed through as the last argument of DRAW_LINE_POINTS.
 							iqq = this.clsNUMBER_THINGS.INTEGER_TAN(distance);
 							points = this.clsLINES_CIRCLES_AND_SQUARES.DRAW_LINE_POINTS(arrayData[index, 3], arrayData[index, 4], lastLat, lastLon, picwidth, picheight, collMapStr.intZoomLevel, dblMidLong, dblMidLat, iqq);
-							graphics.DrawCurve(pen, points, Convert.ToSingle(0.4));
+							graphics.DrawCurve(pen, points, 0.4f);
 						}
 					}
 					// Updated even when the segment is skipped for distance, so the next segment

@@ -849,7 +849,7 @@ namespace Live_MUF
                     if (collMapStr.chkDrawRadials2 == true)                                   // QRB CIRCLE 1
                     {
                         var g = Graphics.FromImage(bm);
-                        oLCAS.DRAW_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb2 * zoomlevel), CentreRadLat, CentreRadLon, ref g, System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad2Colour), zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, Convert.ToSingle(0.02));
+                        oLCAS.DRAW_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb2 * zoomlevel), CentreRadLat, CentreRadLon, ref g, System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad2Colour), zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, 0.02f);
                         g.Dispose();
                         g = null;
                     }
@@ -858,14 +858,14 @@ namespace Live_MUF
                         if (collMapStr.chkFillRadials1 == true)
                         {
                             var g = Graphics.FromImage(bm);
-                            oLCAS.FILL_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb1 * zoomlevel), CentreRadLat, CentreRadLon, ref g, ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), lblQRBRadLine1Colour, zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, Convert.ToSingle(0.02));
+                            oLCAS.FILL_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb1 * zoomlevel), CentreRadLat, CentreRadLon, ref g, ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), lblQRBRadLine1Colour, zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, 0.02f);
                             g.Dispose();
                             g = null;
                         }
                         else
                         {
                             var g = Graphics.FromImage(bm);
-                            oLCAS.DRAW_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb1 * zoomlevel), CentreRadLat, CentreRadLon, ref g, System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, Convert.ToSingle(0.02));
+                            oLCAS.DRAW_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb1 * zoomlevel), CentreRadLat, CentreRadLon, ref g, System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, 0.02f);
                             g.Dispose();
                             g = null;
                         }
@@ -882,7 +882,7 @@ namespace Live_MUF
                             for (int ii = collMapStr.txtRadialQrb1; ii <= collMapStr.txtRadialQrb2; ii += intTemp)
                             {
                                 var g = Graphics.FromImage(bm);
-                                oLCAS.DRAW_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * ii * zoomlevel), CentreRadLat, CentreRadLon, ref g, System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, Convert.ToSingle(0.02));
+                                oLCAS.DRAW_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * ii * zoomlevel), CentreRadLat, CentreRadLon, ref g, System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, 0.02f);
                                 g.Dispose();
                                 g = null;
                             }
@@ -1055,9 +1055,9 @@ namespace Live_MUF
                         {
                             var g = Graphics.FromImage(bm);
                             if (collMapStr.chkFillRadials2 == true)
-                                oLCAS.FILL_CIRCLE_GCM(System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad2Colour), lblQRBRadLine2Colour, LM_Assist.CALCULATE_LATITUDE(collMapStr.strHomeLoc), LM_Assist.CALCULATE_LONGITUDE(collMapStr.strHomeLoc), picmapWidth, picmapHeight, ref g, zoomlevel, CentreRadLon, CentreRadLat, Convert.ToSingle(0.02), Convert.ToDouble(collMapStr.txtRadialQrb2));
+                                oLCAS.FILL_CIRCLE_GCM(System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad2Colour), lblQRBRadLine2Colour, LM_Assist.CALCULATE_LATITUDE(collMapStr.strHomeLoc), LM_Assist.CALCULATE_LONGITUDE(collMapStr.strHomeLoc), picmapWidth, picmapHeight, ref g, zoomlevel, CentreRadLon, CentreRadLat, 0.02f, Convert.ToDouble(collMapStr.txtRadialQrb2));
                             else
-                                oLCAS.DRAW_CIRCLE_GCM(System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad2Colour), LM_Assist.CALCULATE_LATITUDE(collMapStr.strHomeLoc), LM_Assist.CALCULATE_LONGITUDE(collMapStr.strHomeLoc), picmapWidth, picmapHeight, ref g, zoomlevel, CentreRadLon, CentreRadLat, Convert.ToSingle(0.02), Convert.ToDouble(collMapStr.txtRadialQrb2));
+                                oLCAS.DRAW_CIRCLE_GCM(System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad2Colour), LM_Assist.CALCULATE_LATITUDE(collMapStr.strHomeLoc), LM_Assist.CALCULATE_LONGITUDE(collMapStr.strHomeLoc), picmapWidth, picmapHeight, ref g, zoomlevel, CentreRadLon, CentreRadLat, 0.02f, Convert.ToDouble(collMapStr.txtRadialQrb2));
                             g.Dispose();
                             g = null;
                         }
@@ -1066,9 +1066,9 @@ namespace Live_MUF
                         {
                             var g = Graphics.FromImage(bm);
                             if (collMapStr.chkFillRadials1 == true)
-                                oLCAS.FILL_CIRCLE_GCM(System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), lblQRBRadLine1Colour, LM_Assist.CALCULATE_LATITUDE(collMapStr.strHomeLoc), LM_Assist.CALCULATE_LONGITUDE(collMapStr.strHomeLoc), picmapWidth, picmapHeight, ref g, zoomlevel, CentreRadLon, CentreRadLat, Convert.ToSingle(0.02), Convert.ToDouble(collMapStr.txtRadialQrb1));
+                                oLCAS.FILL_CIRCLE_GCM(System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), lblQRBRadLine1Colour, LM_Assist.CALCULATE_LATITUDE(collMapStr.strHomeLoc), LM_Assist.CALCULATE_LONGITUDE(collMapStr.strHomeLoc), picmapWidth, picmapHeight, ref g, zoomlevel, CentreRadLon, CentreRadLat, 0.02f, Convert.ToDouble(collMapStr.txtRadialQrb1));
                             else
-                                oLCAS.DRAW_CIRCLE_GCM(System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), LM_Assist.CALCULATE_LATITUDE(collMapStr.strHomeLoc), LM_Assist.CALCULATE_LONGITUDE(collMapStr.strHomeLoc), picmapWidth, picmapHeight, ref g, zoomlevel, CentreRadLon, CentreRadLat, Convert.ToSingle(0.02), Convert.ToDouble(collMapStr.txtRadialQrb1));
+                                oLCAS.DRAW_CIRCLE_GCM(System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), LM_Assist.CALCULATE_LATITUDE(collMapStr.strHomeLoc), LM_Assist.CALCULATE_LONGITUDE(collMapStr.strHomeLoc), picmapWidth, picmapHeight, ref g, zoomlevel, CentreRadLon, CentreRadLat, 0.02f, Convert.ToDouble(collMapStr.txtRadialQrb1));
 
                             // SECONDARY QRB RADIALS
                             if (collMapStr.chkDrawRadials2 == true && collMapStr.cboRad1Step > 0 && collMapStr.txtRadialQrb1 > 0)
@@ -1080,7 +1080,7 @@ namespace Live_MUF
 
                                 for (int ii = collMapStr.txtRadialQrb1; ii <= collMapStr.txtRadialQrb2; ii += intTemp)
                                 {
-                                    oLCAS.DRAW_CIRCLE_GCM(System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), LM_Assist.CALCULATE_LATITUDE(collMapStr.strHomeLoc), LM_Assist.CALCULATE_LONGITUDE(collMapStr.strHomeLoc), picmapWidth, picmapHeight, ref g, zoomlevel, CentreRadLon, CentreRadLat, Convert.ToSingle(0.02), Convert.ToDouble(ii));
+                                    oLCAS.DRAW_CIRCLE_GCM(System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), LM_Assist.CALCULATE_LATITUDE(collMapStr.strHomeLoc), LM_Assist.CALCULATE_LONGITUDE(collMapStr.strHomeLoc), picmapWidth, picmapHeight, ref g, zoomlevel, CentreRadLon, CentreRadLat, 0.02f, Convert.ToDouble(ii));
                                 }
                             }
                             g.Dispose();
@@ -1093,16 +1093,16 @@ namespace Live_MUF
                         if (collMapStr.chkDrawRadials2 == true)                                   // QRB CIRCLE 1
                         {
                             if (collMapStr.chkFillRadials2 == true)
-                                oLCAS.DRAW_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb2 * zoomlevel / 2.0), CentreRadLat, CentreRadLon, ref g, lblQRBRadLine2Colour, zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb2 * zoomlevel) / Convert.ToSingle(2.0));
-                            oLCAS.DRAW_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb2 * zoomlevel), CentreRadLat, CentreRadLon, ref g, System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad2Colour), zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, Convert.ToSingle(0.02));
+                                oLCAS.DRAW_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb2 * zoomlevel / 2.0), CentreRadLat, CentreRadLon, ref g, lblQRBRadLine2Colour, zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb2 * zoomlevel) / 2.0f);
+                            oLCAS.DRAW_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb2 * zoomlevel), CentreRadLat, CentreRadLon, ref g, System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad2Colour), zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, 0.02f);
                         }
 
                         if (collMapStr.chkDrawRadials1 == true)                                    // QRB CIRCLE 2
                         {
                             if (collMapStr.chkFillRadials1 == true)
-                                oLCAS.FILL_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb1 * zoomlevel), CentreRadLat, CentreRadLon, ref g, System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), lblQRBRadLine1Colour, zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, Convert.ToSingle(0.02));
+                                oLCAS.FILL_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb1 * zoomlevel), CentreRadLat, CentreRadLon, ref g, System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), lblQRBRadLine1Colour, zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, 0.02f);
                             else
-                                oLCAS.DRAW_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb1 * zoomlevel), CentreRadLat, CentreRadLon, ref g, System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, Convert.ToSingle(0.02));
+                                oLCAS.DRAW_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * collMapStr.txtRadialQrb1 * zoomlevel), CentreRadLat, CentreRadLon, ref g, System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, 0.02f);
 
                             // SECONDARY QRB RADIALS
                             if (collMapStr.chkDrawRadials2 == true && collMapStr.cboRad1Step > 0 && collMapStr.txtRadialQrb1 > 0)
@@ -1114,7 +1114,7 @@ namespace Live_MUF
 
                                 for (int ii = collMapStr.txtRadialQrb1; ii <= collMapStr.txtRadialQrb2; ii += intTemp)
                                 {
-                                    oLCAS.DRAW_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * ii * zoomlevel), CentreRadLat, CentreRadLon, ref g, System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, Convert.ToSingle(0.02));
+                                    oLCAS.DRAW_CIRCLE(Convert.ToSingle(pixel_1000km / 1000.0 * ii * zoomlevel), CentreRadLat, CentreRadLon, ref g, System.Drawing.ColorTranslator.FromHtml(collMapStr.lblMappingLineRad1Colour), zoomlevel, picmapWidth, picmapHeight, CentreRadLon, CentreRadLat, 0.02f);
                                 }
                             }
                         }

@@ -702,7 +702,7 @@ namespace Live_MUF
                         else if (arrAstro[i, 1] == "Jupiter")
                         {
                             pClr = Color.Orange;
-                            pxWdh = Convert.ToSingle(3.5);
+                            pxWdh = 3.5f;
                         }
                         else if (arrAstro[i, 1] == "Saturn")
                         {
@@ -712,7 +712,7 @@ namespace Live_MUF
                         else if (arrAstro[i, 1] == "Uranus")
                         {
                             pClr = Color.Cyan;
-                            pxWdh = Convert.ToSingle(2.5);
+                            pxWdh = 2.5f;
                         }
                         else if (arrAstro[i, 1] == "Neptune")
                         {
@@ -734,7 +734,7 @@ namespace Live_MUF
 
                             // too bright, use fixed pixel size
                             if (dblMag < 0d)
-                                pxWdh = Convert.ToSingle(1.9);
+                                pxWdh = 1.9f;
                             else if (dblMag > 10d)
                                 pxWdh = Convert.ToSingle((22 - dblMag) * (9.0 / 990d) + 0.001);
                             // bright magnitude so bright star / dot
@@ -1211,10 +1211,10 @@ namespace Live_MUF
                             var brsh = Brushes.Yellow;
                             SizeF szStr = new SizeF();
                             string str = null;
-                            gr.DrawLine(new Pen(Color.Gray, Convert.ToSingle(0.0001)), 0, Convert.ToSingle(dblHt * 0.5d), Convert.ToSingle(dblWdh), Convert.ToSingle(dblHt * 0.5d));
-                            gr.DrawLine(new Pen(Color.Gray, Convert.ToSingle(0.0001)), Convert.ToSingle(dblWdh * 0.25d), 0, Convert.ToSingle(dblWdh * 0.25d), Convert.ToSingle(dblHt));
-                            gr.DrawLine(new Pen(Color.Gray, Convert.ToSingle(0.0001)), Convert.ToSingle(dblWdh * 0.5d), 0, Convert.ToSingle(dblWdh * 0.5d), Convert.ToSingle(dblHt));
-                            gr.DrawLine(new Pen(Color.Gray, Convert.ToSingle(0.0001)), Convert.ToSingle(dblWdh * 0.75d), 0, Convert.ToSingle(dblWdh * 0.75d), Convert.ToSingle(dblHt));
+                            gr.DrawLine(new Pen(Color.Gray, 0.0001f), 0, Convert.ToSingle(dblHt * 0.5d), Convert.ToSingle(dblWdh), Convert.ToSingle(dblHt * 0.5d));
+                            gr.DrawLine(new Pen(Color.Gray, 0.0001f), Convert.ToSingle(dblWdh * 0.25d), 0, Convert.ToSingle(dblWdh * 0.25d), Convert.ToSingle(dblHt));
+                            gr.DrawLine(new Pen(Color.Gray, 0.0001f), Convert.ToSingle(dblWdh * 0.5d), 0, Convert.ToSingle(dblWdh * 0.5d), Convert.ToSingle(dblHt));
+                            gr.DrawLine(new Pen(Color.Gray, 0.0001f), Convert.ToSingle(dblWdh * 0.75d), 0, Convert.ToSingle(dblWdh * 0.75d), Convert.ToSingle(dblHt));
                             str = "0" + Convert.ToChar(176).ToString() + " elevation, (horizon)";
                             if (iZoom != 1)
                             {

@@ -860,7 +860,7 @@ namespace Live_MUF
                         else if ((arrAstro[j, 1] == "Jupiter"))
                         {
                             pthPen = Color.Orange;
-                            pointSize = Convert.ToSingle(3.5d);
+                            pointSize = 3.5f;
                         }
                         else if ((arrAstro[j, 1] == "Saturn"))
                         {
@@ -870,7 +870,7 @@ namespace Live_MUF
                         else if ((arrAstro[j, 1] == "Uranus"))
                         {
                             pthPen = Color.Cyan;
-                            pointSize = Convert.ToSingle(2.5d);
+                            pointSize = 2.5f;
                         }
                         else if ((arrAstro[j, 1] == "Neptune"))
                         {
@@ -892,7 +892,7 @@ namespace Live_MUF
                             // px, magnitude 10 gives 0.001, and magnitude 21 gives about 0.0091.
                             // Below 0, the size is fixed at 1.9.
                             if ((maglevel < 0))
-                                pointSize = Convert.ToSingle(1.9d);
+                                pointSize = 1.9f;
                             else if ((maglevel > 10))
                                 pointSize = Convert.ToSingle((22d - maglevel) * .01d / 1.1d + .001d);
                             else
@@ -1348,10 +1348,10 @@ namespace Live_MUF
                     var brsh = Brushes.Yellow;
                     SizeF mysize = default;
                     string str = null;
-                    g1.DrawLine(new Pen(Color.Gray, Convert.ToSingle(0.0001d)), 0f, Convert.ToSingle(ht * .5d), wd, Convert.ToSingle(ht * .5d));
-                    g1.DrawLine(new Pen(Color.Gray, Convert.ToSingle(0.0001d)), Convert.ToSingle(wd * .25d), 0f, Convert.ToSingle(wd * .25d), ht);
-                    g1.DrawLine(new Pen(Color.Gray, Convert.ToSingle(0.0001d)), Convert.ToSingle(wd * .5d), 0f, Convert.ToSingle(wd * .5d), ht);
-                    g1.DrawLine(new Pen(Color.Gray, Convert.ToSingle(0.0001d)), Convert.ToSingle(wd * .75d), 0f, Convert.ToSingle(wd * .75d), ht);
+                    g1.DrawLine(new Pen(Color.Gray, 0.0001f), 0f, Convert.ToSingle(ht * .5d), wd, Convert.ToSingle(ht * .5d));
+                    g1.DrawLine(new Pen(Color.Gray, 0.0001f), Convert.ToSingle(wd * .25d), 0f, Convert.ToSingle(wd * .25d), ht);
+                    g1.DrawLine(new Pen(Color.Gray, 0.0001f), Convert.ToSingle(wd * .5d), 0f, Convert.ToSingle(wd * .5d), ht);
+                    g1.DrawLine(new Pen(Color.Gray, 0.0001f), Convert.ToSingle(wd * .75d), 0f, Convert.ToSingle(wd * .75d), ht);
                     str = "0" + Convert.ToChar(176) + " elevation, (horizon)";
 
                     if ((iZoom != 1))

@@ -874,7 +874,7 @@ namespace Live_MUF
 	        try
 	        {
 	            // Zoom returns to 2 before the full redraw.
-	            clsMapAll.intZoomLevel = Convert.ToSingle(2.0);
+	            clsMapAll.intZoomLevel = 2.0f;
 
 	            Zoom_Level(1);
 	            mnuDrawMap_Click(null, null);

@@ -361,7 +361,7 @@ namespace Live_MUF
 			{
 				if (queueQSL.Count > 0){
 					QSL_DATA strQsl = new QSL_DATA();
-					Pen p = new Pen(Color.LightGray, Convert.ToSingle(0.5));
+					Pen p = new Pen(Color.LightGray, 0.5f);
                     e.Graphics.DrawLine(p, Convert.ToInt32((e.PageBounds.Width) / 2.0), 0, Convert.ToInt32((e.PageBounds.Width) / 2.0), e.PageBounds.Height);
 					e.Graphics.DrawLine(p, 0, Convert.ToInt32((e.PageBounds.Height) / 2.0), e.PageBounds.Width, Convert.ToInt32((e.PageBounds.Height) / 2.0));
 					for (int pos = 1; pos <= 4; pos++)
