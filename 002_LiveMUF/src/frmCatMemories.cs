@@ -727,7 +727,7 @@ namespace Live_MUF {
                         cboMode.Text.Trim().Length > 0) {
                         Add_Cat(this.cboBand.Text.Trim(),
                             this.cboMode.Text.Trim(),
-                            (clsADO_SQL_STRING.DBL_FIX(ADO_BASE.GetCon.strDatabaseType, (Convert.ToDouble(txtFreq.Text.Trim())))),
+                            (clsADO_SQL_STRING.DBL_FIX(ADO_BASE.GetCon.strDatabaseType, (NUMBER_THINGS.STR_TO_NUM(txtFreq.Text.Trim())))),
                             this.txtInfo.Text.Trim().Replace(STRING_THINGS.GetVb_CrLf, "<BR>"),
                             txtCallsign.Text,
                             "1",
@@ -794,7 +794,7 @@ namespace Live_MUF {
                         cboMode.Text.Trim().Length > 0) {
                     Add_Cat(this.cboBand.Text.Trim(),
                         this.cboMode.Text.Trim(),
-                        (clsADO_SQL_STRING.DBL_FIX(ADO_BASE.GetCon.strDatabaseType, (Convert.ToDouble(txtFreq.Text.Trim())))),
+                        (clsADO_SQL_STRING.DBL_FIX(ADO_BASE.GetCon.strDatabaseType, (NUMBER_THINGS.STR_TO_NUM(txtFreq.Text.Trim())))),
                         this.txtInfo.Text.Trim().Replace(STRING_THINGS.GetVb_CrLf, "<BR>"),
                         this.txtCallsign.Text,
                         "1",

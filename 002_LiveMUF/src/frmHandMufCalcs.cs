@@ -624,7 +624,7 @@ namespace Live_MUF
 			try
 			{
 				arrHandDxData[1] = clsMUF_CALCS.CHECK_LOCATOR_SYNTAX(txtFromLoc.Text);
-				arrHandDxData[2] = STRING_THINGS.NUMBER_TO_STR(System.Convert.ToDouble(txtFreq.Text), "0.000");
+				arrHandDxData[2] = STRING_THINGS.NUMBER_TO_STR(NUMBER_THINGS.STR_TO_NUM(txtFreq.Text), "0.000");
 				arrHandDxData[4] = clsMUF_CALCS.CHECK_LOCATOR_SYNTAX(txtToLoc.Text);
 				// Every derived value depends on both locators parsing. If either comes back
 				// empty, indices 8 onward keep their values from the previous run.
