@@ -1246,7 +1246,7 @@ Call DRAW_ISOFLECT(float_CurrentRow, step2_CurrentUT, ref lgGraphics, pitch_picF
                     }
                 }
 
-                graphics_main = Graphics.FromImage(new Bitmap(1, 1));
+                graphics_main.Dispose();
                 graphics_main = null;
 
                 arcPen.Dispose();
