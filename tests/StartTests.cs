@@ -154,6 +154,8 @@ namespace LiveMufTests
                 var tree = Get<TreeView>(main, "treeLiveMuf");
                 TreeNode Node(string p, string c) => Nodes(tree.Nodes).First(n => n.Parent?.Text == p && n.Text == c);
                 foreach (Form f in main.MdiChildren) Dialogs.Capture(() => f.Close());
+                // the start has read the settings file, which an earlier run may have left with the option off
+                uw = USER_THINGS.GetUserWindow; uw.chkLoadLastWindows = true; USER_THINGS.GetUserWindow = uw;
 
                 tree.SelectedNode = Node("MUF Data", "Hand Calc");          // AfterSelect opens it
                 var winList = Get<ToolStripMenuItem>(main, "mnuWinList");                // Windows > Windows menu
