@@ -263,25 +263,24 @@ namespace Live_MUF
             {
                 // Runs as a background thread, so it does not keep the process alive when the
                 // program exits.
-                Thread threadCALC_MUF_SPHERR1 = new Thread(() => ADD_TO_QUEUE(incoming))
+                Thread threadCALC_MUF_SPHERR1 = new Thread(EXTERNAL_ADD_TO_QUEUE_THREAD)
                 {
                     IsBackground = true,
                     Priority = APP_THINGS.GetPriority("CALC", ThreadPriority.Normal, true)
                 };
-                strExternal = incoming;
-                threadCALC_MUF_SPHERR1.Start();
+                threadCALC_MUF_SPHERR1.Start(incoming);
             }
             catch (Exception ex)
             {
                 clsERR.ERR_HND("sck(" + strConnType + ").EXTERNAL_ADD_TO_QUEUE(" + ex.ToString() + ")");
             }
         }
-        private void EXTERNAL_ADD_TO_QUEUE_THREAD()
+        private void EXTERNAL_ADD_TO_QUEUE_THREAD(object incoming)
         {
             // THIS IS DONE ON A SEPARATE THREAD!
             try
             {
-                ADD_TO_QUEUE(strExternal);
+                ADD_TO_QUEUE((string)incoming);
             }
             catch (Exception ex)
             {
@@ -1044,7 +1043,6 @@ namespace Live_MUF
             }
         }
 
-        private string strExternal;
 
         /// <summary>
         /// Sends raw bytes with the same state handling as SendData. The finally block does not
