@@ -157,7 +157,8 @@ namespace LiveMufTests
         #endregion
 
         /// <summary>A typed call is looked up (DXCC, zones, QRB from the locator), "Save QSO" writes tbl_logbook,
-        /// the QSO is edited and deleted from the QSO grid's menu, and an empty call is refused with the code's message.</summary>
+        /// the QSO is edited and deleted from the QSO grid's menu, a start date that cannot be read saves nothing, and an empty
+        /// call is refused with the code's message.</summary>
         [Fact]
         public void Logbook_TypeSaveEditDeleteQso()
         {
@@ -200,6 +201,15 @@ namespace LiveMufTests
                 var asked = Answer(() => Click(log, "mnuDeleteQso_Click"), DialogResult.Yes);
                 Assert.Contains(asked, a => a.Contains("DL1LGB"));
                 Assert.Empty(Rows("SELECT qso_id FROM tbl_logbook WHERE qso_id=" + row[0]));
+
+                // a start date that cannot be read is shown and nothing is written; the QSO stays in the form
+                string date = Text(log, "txtDateStart");
+                Type(log, "txtCallsign", "DL1LGB");
+                Type(log, "txtDateStart", "no date");
+                Dialogs.Capture(() => Click(log, "cmdNextQso_Click"));
+                Assert.Empty(Rows("SELECT qso_id FROM tbl_logbook WHERE callsign='DL1LGB'"));
+                Assert.Equal("DL1LGB", Text(log, "txtCallsign"));
+                Type(log, "txtDateStart", date);
 
                 // an empty call is refused with the code's own message and nothing is written
                 int before = Rows("SELECT qso_id FROM tbl_logbook").Count;
@@ -265,7 +275,7 @@ namespace LiveMufTests
         }
 
         /// <summary>The maintenance tabs write their tables (equipment, home calls, DX stations, contests, IOTA,
-        /// QSL extras, bands, DXCC, awards), the menu recomputes QRB and backs the database up into Archive/, and the
+        /// QSL extras, bands, DXCC, awards), the menu recomputes QRB and backs the database (type q, and type a) up into Archive/, and the
         /// call's web look-up opens the browser window with the look-up address.</summary>
         [Fact]
         public void MaintenanceTabsAndMenu_WriteTheirTables()
@@ -333,6 +343,12 @@ namespace LiveMufTests
                 var had = Directory.Exists(archive) ? Directory.GetFiles(archive).ToList() : new List<string>();
                 var boxes = Answer(() => Click(log, "mnuBackupDatabase_Click"), DialogResult.Yes);
                 var made = Directory.GetFiles(archive).Except(had).ToList();
+                Assert.True(made.Count == 1 && new FileInfo(made[0]).Length > 0, string.Join(";", boxes));
+                made.ForEach(File.Delete);
+                var con = ADO_BASE.GetCon; var access = con; access.strDatabaseType = "a"; ADO_BASE.GetCon = access;   // an Access (type a) database too
+                try { boxes = Answer(() => Click(log, "mnuBackupDatabase_Click"), DialogResult.Yes); }
+                finally { ADO_BASE.GetCon = con; }
+                made = Directory.GetFiles(archive).Except(had).ToList();
                 Assert.True(made.Count == 1 && new FileInfo(made[0]).Length > 0, string.Join(";", boxes));
                 made.ForEach(File.Delete);
 
@@ -679,7 +695,7 @@ namespace LiveMufTests
         }
 
         /// <summary>"RAU Logger(DX Eye)" flags a cluster spot whose square is new for the logbook chosen in it
-        /// (logbook 02 here), and "pass to log" hands the call to that logbook.</summary>
+        /// (logbook 02 here), spots queued together come in one batch, and "pass to log" hands the call to that logbook.</summary>
         [Fact]
         public void DxEye_FlagsNewSpotsAndPassesThemToTheChosenLogbook()
         {
@@ -695,9 +711,14 @@ namespace LiveMufTests
                 Pump(1300);                                           // the band list is read a second after a change
                 publish_data.Raise_LOGGER_DXC_EYE("G4ABC", "IO91WM", "SP5LGE", "KO02MF", 144.300, "tropo");
                 publish_data.Raise_LOGGER_DXC_EYE("G4ABC", "IO91WM", "W1LGE", "FN42AA", 14.074, "FT8");
+                publish_data.Raise_LOGGER_DXC_EYE("G4ABC", "IO91WM", "SP6LGE", "JO81LC", 144.310, "tropo");
+                publish_data.Raise_LOGGER_DXC_EYE("G4ABC", "IO91WM", "SP7LGE", "KO01LS", 144.320, "tropo");
                 var grid = Get<DataGridView>(eye, "grid_eye");
-                DataGridViewRow row = null;
-                Assert.True(Until(() => (row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(r.Cells["Call"].Value) == "SP5LGE")) != null), grid.Rows.Count + " rows");
+                Func<string, DataGridViewRow> find = c => grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(r.Cells["Call"].Value) == c);
+                var calls = new[] { "SP5LGE", "SP6LGE", "SP7LGE" };
+                Assert.True(Until(() => calls.Any(c => find(c) != null)), grid.Rows.Count + " rows");
+                Assert.All(calls, c => Assert.NotNull(find(c)));   // the spots queued together come in one batch
+                DataGridViewRow row = find("SP5LGE");
                 Assert.Equal("YES", Convert.ToString(row.Cells["new1"].Value));
                 Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells["Call"].Value) == "W1LGE");
 

@@ -612,13 +612,13 @@ namespace Live_MUF
                         {
                             sL = "/";
                         }
-
-                        if (!System.IO.Directory.Exists(FILE_THINGS.clsFILE_PATHS.strBaseMufPath + "Archive" + sL))
-                        {
-                            System.IO.Directory.CreateDirectory(FILE_THINGS.clsFILE_PATHS.strBaseMufPath + "Archive" + sL);
-                        }
-                    file_things.COPY_FILE_FROM_TO(ADO_BASE.GetCon.strDbPathLogger, FILE_THINGS.clsFILE_PATHS.strBaseMufPath + "Archive" + sL + d);
                     }
+
+                    if (!System.IO.Directory.Exists(FILE_THINGS.clsFILE_PATHS.strBaseMufPath + "Archive" + sL))
+                    {
+                        System.IO.Directory.CreateDirectory(FILE_THINGS.clsFILE_PATHS.strBaseMufPath + "Archive" + sL);
+                    }
+                    file_things.COPY_FILE_FROM_TO(ADO_BASE.GetCon.strDbPathLogger, FILE_THINGS.clsFILE_PATHS.strBaseMufPath + "Archive" + sL + d);
 
                     System.Windows.Forms.MessageBox.Show("Logger Db backed up as " + FILE_THINGS.clsFILE_PATHS.strBaseMufPath + "Archive" + sL + d, "Db backed up..", System.Windows.Forms.MessageBoxButtons.OK);
                     this.Cursor = System.Windows.Forms.Cursors.Default;

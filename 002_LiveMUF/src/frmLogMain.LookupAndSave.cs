@@ -287,9 +287,9 @@ namespace Live_MUF
         }
         /// <summary>
         /// Copies the form into the current log slot, saves it, shares the locator, optionally
-        /// posts a cluster spot and clears the form. It returns false only for an invalid callsign
-        /// or an error outside the inner blocks. Errors while reading fields are logged and shown,
-        /// but the save still goes ahead with what was filled.
+        /// posts a cluster spot and clears the form. It returns false for an invalid callsign, a
+        /// field that cannot be read (logged and shown; nothing is saved and the form is kept) or
+        /// an error outside the inner blocks.
         /// </summary>
         private bool SAVE_RECORD(int qso_edit_id = 0)
         {
@@ -348,7 +348,7 @@ namespace Live_MUF
                     }
 
                     // The number before the colon is taken, e.g. "1:NONE" gives 1. Text without a
-                    // colon makes Substring throw, and the inner catch reports it.
+                    // colon makes Substring throw, and the inner catch reports it and saves nothing.
                     cls_mirenex.galterio_log[ilog_Num].state_id = Convert.ToInt32(cboState.Text.Substring(0, cboState.Text.IndexOf(":")));
                     cls_mirenex.galterio_log[ilog_Num].rst_in = stringTHINGS.REMOVE_QUOTES(txtRstIn.Text.Trim());
                     cls_mirenex.galterio_log[ilog_Num].nr_in = Convert.ToInt32(NUMBER_THINGS.STR_TO_NUM(txtNrIn.Text.Trim()));
@@ -409,6 +409,7 @@ namespace Live_MUF
                 {
                     clsERR.ERR_HND("log.SAVE_RECORD_popclass(" + ex2.ToString() + ")");
                     MessageBox.Show(ex2.ToString());
+                    return false;
                 }
                 clsUpdateRecord = cls_mirenex.galterio_log[ilog_Num].COPY();
                 ADD_DATA _ADD_DATA = new ADD_DATA();

@@ -889,8 +889,7 @@ namespace Live_MUF
                 {
                     if (queIncoming.Count > 0)
                     {
-                        int n = 0;
-                        for (n = 0; n <= queIncoming.Count - 1; n++)
+                        while (queIncoming.Count > 0)
                         {
                             arrLocal.Add(queIncoming.Dequeue() as EYE_PROCESS);
                         }
