@@ -191,6 +191,26 @@ namespace LiveMufTests
             });
         }
 
+        /// <summary>The analysis window closed while its search thread still runs: the thread ends and the program
+        /// runs on (an unhandled exception on the thread would end the whole process).</summary>
+        [Fact]
+        public void Analysis_window_closed_during_a_search_leaves_the_program_running()
+        {
+            TestProgram.Run(main =>
+            {
+                var an = Open(main, "Available Windows", "Analysis", typeof(frmAnalysis));
+                Get<ComboBox>(an, "cboSearchType").Text = "DXC";
+                Get<ComboBox>(an, "cboPropagation").Text = "ALL";
+                Get<CheckBox>(an, "chkAllDates").Checked = true;
+                Click(an, "cmdSearch_Click");
+                var thr = Get<Thread>(an, "thrAnalysisData");
+                an.Close();   // before the thread's first Invoke can run
+                Assert.True(Until(() => !thr.IsAlive, 20000));
+                Until(() => false, 1000);
+                Assert.True(main.Visible);
+            });
+        }
+
         /// <summary>Logbook statistics "DXCC by mode" (query 1097) through MySQL: the per-band rows keep the band in
         /// band_desc and the mode in mode_id, as the "ALL" row does.</summary>
         [Fact]

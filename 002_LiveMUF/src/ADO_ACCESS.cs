@@ -808,7 +808,7 @@ namespace Live_MUF
             {
                 // The import thread starts only when thrAsync, the queued SQL worker, is not
                 // alive. It does not check thrAccessImport itself. If the worker is busy, the
-                // request is dropped and nothing is logged.
+                // request is refused and the refusal is written to the error file.
                 if (thrAsync != null)
                 {
                     if (!thrAsync.IsAlive)
@@ -821,6 +821,11 @@ namespace Live_MUF
                             AccFilepath = filepath;
                             AccMinFreq = minFreq;
                             thrAccessImport.Start();
+                    }
+                    else
+                    {
+                        ERROR_THINGS clsError = new ERROR_THINGS();
+                        clsError.ERR_HND("ACS.IMPORT_ACCESS_DATA(import not started: the database is busy writing queued SQL, try again later)");
                     }
                 }
                 else

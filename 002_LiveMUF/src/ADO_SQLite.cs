@@ -176,6 +176,8 @@ namespace Live_MUF
                 sqL1 = true;
             }
             string qury = "";
+            ArrayList listd = new ArrayList();
+            ArrayList written = new ArrayList();
 
             try
             {
@@ -184,8 +186,6 @@ namespace Live_MUF
                     spotstodo = true;
                     return;
                 }
-
-                ArrayList listd = new ArrayList();
 
                 int i = 0;
                 lock (myQueue.SyncRoot)
@@ -257,6 +257,7 @@ namespace Live_MUF
                     cmd = new SQLiteCommand(st, DATABASE_CONNECTION(stTRANS.firstDataBase));
                     cmd.CommandTimeout = ADO_BASE.GetCon.CMD_TIMEOUT;
                     SQLiteTransaction sqLT = cmd.Connection.BeginTransaction();
+                    written.Add(stTRANS.firstDataBase);
 
                     try
                     {
@@ -282,6 +283,7 @@ namespace Live_MUF
                     cmd = new SQLiteCommand(st, DATABASE_CONNECTION(ADO_BASE.DataBaseType.callloc));
                     cmd.CommandTimeout = ADO_BASE.GetCon.CMD_TIMEOUT;
                     SQLiteTransaction sqLT = cmd.Connection.BeginTransaction();
+                    written.Add(ADO_BASE.DataBaseType.callloc);
 
                     try
                     {
@@ -307,6 +309,7 @@ namespace Live_MUF
                     cmd = new SQLiteCommand(st, DATABASE_CONNECTION(ADO_BASE.DataBaseType.spots));
                     cmd.CommandTimeout = ADO_BASE.GetCon.CMD_TIMEOUT;
                     SQLiteTransaction sqLT = cmd.Connection.BeginTransaction();
+                    written.Add(ADO_BASE.DataBaseType.spots);
 
                     try
                     {
@@ -331,6 +334,7 @@ namespace Live_MUF
                     cmd = new SQLiteCommand(st, DATABASE_CONNECTION(ADO_BASE.DataBaseType.logger));
                     cmd.CommandTimeout = ADO_BASE.GetCon.CMD_TIMEOUT;
                     SQLiteTransaction sqLT = cmd.Connection.BeginTransaction();
+                    written.Add(ADO_BASE.DataBaseType.logger);
 
 
                     try
@@ -356,6 +360,7 @@ namespace Live_MUF
                     cmd = new SQLiteCommand(st, DATABASE_CONNECTION(ADO_BASE.DataBaseType.dde));
                     cmd.CommandTimeout = ADO_BASE.GetCon.CMD_TIMEOUT;
                     SQLiteTransaction sqLT = cmd.Connection.BeginTransaction();
+                    written.Add(ADO_BASE.DataBaseType.dde);
 
 
                     try
@@ -381,6 +386,7 @@ namespace Live_MUF
                     cmd = new SQLiteCommand(st, DATABASE_CONNECTION(ADO_BASE.DataBaseType.cat));
                     cmd.CommandTimeout = ADO_BASE.GetCon.CMD_TIMEOUT;
                     SQLiteTransaction sqLT = cmd.Connection.BeginTransaction();
+                    written.Add(ADO_BASE.DataBaseType.cat);
 
                     try
                     {
@@ -403,6 +409,18 @@ namespace Live_MUF
             catch (Exception ex)
             {
                 clsERR.ERR_HND("SQLT.EXECUTE_NO_RETURN_THREAD_WIN(SQL:" + qury + " Error:" + ex.ToString() + ")");
+                // DATABASE_CONNECTION returns null while the database is locked: the statements of the
+                // databases not yet written go back on the queue for a later run.
+                if (ADO_BASE.dbLocked)
+                {
+                    lock (myQueue.SyncRoot)
+                    {
+                        foreach (ADO_BASE.DB_DATA_TYPES it in listd)
+                            if (!written.Contains(it.AsyncDataBaseType))
+                                myQueue.Enqueue(it);
+                    }
+                    spotstodo = true;
+                }
             }
             finally
             {

@@ -1364,9 +1364,16 @@ namespace Live_MUF
 			}
 			finally
 			{
-				// Runs even after an error, so the button always comes back and memory is freed.
-				this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
-				this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				// Runs even after an error, so the button always comes back and memory is freed;
+				// if the window was closed meanwhile, the failing Invoke is ignored.
+				try
+				{
+					this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
+					this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				}
+				catch
+				{
+				}
 				
 			}
 			
@@ -1518,8 +1525,14 @@ namespace Live_MUF
 			}
 			finally
 			{
-				this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
-				this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				try
+				{
+					this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
+					this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				}
+				catch
+				{
+				}
 				
 			}
 			
@@ -1657,8 +1670,14 @@ namespace Live_MUF
 			}
 			finally
 			{
-				this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
-				this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				try
+				{
+					this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
+					this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				}
+				catch
+				{
+				}
 				
 			}
 			
@@ -1799,8 +1818,14 @@ namespace Live_MUF
 			}
 			finally
 			{
-				this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
-				this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				try
+				{
+					this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
+					this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				}
+				catch
+				{
+				}
 				
 			}
 			
@@ -1908,8 +1933,14 @@ namespace Live_MUF
 			}
 			finally
 			{
-				this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
-				this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				try
+				{
+					this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
+					this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				}
+				catch
+				{
+				}
 				
 			}
 			
@@ -2033,8 +2064,14 @@ namespace Live_MUF
 			}
 			finally
 			{
-				this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
-				this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				try
+				{
+					this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
+					this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				}
+				catch
+				{
+				}
 				
 			}
 			
@@ -2172,8 +2209,14 @@ namespace Live_MUF
 			}
 			finally
 			{
-				this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
-				this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				try
+				{
+					this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
+					this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				}
+				catch
+				{
+				}
 				
 			}
 			
@@ -2314,8 +2357,14 @@ namespace Live_MUF
 			}
 			finally
 			{
-				this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
-				this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				try
+				{
+					this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
+					this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				}
+				catch
+				{
+				}
 				
 				
 			}
@@ -2444,8 +2493,14 @@ namespace Live_MUF
 			}
 			finally
 			{
-				this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
-				this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				try
+				{
+					this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
+					this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				}
+				catch
+				{
+				}
 				
 			}
 			
@@ -2555,9 +2610,15 @@ namespace Live_MUF
 			}
 			finally
 			{
-				this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
+				try
+				{
+					this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
 				
-				this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+					this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				}
+				catch
+				{
+				}
 			}
 			
 		}
@@ -2644,8 +2705,14 @@ namespace Live_MUF
 			}
 			finally
 			{
-				this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
-				this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				try
+				{
+					this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
+					this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				}
+				catch
+				{
+				}
 				
 			}
 			
@@ -2759,8 +2826,14 @@ namespace Live_MUF
 			}
 			finally
 			{
-				this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
-				this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				try
+				{
+					this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
+					this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				}
+				catch
+				{
+				}
 				
 			}
 			
@@ -2876,8 +2949,14 @@ namespace Live_MUF
 			}
 			finally
 			{
-				this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
-				this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				try
+				{
+					this.Invoke(new FORM_THINGS.enableupdate_anal_box(clsFORM_THINGS.anal_box), new object[]{true, cmdSearch, "&Search"});
+					this.Invoke(new FORM_THINGS.enableupdate_LOAD_EMPTY_SUB(MEM_MANAGE));
+				}
+				catch
+				{
+				}
 				
 			}
 			
