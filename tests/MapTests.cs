@@ -179,6 +179,30 @@ namespace LiveMufTests
             });
         }
 
+        /// <summary>The MUF map's average squares ("Draw avg MUF?") take the colour band of their squares' average MUF
+        /// also when the title does not show the average MUF, and the spots are drawn over them.</summary>
+        [Fact]
+        public void AverageSquaresColouredWithoutTitleMuf()
+        {
+            KeepMap("ES_MAP", "MUF_MAP.dat", () => RunLinux(main =>
+            {
+                ClearSpots();
+                Spot("G4ABC", 50110, "EA8XYZ", "IO91VL", "IL18QI");
+                Spot("DL1AAA", 50125, "I0ABC", "JO62QM", "JN61FW");
+                SetMap("ES_MAP", m => { m.chkAverageDrawSquare = true; m.chkForceAllMode = false; m.chkTitleMuf = false; m.chkScaleCentrePoint = false;
+                    m.cboSquareTransparancy = 255; m.boolLINES = true; m.lblMappingLine6mColour = "#0000FF"; m.cboLineWidth = 40; m.boolPOINTS = false; m.boolCENTRE = false;
+                    m.chkDoGreyline = false; m.chkDoGreyFootprint = false; return m; });
+                var map = Open(main, "Mapping", "MUF Mapping", typeof(frmMap));
+                var pct = Drawn(map);
+                // 50 MHz spots: squares of 31 MHz and more are yellow, orange or red, not the white of 0 MHz
+                Func<int> banded = () => Count(pct.Image, Color.Yellow) + Count(pct.Image, Color.Orange) + Count(pct.Image, Color.Red);
+                Assert.True(Until(() => banded() > 0, 30000), "white: " + Count(pct.Image, Color.White));
+                // the spots' 6 m lines are drawn over the squares
+                Assert.True(Count(pct.Image, Color.Blue) > 0, "no spot lines");
+                CloseMap(map);
+            }));
+        }
+
         /// <summary>The FAI, Aurora and Generic maps draw their base map and spot layer.</summary>
         [Fact]
         public void OtherMapsDraw()

@@ -192,6 +192,17 @@ namespace LiveMufTests
                 Click(main, "mnuCloseTab_Click");
                 Assert.DoesNotContain(main.MdiChildren, f => f is frmBuffers && !f.IsDisposed);
                 Assert.DoesNotContain(pnlTabs.Controls.OfType<Button>(), t => t.Visible && t.Text == "Buffers");
+
+                // while a window load holds the guard, Map Tool's removal from the list and a second load run leave it held
+                OPEN_APP.boolLoadingWindows = true;
+                try
+                {
+                    new MDI_WINDOW().REMOVE_WINDOW_FROM_LOAD("Mapping", "Generic 2 Mapping");
+                    Assert.True(OPEN_APP.boolLoadingWindows, "released by REMOVE_WINDOW_FROM_LOAD");
+                    Call(main, "LOAD_WINDOW_STATUS");
+                    Assert.True(OPEN_APP.boolLoadingWindows, "released by LOAD_WINDOW_STATUS");
+                }
+                finally { OPEN_APP.boolLoadingWindows = false; }
                 Click(main, "mnuExit_Click");                              // File > Exit
             });
             Assert.Contains("MUF Data|Hand Calc", File.ReadAllText(Dat("form_load_list.dat")));

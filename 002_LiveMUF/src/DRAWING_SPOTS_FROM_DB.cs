@@ -289,12 +289,9 @@ namespace Live_MUF
                         // Centre_loc is shorter than four characters, and the catch below then
                         // ends the whole drawing pass.
                         searchafield = System.Convert.ToString(myDataReader["Centre_loc"]).Substring(0, 4) + "ML09AX09";
-                        // on_air is only refreshed when chkTitleMuf is set. Otherwise it stays 0,
-                        // so every square gets the colour for 0 and the label reads "0".
-                        if (collMapStr.chkTitleMuf)
-                        {
-                            on_air = System.Convert.ToDouble(myDataReader["avg_muf"]);
-                        }
+                        // on_air is the square's average MUF, read for every row whatever the title
+                        // shows; it gives the square's colour and label.
+                        on_air = System.Convert.ToDouble(myDataReader["avg_muf"]);
                         // Only squares whose centre lies within intDrawDistance of the map centre
                         // are drawn and counted; the QRB result is truncated to an int before the
                         // comparison.
@@ -372,11 +369,8 @@ namespace Live_MUF
                 }
                 myDataReader.Close();
                 myDataReader = null;
-                // The caller's Graphics is disposed here, so it cannot be reused after this call.
-                // An exception raised earlier skips this step and leaves both the reader and the
-                // Graphics open.
-                graphics_main.Dispose();
-                graphics_main = null;
+                // The caller's Graphics is left open: the callers draw the spots on it next and
+                // dispose it themselves.
                 // A zero or negative total, or no counted rows, leaves dAvgMuf as the raw total,
                 // which is 0 when nothing was read, so division by zero cannot happen.
                 if (collMapStr.chkTitleMuf && collMapStr.dAvgMuf > 0 && colcount > 0)

@@ -234,10 +234,10 @@ namespace Live_MUF
         public void REMOVE_WINDOW_FROM_LOAD(string strParent, string strChild)
         {
             ERROR_THINGS clsError = new ERROR_THINGS();
+            //Prevent new windows use during load
+            if (OPEN_APP.boolLoadingWindows) return;
             try
             {
-                //Prevent new windows use during load
-                if (OPEN_APP.boolLoadingWindows) return;
                 OPEN_APP.boolLoadingWindows = true;
 
                 try

@@ -2795,13 +2795,13 @@ namespace Live_MUF
         private void LOAD_WINDOW_STATUS()
         {
             ERROR_THINGS clsERROR = new ERROR_THINGS();
+            //to prevent double or triple load runs...
+            if (OPEN_APP.boolLoadingWindows)
+            {
+                return;
+            }
             try
             {
-                //to prevent double or triple load runs...
-                if (OPEN_APP.boolLoadingWindows)
-                {
-                    return;
-                }
                 OPEN_APP.boolLoadingWindows = true;
 
                 //load any forms open from last time
